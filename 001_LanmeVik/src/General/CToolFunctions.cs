@@ -1,0 +1,258 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+using ZenbeFen.JobManager;
+
+namespace LanmeVik.General
+{
+    class CToolFunctions
+    {
+        [System.Runtime.InteropServices.DllImport("Kernel32.dll", SetLastError = false)]
+        static extern bool Beep(uint frequency, uint duration);
+
+        public static byte[] StringToByte(string data)
+        {
+            // Characters outside ASCII become '?'.
+            return System.Text.Encoding.ASCII.GetBytes(data);
+        }
+
+        public static string ByteToString(byte[] data)
+        {
+            string sRes = "";
+
+            if (data != null)
+            {
+                sRes = System.Text.Encoding.ASCII.GetString(data);
+                // The text ends at the first NUL, so fixed-size zero-padded buffers give only
+                // their content.
+                int iPos = sRes.IndexOf("\0");
+                if (iPos >= 0)
+                    sRes = sRes.Substring(0, iPos);
+            }
+            return sRes;
+        }
+
+        /// <summary>
+        /// Any conversion failure gives 0, so 0 cannot be told apart from invalid input.
+        /// </summary>
+        static internal int ToInt(object data)
+        {
+            int iRes = 0;
+            try
+            {
+                iRes = Convert.ToInt32(data);
+            }
+            catch
+            { 
+                iRes = 0; 
+            }
+
+            return iRes;
+        }
+
+        static internal float ToFloat(object data)
+        {
+            float fRes = 0;
+            try
+            {
+                fRes = Convert.ToSingle(data);
+            }
+            catch
+            {
+                fRes = 0;
+            }
+
+            return fRes;
+        }
+
+        /// <summary>
+        /// Parses "a.bc" using at most two decimals; one decimal is padded, e.g. "3.5" gives 3.50
+        /// and "3.456" gives 3.45. Decimals that are not numeric give 0, so "3.x" gives 3.
+        /// </summary>
+        static internal float ToUltraFloat(string data)
+        {
+            float fRes = 0;
+            int iPre = 0;
+            int iPost = 0;
+            try
+            {
+                iPre = ToInt(NextString(ref data, "."));
+                if(data != "")
+                {
+                    if(data.Length > 1)
+                    {
+                        data = data.Substring(0, 2);
+                    }
+                    else
+                    {
+                        data += "0";
+                    }
+                    iPost = ToInt(data);
+                }
+
+                fRes = (float)iPre + (float)iPost / 100;
+            }
+            catch
+            {
+                fRes = 0;
+            }
+
+            return fRes;
+        }
+
+        static internal string FloatToUltraString(float data)
+        {
+            string sRes = "";
+            int iPre = 0;
+            int iPost = 0;
+            try
+            {
+                iPre = (int)data;
+                // The decimals are truncated to two digits, and float error can lose one: 2.3f can
+                // give 2.29. A single digit is not padded, so 2.05 becomes "2.5".
+                iPost = (int)((data - (float)iPre)*100);
+                sRes = iPost.ToString().Trim();
+                if(sRes.Length > 1)
+                {
+                    sRes = sRes.Substring(0, 2);
+                }
+                if (ToInt(sRes) == 0)
+                {
+                    sRes = "";
+                }
+                else
+                {
+                    sRes = "." + sRes;
+                }
+
+                sRes = iPre.ToString() + sRes;
+            }
+            catch
+            { 
+                sRes = ""; 
+            }
+
+            return sRes;
+        }
+
+        /// <summary>
+        /// Always adds a point and one digit taken from the first decimal digits, e.g. 1.25 gives
+        /// "1.2" and 1.0 gives "1.0".
+        /// </summary>
+        static internal string FloatToUltraFailureAmpString(float data)
+        {
+            string sRes = "";
+            int iPre = 0;
+            int iPost = 0;
+            try
+            {
+                iPre = (int)data;
+                iPost = (int)((data - (float)iPre) * 100);
+                sRes = iPost.ToString().Trim();
+                if (sRes.Length > 1)
+                {
+                    sRes = sRes.Substring(0, 1);
+                }
+                sRes = "." + sRes;
+
+                sRes = iPre.ToString() + sRes;
+            }
+            catch
+            {
+                sRes = "";
+            }
+
+            return sRes;
+        }
+
+
+        //returns first substring of text txt, and remove it from text incl. delimiter
+        //"Signsetzungs" : ABC#DE  --> ABC 
+        //"Terminologie" : ABC --> ABC
+        static internal string NextString(ref string txt, string sign)
+        {
+            // An empty sign matches at position 0 and returns an empty string. Both the result and
+            // the remainder are trimmed.
+            int iPos;
+            string txtRes = "";
+
+            iPos = txt.IndexOf(sign);
+            if (iPos >= 0)
+            {
+                txtRes = txt.Substring(0, iPos);
+                txt = txt.Substring(iPos + sign.Length);
+            }
+            else
+            {
+                txtRes = txt;
+                txt = "";
+            }
+
+            txt = txt.Trim();
+
+            return txtRes.Trim();
+        }
+
+        /// <summary>
+        /// Uses the access type of the nearest ancestor that is an IBaseDisplayManager, and
+        /// SDKAT_READ if there is none.
+        /// </summary>
+        static internal SDKTYPELIBLib.enumSDKAccessType GetContainerAccessType(Control parent)
+        {
+            SDKTYPELIBLib.enumSDKAccessType enAccess = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
+
+            while (parent != null)
+            {
+                if (parent is IBaseDisplayManager)
+                {
+                    enAccess = ((IBaseDisplayManager)parent).AccessType;
+                    break;
+                }
+
+                parent = parent.Parent;
+            }
+
+            return enAccess;
+        }
+
+        static internal void DoBeep()
+        {
+            // Plays a 1000 Hz tone for 300 ms and blocks the calling thread for that time.
+            CToolFunctions.Beep(1000, 300);
+        }
+
+        //check if any invalid character is entered, if only valid characters are entered from the beginning,  filter remaining text; beep at invalid character; restore if invalid character entered
+        static internal bool ValidateControlText(Control ctrl, string validtext)
+        {
+            bool bRes = true;
+            string txtCtrl = ctrl.Text;
+            string txtOk = "";
+            int i = 0;
+
+            // Invalid characters are dropped anywhere in the text, with one beep per dropped
+            // character. Text is written back only when something was removed, which avoids extra
+            // change events.
+            for(i=0;i<txtCtrl.Length;i++)
+            {
+                if(validtext.IndexOf(txtCtrl.Substring(i, 1)) >= 0)
+                {
+                    txtOk += txtCtrl.Substring(i, 1);
+                }
+                else
+                {
+                    CToolFunctions.DoBeep();
+                    bRes = false;
+                }
+            }
+
+            if(!bRes)
+            {
+                ctrl.Text = txtOk;
+            }
+
+            return bRes;
+        }
+    }
+}
