@@ -156,7 +156,7 @@ namespace LanmeVik.Container
 			// 
 			// panelContainer
 			// 
-			this.PanelContainer.Dock = System.Windows.Forms.DockStyle.Top;
+			this.PanelContainer.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.PanelContainer.Location = new System.Drawing.Point(0, 0);
 			this.PanelContainer.Name = "panelContainer";
 			this.PanelContainer.Size = new System.Drawing.Size(456, 130);

@@ -6,7 +6,7 @@ using System.Threading;
 
 using SDKTYPELIBLib;
 using CWGenericSDKModule;
-using ZenbeFen.JobManager;
+using CodeWrights.JobManager;
 using LanmeVik.GenericControl;
 using LanmeVik.Classes;
 using LanmeVik.Jobs;
@@ -35,8 +35,8 @@ namespace LanmeVik.Container
 
         private SDKTYPELIBLib.enumSDKAccessType m_AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ; //default access type
 
-        private ZenbeFen.JobManager.clsJobManager m_JobManager = null;
-        private ZenbeFen.WinForms.Controls.ToolTipManager m_TooltipManager = null;
+        private CodeWrights.JobManager.clsJobManager m_JobManager = null;
+        private CodeWrights.WinForms.Controls.ToolTipManager m_TooltipManager = null;
 
         //key-enter-tooltip handling
         private string m_KeyEnterTooltipText = "Press [Enter] to accept the new value."; //new value from fdt
@@ -363,14 +363,14 @@ namespace LanmeVik.Container
         }
 
         //job manager to launch async jobs to use in controls
-        public ZenbeFen.JobManager.clsJobManager JobManager
+        public CodeWrights.JobManager.clsJobManager JobManager
         {
             get
             {
                 if (m_JobManager == null)
                 {
                     string sModule = this.GetType().Assembly.FullName;
-                    m_JobManager = new ZenbeFen.JobManager.clsJobManager(false, -1, this.GetType(), sModule.Substring(0, sModule.IndexOf(',')));
+                    m_JobManager = new CodeWrights.JobManager.clsJobManager(false, -1, this.GetType(), sModule.Substring(0, sModule.IndexOf(',')));
                 }
 
                 return m_JobManager;
@@ -388,7 +388,7 @@ namespace LanmeVik.Container
 
             // The module is destroyed through a queued job rather than directly. The result only
             // says whether queuing succeeded.
-            bRes = this.JobManager.QueueJob(new CJobDestroyModule(this.SDKManager, this.ModuleID, new ZenbeFen.JobManager.delAsyncJobExecute(CJobDestroyModule.DestroyModuleJobExecuter)));
+            bRes = this.JobManager.QueueJob(new CJobDestroyModule(this.SDKManager, this.ModuleID, new CodeWrights.JobManager.delAsyncJobExecute(CJobDestroyModule.DestroyModuleJobExecuter)));
 
             return bRes;
         }
@@ -416,7 +416,7 @@ namespace LanmeVik.Container
 
             if (bRes)
             {
-                bRes = this.JobManager.QueueJob(new CJobStartMethod(this.SDKManager, oidMenu, oidMethod, new ZenbeFen.JobManager.delAsyncJobExecute(CJobStartMethod.StartMethodJobExecuter)));
+                bRes = this.JobManager.QueueJob(new CJobStartMethod(this.SDKManager, oidMenu, oidMethod, new CodeWrights.JobManager.delAsyncJobExecute(CJobStartMethod.StartMethodJobExecuter)));
             }
 
             return bRes;
@@ -492,7 +492,7 @@ namespace LanmeVik.Container
         }
 
         //control implementing tooltip features;
-        ZenbeFen.WinForms.Controls.ToolTipManager IBaseDisplayManager.ToolTipManager
+        CodeWrights.WinForms.Controls.ToolTipManager IBaseDisplayManager.ToolTipManager
         {
             get
             {
@@ -500,7 +500,7 @@ namespace LanmeVik.Container
                 {
                     // Created lazily inside components so that it is disposed with them. Balloon
                     // tooltips show at once and pop after 5 s.
-                    this.m_TooltipManager = new ZenbeFen.WinForms.Controls.ToolTipManager(this.components);
+                    this.m_TooltipManager = new CodeWrights.WinForms.Controls.ToolTipManager(this.components);
                     this.m_TooltipManager.AutoPopDelay = 5000;
                     this.m_TooltipManager.InitialDelay = 0;
                     this.m_TooltipManager.IsBalloon = true;
@@ -858,7 +858,7 @@ namespace LanmeVik.Container
                                         m_LastErrorValue = sValue;
 
                                         //use only visible text of control
-                                        m_LastErrorVariable = LanmeVik.General.CToolFunctions.NextString(ref sValue, ":");
+                                        m_LastErrorVariable = LanmeVik.CToolFunctions.NextString(ref sValue, ":");
 
                                         //validate result, failed if any warning
                                         m_LastErrorFail = sValue != "+";

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 using SDKTYPELIBLib;
 using CWGenericSDKModule;
-using ZenbeFen.JobManager;
+using CodeWrights.JobManager;
 using LanmeVik.GenericControl;
 using LanmeVik.Jobs;
 using LanmeVik.Classes;

@@ -10,7 +10,7 @@ namespace LanmeVik.Container
 	using LanmeVik.Jobs;
 
 	using CWGenericSDKModule;
-	using CWGenericSDKModule.CWBaseSDKControl;
+	using static CWGenericSDKModule.CWBaseSDKControl;
 	using CWGenericSDKModule.Wrappers;
 
 

@@ -2,7 +2,7 @@ using System;
 
 using SDKTYPELIBLib;
 using CWGenericSDKModule;
-using ZenbeFen.JobManager;
+using CodeWrights.JobManager;
 using LanmeVik.GenericControl;
 using LanmeVik.Jobs;
 

@@ -3,9 +3,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using ZenbeFen.JobManager;
+using CodeWrights.JobManager;
 
-namespace LanmeVik.General
+namespace LanmeVik
 {
     class CToolFunctions
     {
@@ -215,6 +215,17 @@ namespace LanmeVik.General
             }
 
             return enAccess;
+        }
+
+        /// <summary>
+        /// The nearest ancestor that is an IBaseVariableWriter, or null if there is none.
+        /// </summary>
+        static internal IBaseVariableWriter GetVariableWriter(Control parent)
+        {
+            while (parent != null && !(parent is IBaseVariableWriter))
+                parent = parent.Parent;
+
+            return parent as IBaseVariableWriter;
         }
 
         static internal void DoBeep()

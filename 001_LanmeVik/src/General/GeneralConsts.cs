@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 using SDKTYPELIBLib;
-using ZenbeFen.JobManager;
+using CodeWrights.JobManager;
 
 namespace LanmeVik.General
 {

@@ -92,11 +92,11 @@ namespace LanmeVik.GenericControl
 		/// <summary>
 		/// The misterious instance of the job manager
 		/// </summary>
-		private ZenbeFen.JobManager.clsJobManager m_JobManager = null;
+		private CodeWrights.JobManager.clsJobManager m_JobManager = null;
 		/// <summary>
 		/// The misterious tooltip manager
 		/// </summary>
-		private ZenbeFen.WinForms.Controls.ToolTipManager m_TooltipManager = null;
+		private CodeWrights.WinForms.Controls.ToolTipManager m_TooltipManager = null;
 		/// <summary>
 		/// The display text of the KEYENTERTOOLTIP label module. Just used for caching.
 		/// </summary>
@@ -343,14 +343,14 @@ namespace LanmeVik.GenericControl
 		/// The jobmanager instance
 		/// </summary>
 		/// <value><c>Read-only</c>.</value>
-		public ZenbeFen.JobManager.clsJobManager JobManager
+		public CodeWrights.JobManager.clsJobManager JobManager
 		{ 
 			get 
 			{ 
 				if (m_JobManager == null) 
 				{
 					string assembly = this.GetType().Assembly.FullName;
-					m_JobManager = new ZenbeFen.JobManager.clsJobManager(false, -1, this.GetType(), assembly.Substring(0, assembly.IndexOf(',')));
+					m_JobManager = new CodeWrights.JobManager.clsJobManager(false, -1, this.GetType(), assembly.Substring(0, assembly.IndexOf(',')));
 				}
 				return m_JobManager; 
 			} 
@@ -368,7 +368,7 @@ namespace LanmeVik.GenericControl
 		public  bool CloseUI()
 		{ 
 			bool bResult = false;
-			bResult = JobManager.QueueJob( new Jobs.CJobDestroyModule( SDKManager, ModuleID, new ZenbeFen.JobManager.delAsyncJobExecute( Jobs.CJobDestroyModule.DestroyModuleJobExecuter ) ) );
+			bResult = JobManager.QueueJob( new Jobs.CJobDestroyModule( SDKManager, ModuleID, new CodeWrights.JobManager.delAsyncJobExecute( Jobs.CJobDestroyModule.DestroyModuleJobExecuter ) ) );
 			return bResult;
 		}
 		/// <summary>
@@ -392,7 +392,7 @@ namespace LanmeVik.GenericControl
 			if( bResult )
 				objDisplay = SDKManager.GetObjectID( m_AccessType, ActiveDisplay );
 			if( bResult )
-				bResult = JobManager.QueueJob( new Jobs.CJobStartMethod( SDKManager, objDisplay, objMethod, new ZenbeFen.JobManager.delAsyncJobExecute( Jobs.CJobStartMethod.StartMethodJobExecuter ) ) );
+				bResult = JobManager.QueueJob( new Jobs.CJobStartMethod( SDKManager, objDisplay, objMethod, new CodeWrights.JobManager.delAsyncJobExecute( Jobs.CJobStartMethod.StartMethodJobExecuter ) ) );
 			return bResult;
 		}
 		/// <summary>
@@ -492,7 +492,7 @@ namespace LanmeVik.GenericControl
 		/// <summary>
 		///  ToolTipManager for GaugeControl
 		/// </summary>
-		ZenbeFen.WinForms.Controls.ToolTipManager IBaseDisplayManager.ToolTipManager
+		CodeWrights.WinForms.Controls.ToolTipManager IBaseDisplayManager.ToolTipManager
 		{
 			get 
 			{
@@ -500,7 +500,7 @@ namespace LanmeVik.GenericControl
 				{
 					// Created lazily and owned by components, so it is disposed together with the
 					// other designer components.
-					m_TooltipManager = new ZenbeFen.WinForms.Controls.ToolTipManager(this.components);
+					m_TooltipManager = new CodeWrights.WinForms.Controls.ToolTipManager(this.components);
 					m_TooltipManager.AutoPopDelay = 5000;
 					m_TooltipManager.InitialDelay = 0;
 					m_TooltipManager.IsBalloon = true;

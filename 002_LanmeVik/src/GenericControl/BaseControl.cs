@@ -503,7 +503,7 @@ namespace LanmeVik.GenericControl
 		{
 		}
 
-		void LanmeVik.GenericControl.IBaseVariableManager.Lock()
+		void LanmeVik.IBaseVariableManager.Lock()
 		{
 			// Unlike InitControls, only direct children are locked or unlocked.
 			foreach (Control childCtrl in this.Controls)
@@ -515,7 +515,7 @@ namespace LanmeVik.GenericControl
 			}
 		}
 
-		void LanmeVik.GenericControl.IBaseVariableManager.Unlock()
+		void LanmeVik.IBaseVariableManager.Unlock()
 		{
 			foreach (Control childCtrl in this.Controls)
 			{

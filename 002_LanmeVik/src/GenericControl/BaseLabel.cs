@@ -3,8 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using CWBaseSDKControl.Config;
-using CWBaseSDKControl.Tools;
 using CWGenericSDKModule;
 using LanmeVik.Classes;
 using LanmeVik.GenericControl;
@@ -24,7 +22,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
 
     private delegate void DoOnUpdateLabelModuleDelegate(int iVariable, enumLabelModuleObserverType enObserver, object newValue);
 
-    private Container components = null;
+    private System.ComponentModel.Container components = null;
 
     private string m_SDKVariable = "";
 
@@ -149,7 +147,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
 
     private void InitializeComponent()
     {
-        components = new Container();
+        components = new System.ComponentModel.Container();
     }
 
     void IBaseVariableManager.OnConnectionStatusChange(enumSDKConnectionState iStatus)

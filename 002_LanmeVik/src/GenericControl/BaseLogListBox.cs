@@ -19,7 +19,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
 {
     private delegate void DoOnUpdateDelegate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue);
 
-    private Container components = null;
+    private System.ComponentModel.Container components = null;
 
     private string m_SDKVariable = "";
 
@@ -80,7 +80,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
 
     private void InitializeComponent()
     {
-        components = new Container();
+        components = new System.ComponentModel.Container();
     }
 
     void IBaseVariableManager.OnConnectionStatusChange(enumSDKConnectionState iStatus)

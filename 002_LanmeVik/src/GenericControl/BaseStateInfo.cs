@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using CWJobMgr;
 
 namespace LanmeVik.GenericControl
 {
@@ -265,17 +264,17 @@ namespace LanmeVik.GenericControl
 			set { }
 		}
 
-		[DefaultValue(LanmeVik.GenericControl.enumHandling.ReadWrite)]
-		LanmeVik.GenericControl.enumHandling IBaseVariable.Handling
+		[DefaultValue(LanmeVik.enumHandling.ReadWrite)]
+		LanmeVik.enumHandling IBaseVariable.Handling
 		{
-			get { return LanmeVik.GenericControl.enumHandling.ReadWrite; }
+			get { return LanmeVik.enumHandling.ReadWrite; }
 			set { }
 		}
 
 		/// <summary>
 		/// The OnChanged event never stores or raises handlers; subscribing to it has no effect.
 		/// </summary>
-		event LanmeVik.GenericControl.DelegateOnChanged LanmeVik.GenericControl.IBaseVariable.OnChanged
+		event LanmeVik.DelegateOnChanged LanmeVik.IBaseVariable.OnChanged
 		{
 			add {}
 			remove {}
@@ -303,7 +302,7 @@ namespace LanmeVik.GenericControl
 		[DefaultValue(enumWriteValueMode.UseContainerSetting)]
 		public enumWriteValueMode WriteValueMode
 		{
-			get{ return LanmeVik.GenericControl.enumWriteValueMode.UseContainerSetting;}
+			get{ return LanmeVik.enumWriteValueMode.UseContainerSetting;}
 			set{}
 		}
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using CWJobMgr;
 using CodeWrights.WinForms.Controls;
 
 namespace LanmeVik.GenericControl
@@ -346,18 +345,18 @@ namespace LanmeVik.GenericControl
 		}
 
 
-		[DefaultValue(LanmeVik.GenericControl.enumHandling.ReadWrite)]
-		public LanmeVik.GenericControl.enumHandling Handling
+		[DefaultValue(LanmeVik.enumHandling.ReadWrite)]
+		public LanmeVik.enumHandling Handling
 		{
 			get 
 			{
 				if(!this.m_bReadonly)
 				{
-					return LanmeVik.GenericControl.enumHandling.ReadWrite;
+					return LanmeVik.enumHandling.ReadWrite;
 				}
 				else
 				{
-					return LanmeVik.GenericControl.enumHandling.ReadOnly;
+					return LanmeVik.enumHandling.ReadOnly;
 				}
 			}
 			set 

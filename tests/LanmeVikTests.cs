@@ -1,0 +1,129 @@
+using System.Windows.Forms;
+using CWBaseDefinitions;
+using CWGenericBase;
+using CodeWrights.SDKModule.LabelModule;
+using Jigfdt.Fdt100;
+using LanmeVik.Container;
+using LanmeVik.GenericControl;
+using XPComponent.CustomSDK1Manager;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>The generic controls inside a container initialised as the GUI connector does it.</summary>
+	public class LanmeVikTests
+	{
+		private class Bo : CWBusinessObject
+		{
+			public int LastWriteId = -1;
+			public object LastWriteValue;
+
+			public Bo()
+			{
+				AddObject(new CWGenericDataType(1, "T-1", ""));
+				AddObject(new CWGenericDataType(2, 1, ""));
+				AddObject(new CWGenericDataType(3, 0, ""));
+			}
+
+			protected override string GetVariableName(int id)
+			{
+				switch (id)
+				{
+					case 1: return "VarTag";
+					case 2: return "VarEvaluationMethod";
+					case 3: return "VarLocatorIndication";
+					default: return id.ToString();
+				}
+			}
+
+			public override bool WriteGUIValue(DATASET enDataSet, int ObjectId, object Value)
+			{
+				LastWriteId = ObjectId;
+				LastWriteValue = Value;
+				return base.WriteGUIValue(enDataSet, ObjectId, Value);
+			}
+
+			protected override bool OnInitialize(string deviceType)
+			{
+				return true;
+			}
+		}
+
+		private class Dtm : CWDeviceDTM
+		{
+			public readonly Bo Bo = new Bo();
+
+			public Dtm()
+			{
+				InitializeComponents(new CWBaseComm(Tracer), Bo);
+				Components.AddComponent("SDKManager", new CustomSDK1Manager.XPCustomManager());
+				((ICompModuleProvider2)Components.GetComponent("SDKManager")).StartModule("LabelModule", typeof(LabelModuleBase), "", 0);
+			}
+
+		}
+
+		private static CWFDTGuiControlContainer Open(Dtm dtm, params Control[] controls)
+		{
+			CWFDTGuiControlContainer c = new CWFDTGuiControlContainer(false, true);
+			foreach (Control ctrl in controls)
+				c.Controls.Add(ctrl);
+			Form f = new Form();
+			f.Controls.Add(c);
+			f.Show();
+			Assert.True(((IDtmActiveXControl)c).Init("1", "100", dtm));
+			return c;
+		}
+
+		[Fact]
+		public void BoundControlsShowFollowAndWriteTheirObjects()
+		{
+			Ui.Run(() =>
+			{
+				Dtm dtm = new Dtm();
+				BaseLabel caption = new BaseLabel { VariableName = "VarTag", LabelType = EnumBaseLabelType.Label };
+				BaseTextBox text = new BaseTextBox { VariableName = "VarTag" };
+				BaseCheckBox check = new BaseCheckBox { VariableName = "VarLocatorIndication" };
+				BaseLabel enumLabel = new BaseLabel { VariableName = "VarEvaluationMethod", LabelType = EnumBaseLabelType.ValueEnum };
+				Open(dtm, caption, text, check, enumLabel);
+
+				Assert.True(Ui.WaitFor(() => text.Text == "T-1"), text.Text);
+				Assert.Equal("Application tag", caption.Text);
+				Assert.True(Ui.WaitFor(() => enumLabel.Text == "Front edge"), enumLabel.Text);
+
+				dtm.Bo.GetObject(DATASET.DS_ACTIVE, 1).Value = "T-2";
+				dtm.Bo.GetObject(DATASET.DS_ACTIVE, 2).Value = 3;
+				dtm.Bo.GetObject(DATASET.DS_ACTIVE, 3).Value = 1;
+				Assert.True(Ui.WaitFor(() => text.Text == "T-2" && check.Checked && enumLabel.Text == "Marker"));
+
+				text.Focus();
+				text.Text = "T-3";
+				check.Focus();
+				Assert.True(Ui.WaitFor(() => dtm.Bo.LastWriteId == 1), "text box edit not written");
+				Assert.Equal("T-3", dtm.Bo.GetObject(DATASET.DS_ACTIVE, 1).String);
+
+				check.Checked = false;
+				Assert.True(Ui.WaitFor(() => dtm.Bo.LastWriteId == 3), "check box edit not written");
+				Assert.Equal(0, dtm.Bo.GetObject(DATASET.DS_ACTIVE, 3).Int);
+			});
+		}
+
+		[Fact]
+		public void StatusBarFollowsConnectionState()
+		{
+			Ui.Run(() =>
+			{
+				Dtm dtm = new Dtm();
+				CWFDTGuiControlContainer c = Open(dtm);
+				StatusBar bar = null;
+				foreach (Control ctrl in ((Control)c).Controls)
+					bar = ctrl as StatusBar ?? bar;
+				Assert.True(Ui.WaitFor(() => bar.Panels[0].Text == "No connection"));
+				dtm.SetCommunication(new Stubs.Device.IOLinkMaster(new Stubs.Device.SimulatedSensor()));
+				Assert.True(dtm.Connect());
+				Assert.True(Ui.WaitFor(() => bar.Panels[0].Text == "Connected"), bar.Panels[0].Text);
+				dtm.Disconnect();
+				Assert.True(Ui.WaitFor(() => bar.Panels[0].Text == "No connection"));
+			});
+		}
+	}
+}
