@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using CWBaseDefinitions;
 using CWGenericBase;
-using CWJobManager;
-using PFBaseSDK;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.General;
 

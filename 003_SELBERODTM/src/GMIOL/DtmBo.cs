@@ -7,14 +7,11 @@ using CWBaseDefinitions;
 using CWGenericBase;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.Cmds;
-using SELBERO.DTM.DataSet;
 using SELBERO.DTM.DeviceDescription;
 using SELBERO.DTM.General;
 using SELBERO.DTM.IOLink;
 using SELBERO.DTM.Printing;
-using SELBERO.DTM.Range;
 using SELBERO.DTM.UI.Forms;
-using SELBERO.DTM.Variables;
 
 #endregion
 
@@ -126,7 +123,7 @@ namespace SELBERO.DTM.GMIOL
                 if (DeviceNotCompitible != "")
                 {
                     String Message = "";
-                    Message = ToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
+                    Message = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
                     // Disconnect is requested before the message is raised, so the device is
                     // already being released while the user reads the error.
                     CommModule.DisconnectRequest();
@@ -152,35 +149,35 @@ namespace SELBERO.DTM.GMIOL
                 // Identity is checked one field at a time, vendor ID1 through device ID3, against
                 // the values taken from the device description. Only the first mismatch is
                 // reported, and the later fields are not read.
-                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateVendorIdNumber1);
+                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarVendorId1);
                 if (gdt.Byte != m_IOLinkVendorId1)
                 {
                     DeviceNotCompitible = "Vendor ID1(" + gdt.String + ") invalid";
                 }
                 else
                 {
-                    gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateVendorIdNumber2);
+                    gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarVendorId2);
                     if (gdt.Byte != m_IOLinkVendorId2)
                     {
                         DeviceNotCompitible = "Vendor ID2(" + gdt.String + ") invalid";
                     }
                     else
                     {
-                        gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateDeviceIdNumber1);
+                        gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceId1);
                         if (gdt.Byte != m_IOLinkDeviceId1)
                         {
                             DeviceNotCompitible = "Device ID1(" + gdt.String + ") invalid";
                         }
                         else
                         {
-                            gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateDeviceIdNumber2);
+                            gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceId2);
                             if (gdt.Byte != m_IOLinkDeviceId2)
                             {
                                 DeviceNotCompitible = "Device ID2(" + gdt.String + ") invalid";
                             }
                             else
                             {
-                                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateDeviceIdNumber3);
+                                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceId3);
                                 if (gdt.Byte != m_IOLinkDeviceId3)
                                 {
                                     DeviceNotCompitible = "Device ID3(" + gdt.String + ") invalid";
@@ -195,7 +192,7 @@ namespace SELBERO.DTM.GMIOL
                 if (DeviceNotCompitible != "")
                 {
                     String Message = "";
-                    Message = ToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
+                    Message = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
                     CommModule.DisconnectRequest();
                     DTMModule.Events.OnErrorMessage(Message);
                 }
@@ -215,8 +212,8 @@ namespace SELBERO.DTM.GMIOL
                 Tracer.TraceIn();
                 // Vendor ID is shown as four hex digits after "0x", e.g. 26 becomes "0x001A". The
                 // plain number goes to the numeric field unchanged.
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateVendorIdString).Value = "0x" + Changed.Int.ToString("X4");
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateVendorIdNumber).Value = Changed.Value.ToString();
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVendorIdHex).Value = "0x" + Changed.Int.ToString("X4");
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVendorIdText).Value = Changed.Value.ToString();
                 Tracer.TraceOut();
             }
             catch (Exception e)
@@ -232,8 +229,8 @@ namespace SELBERO.DTM.GMIOL
                 Tracer.TraceIn();
                 // Device ID uses six hex digits, e.g. 1234 becomes "0x0004D2". The value is cast
                 // to int, so it must be numeric.
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateDeviceIdString).Value = "0x" + ((int) Changed.Value).ToString("X6");
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceValidateDeviceIdNumber).Value = Changed.Value.ToString();
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceIdHex).Value = "0x" + ((int) Changed.Value).ToString("X6");
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceIdText).Value = Changed.Value.ToString();
                 Tracer.TraceOut();
             }
             catch (Exception e)
@@ -248,8 +245,8 @@ namespace SELBERO.DTM.GMIOL
             {
                 Tracer.TraceIn();
                 // Function ID uses the same four-digit hex format as the vendor ID.
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarFunctionIdString).Value = "0x" + Changed.Int.ToString("X4");
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarFunctionIdNumber).Value = Changed.Value.ToString();
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarFunctionIdHex).Value = "0x" + Changed.Int.ToString("X4");
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarFunctionIdText).Value = Changed.Value.ToString();
                 Tracer.TraceOut();
             }
             catch (Exception e)
@@ -263,7 +260,7 @@ namespace SELBERO.DTM.GMIOL
             try
             {
                 Tracer.TraceIn();
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuActualTempratureString).Value = Changed.String;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarDisplayTemperature).Value = Changed.String;
                 Tracer.TraceOut();
             }
             catch (Exception e)
@@ -297,12 +294,12 @@ namespace SELBERO.DTM.GMIOL
                         break;
                 }
 
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuEvaluationMethodTransmitterFrontEdge).Validity = flag_visu_m;
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuEvaluationMethodTransmitterCurveWeakestEcho).Validity = flag_visu_p;
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuEvaluationMethodTransmitterCurvePercentage).Validity = flag_visu_p;
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuEvaluationMethodTransmitterCurvePosition).Validity = flag_visu_p;
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuEvaluationMethodTransmitterAnalogSignalMin).Validity = flag_visu_a;
-                GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuEvaluationMethodTransmitterAnalogSignalMax).Validity = flag_visu_a;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod_M).Validity = flag_visu_m;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod_P_W).Validity = flag_visu_p;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod_P_D).Validity = flag_visu_p;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod_P_C).Validity = flag_visu_p;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod_A_A).Validity = flag_visu_a;
+                GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod_A_S).Validity = flag_visu_a;
 
                 Tracer.TraceOut();
             }
@@ -317,7 +314,7 @@ namespace SELBERO.DTM.GMIOL
             try
             {
                 Tracer.TraceIn();
-                CWGenericDataType gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuActualMeasurementDistancenInt);
+                CWGenericDataType gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDistance);
 
                 // The raw value is kept for the hex and binary views, which are shown even when it
                 // is zero or negative.
@@ -336,15 +333,15 @@ namespace SELBERO.DTM.GMIOL
 
                 gdt.Validity = Changed.Validity;
 
-                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuActualMeasurementDistanceHexaDezimal);
+                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDistanceHex);
                 // Hex view with at least four digits, e.g. 1234 becomes "0x04D2".
                 gdt.Value = "0x" + Distance.ToString("X4");
-                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuActualMeasurementDistanceBinary);
+                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDistanceBinary);
                 // Binary view padded to 16 digits, e.g. 5 becomes "0b0000000000000101".
                 // Convert.ToString gives the two's-complement form for negative values, so those
                 // come out 32 digits long.
                 gdt.Value = "0b" + Convert.ToString(Distance, 2).PadLeft(16, '0');
-                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarVisuValidFlagMetricUnit);
+                gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDistanceValue);
                 // An invalid measurement shows the no-echo text instead of a millimetre value.
                 if (!Changed.Validity)
                 {
@@ -383,7 +380,7 @@ namespace SELBERO.DTM.GMIOL
             if (RetVal)
             {
                 CWGenericDataType gdt = base.GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsMode);
-                base.GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsModeDevice).Value = gdt.Value;
+                base.GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsModeCurrent).Value = gdt.Value;
             }
             return RetVal;
         }
@@ -787,7 +784,7 @@ namespace SELBERO.DTM.GMIOL
                 AddCmd(new IoLinkCmdEvaluation(this, 98, 71, 72, 73, 74, 75, 77, 76, 79, 80, 81), true);
 
                 //32 Switching output
-                AddCmd(new IoLinkCmdByte(this, 112, (byte) CodingEven.off, 116), false, true);
+                AddCmd(new IoLinkCmdByte(this, 112, 3, 116), false, true);
                 AddCmd(new IoLinkCmdOutputMode(this, 112, 86, 100, 115), true);
                 if (DevDescription.NumDigitalOutput > 0)
                 {
@@ -903,18 +900,18 @@ namespace SELBERO.DTM.GMIOL
                 DtmSetAmbientTemperature dsat;
                 switch ((VAR) ObjectId)
                 {
-                    case VAR.VarButtonSetAmbientTemperature:
+                    case VAR.ButtonSetAmbientTemperature:
                         dsat = new DtmSetAmbientTemperature(DTMModule, GetCmd(100, 2));
                         bret = dsat.SetAmbientTemperature();
                         break;
 
-                    case VAR.VarButtonTeachSwitchPoint1Output1:
-                    case VAR.VarButtonTeachSwitchPoint2Output1:
-                    case VAR.VarButtonTeachSwitchPoint1Output2:
-                    case VAR.VarButtonTeachSwitchPoint2Output2:
-                    case VAR.VarButtonTeachSwitchPoint1Analog:
-                    case VAR.VarButtonTeachSwitchPoint2Analog:
-                        gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarProcessDataDistance);
+                    case VAR.ButtonSwitchDistanceDetermine11:
+                    case VAR.ButtonSwitchDistanceDetermine21:
+                    case VAR.ButtonSwitchDistanceDetermine12:
+                    case VAR.ButtonSwitchDistanceDetermine22:
+                    case VAR.ButtonSwitchDistanceDetermine1Analog:
+                    case VAR.ButtonSwitchDistanceDetermine2Analog:
+                        gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDistanceInt);
 
                         // Teach-in takes the current process-data distance as the switch point. It
                         // needs a valid reading above zero, otherwise nothing is stored and "no
@@ -926,23 +923,23 @@ namespace SELBERO.DTM.GMIOL
                             {
                                 switch ((VAR) ObjectId)
                                 {
-                                    case VAR.VarButtonTeachSwitchPoint1Output1:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarTeachSwitchPoint1Output1).Value = znd;
+                                    case VAR.ButtonSwitchDistanceDetermine11:
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine11).Value = znd;
                                         break;
-                                    case VAR.VarButtonTeachSwitchPoint2Output1:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarTeachSwitchPoint2Output1).Value = znd;
+                                    case VAR.ButtonSwitchDistanceDetermine21:
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine21).Value = znd;
                                         break;
-                                    case VAR.VarButtonTeachSwitchPoint1Output2:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarTeachSwitchPoint1Output2).Value = znd;
+                                    case VAR.ButtonSwitchDistanceDetermine12:
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine12).Value = znd;
                                         break;
-                                    case VAR.VarButtonTeachSwitchPoint2Output2:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarTeachSwitchPoint2Output2).Value = znd;
+                                    case VAR.ButtonSwitchDistanceDetermine22:
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine22).Value = znd;
                                         break;
-                                    case VAR.VarButtonTeachSwitchPoint1Analog:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarTeachSwitchPoint1Analog).Value = znd;
+                                    case VAR.ButtonSwitchDistanceDetermine1Analog:
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine1Analog).Value = znd;
                                         break;
-                                    case VAR.VarButtonTeachSwitchPoint2Analog:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarTeachSwitchPoint2Analog).Value = znd;
+                                    case VAR.ButtonSwitchDistanceDetermine2Analog:
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine2Analog).Value = znd;
                                         break;
                                 }
                                 // Set only when a switch point was actually stored, which
@@ -954,42 +951,42 @@ namespace SELBERO.DTM.GMIOL
                         if (!ConfirmDataChanged)
                         {
                             string sMsg = "";
-                            sMsg = ToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgNoMeasurementValueAvailable", "No value available", "", false);
+                            sMsg = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgNoMeasurementValueAvailable", "No value available", "", false);
                             DTMModule.Events.OnErrorMessage(sMsg);
                         }
 
                         break;
 
-                    case VAR.VarButtonResetDevice:
+                    case VAR.ButtonDefault:
                         ResetAllValuesToDefault("MsgResetDtmToDefaults");
                         break;
 
-                    case VAR.VarButtonInstallationPicture:
+                    case VAR.VarLocatorIndication:
                         // Writes the command registered at index 127, sub-index 0, with this
                         // object as the callback.
                         bret = CommModule.TransactionRequest(GetCmd(127, 0).GetWriteTransaction(CommModule.CommunicationReference), this);
                         break;
 
-                    case VAR.VarButtonResetFactory:
+                    case VAR.ButtonFactorySettings:
                         // The dialog also sets m_UploadAfterResetFactorySettings, which decides in
                         // OnTransactionResponse whether a full read follows the reset.
                         if (frmFactorySettings.ShowDialog(out m_UploadAfterResetFactorySettings, (DtmMain) DTMModule))
                         {
                             // The system command value must be set before its write transaction is
                             // built, because the command at index 2 writes this variable.
-                            GetObject(DATASET.DATASET_VISU, (int) VAR.VarSystemCommand_uint8).Value = (byte) SystemCommandReset.DeviceSettings;
+                            GetObject(DATASET.DATASET_VISU, (int) VAR.VarSystemCmd).Value = (byte) SystemCommandReset.DeviceSettings;
                             bret = CommModule.TransactionRequest(GetCmd(2, 0).GetWriteTransaction(CommModule.CommunicationReference), this);
                         }
 
                         break;
 
-                    case VAR.VarButtonFactoryUpload:
-                        gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceDataChangedFlag);
+                    case VAR.ButtonLocalControlsOverride:
+                        gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarParameterChanged);
                         // A non-zero changed flag means there are unsaved edits. Starting the test
                         // mode then needs a Yes, and that answer also clears the flag.
                         if (gdt.Int != 0)
                         {
-                            string sMsg = ToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", VAR.MsgDeviceDataChanged.ToString(), "Data changed", "", false);
+                            string sMsg = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", VAR.MsgDeviceDataChanged.ToString(), "Data changed", "", false);
                             ConfirmDataChanged = DTMModule.Dialog.FdtMessageBox(sMsg, MSGBOXTYPE.MSGBOXTYPE_QUESTION, MSGBOXBTNGROUP.MSGBOXBTNGROUP_YESNO, MSGBOXBTN.MSGBOXBTN_NO) == MSGBOXBTN.MSGBOXBTN_YES;
                             if (ConfirmDataChanged)
                             {
@@ -1006,15 +1003,15 @@ namespace SELBERO.DTM.GMIOL
                             // Remote test mode is switched on by setting the variable to 1 and
                             // writing index 103. The factory-stop button writes 0 through the same
                             // command.
-                            gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarUserInterfaceRemoteTestMode);
+                            gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarAccessControl);
                             //change to true
                             gdt.Value = 1;
                             bret = CommModule.TransactionRequest(GetCmd(103, 0).GetWriteTransaction(CommModule.CommunicationReference), this);
                         }
                         break;
 
-                    case VAR.VarButtonFactoryStop:
-                        CWGenericDataType RemoteTestModeCurrentState = GetObject(DATASET.DATASET_VISU, (int) VAR.VarUserInterfaceRemoteTestMode);
+                    case VAR.ButtonLocalControlsDisable:
+                        CWGenericDataType RemoteTestModeCurrentState = GetObject(DATASET.DATASET_VISU, (int) VAR.VarAccessControl);
                         //change to false
                         RemoteTestModeCurrentState.Value = 0;
                         // Writes remote test mode 0 without the changed-data question that
@@ -1067,7 +1064,7 @@ namespace SELBERO.DTM.GMIOL
         /// </summary>
         internal void OnPersistentDataLoaded()
         {
-            OnEvalutationMethodChanged(GetObject(DATASET.DATASET_VISU, (int) VAR.VarParameterEvaluationMethod));
+            OnEvalutationMethodChanged(GetObject(DATASET.DATASET_VISU, (int) VAR.VarEvaluationMethod));
         }
 
         /// <summary>
@@ -1097,22 +1094,20 @@ namespace SELBERO.DTM.GMIOL
                 switch (TBlock.Type)
                 {
                     case TRANSACTION_TYPE.TRANSACTION_TYPE_WRITE:
-                        // After a finished write, the device identification revision takes the
-                        // description's revision, and the changed flag and the pending-write state
-                        // of the local controls mode are cleared.
-                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceDescriptionRevisionDeviceIdentification).Value = GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceDescriptionRevisionDeviceDescription).Value;
-                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceDataChangedFlag).Value = 0;
+                        // After a finished write, the changed flag and the pending-write state of
+                        // the local controls mode are cleared.
+                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarParameterChanged).Value = 0;
                         gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsMode);
                         ResetBoValueToBeWrittenState(gdt);
                         break;
 
                     case TRANSACTION_TYPE.TRANSACTION_TYPE_READ:
-                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarDeviceDataChangedFlag).Value = 0;
+                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarParameterChanged).Value = 0;
                         gdt = GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsMode);
                         // After a finished read, the UI local controls mode takes the value read
                         // from the device, and its pending-write state is cleared so it is not
                         // sent back.
-                        gdt.Value = GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsModeDevice).Value;
+                        gdt.Value = GetObject(DATASET.DATASET_VISU, (int) VAR.VarLocalControlsModeCurrent).Value;
                         ResetBoValueToBeWrittenState(gdt);
                         break;
                 }

@@ -5,10 +5,6 @@ using System.Xml;
 using System.Collections;
 using System.IO;
 using CWGenericBase;
-using CWBaseSDKControl;
-using LanmeVik;
-using LanmeVik.Container;
-using PFIoLinkCommunication;
 using CodeWrights.JobManager;
 using SDKTYPELIBLib;
 
@@ -16,11 +12,8 @@ using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.General;
 using SELBERO.DTM.Cmds;
 using SELBERO.DTM.BusinessObject;
-using SELBERO.DTM.UI.Display;
 using SELBERO.DTM.UI.Controls;
-using SELBERO.DTM.UI.Container;
 using SELBERO.DTM.Printing;
-using SELBERO.DTM.Log;
 
 using CodeWrights.SDKModule.LabelModule;
 using XPComponent.CustomSDK1Manager;
@@ -177,10 +170,10 @@ namespace SELBERO.DTM.GMIOL
                                                                   CWBaseDefinitions.FEATURE.FEATURE_HIDDEN, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE, "BririNor.DiagnosisControl");
                 //menu help
                 FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuHelp.ToString(), "#Help...#"), "", "", 190, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
-                                                                    CWBaseDefinitions.FEATURE.FEATURE_DISABLED, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE);
+                                                                    CWBaseDefinitions.FEATURE.FEATURE_ENABLED, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE);
                 //menu export dtm data
                 FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuExport.ToString(), "#Export#"), "", "", 200, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
-                                                                CWBaseDefinitions.FEATURE.FEATURE_DISABLED, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE);
+                                                                CWBaseDefinitions.FEATURE.FEATURE_ENABLED, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE);
                 //menu service
                 FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuService.ToString(), "#Service#"), "", "", 150, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
                                                                 CWBaseDefinitions.FEATURE.FEATURE_HIDDEN, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE, "BririNor.ServiceControl");
@@ -307,7 +300,7 @@ namespace SELBERO.DTM.GMIOL
                                 fileName = ((BaseBo)BOModule).DeviceDesription.DefHelpFilename.Replace("$(LCID)", LanguageId.ToString("X"));
                             }
 
-                            retVal = ToolFunctions.RunShellExecute(fileName);
+                            retVal = CToolFunctions.RunShellExecute(fileName);
 
                             // Marks that this id was handled, so the finished event is raised with
                             // the shell result.

@@ -3,21 +3,19 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using CWGenericBase;
-using LanmeVik.GenericControl;
-using LanmeVik;
-using CWBaseSDKControl;
 
 using CodeWrights.JobManager;
 using SDKTYPELIBLib;
 
 using SELBERO.DTM.General;
+using SELBERO.DTM.IOLink;
 using SELBERO.DTM.Cmds;
 using SELBERO.DTM.UI.Forms;
 
 namespace SELBERO.DTM.GMIOL
 {
     [ComVisible(false)]
-    class DtmSetAmbientTemperature : BaseClass
+    class DtmSetAmbientTemperature : IOLinkBaseClass
     {
         #region members
 

@@ -6,7 +6,6 @@ using SDKTYPELIBLib;
 using SELBERO.DTM.UI.Forms;
 using SELBERO.DTM.General;
 using SELBERO.DTM.Cmds;
-using CWBaseSDKControl;
 
 
 namespace SELBERO.DTM.GMIOL

@@ -9,7 +9,7 @@ namespace SELBERO.DTM.Cmds
 {
 	#region	public class IoLinkBaseCmd
 	[ComVisibleAttribute(false)]
-	public class IoLinkBaseCmd : SELBERO.DTM.General.BaseClass
+	public class IoLinkBaseCmd : SELBERO.DTM.IOLink.IOLinkBaseClass
 	{
 		
 		/// <summary>

@@ -440,7 +440,7 @@ namespace SELBERO.DTM.UI.Container
 					// changes to the output count would not be reflected and are ignored here.
 					if (!m_NumDigitalOutputsSet)
 					{
-						m_NumDigitalOutputs = ToolFunctions.ToInt(newValue);
+						m_NumDigitalOutputs = CToolFunctions.ToInt(newValue);
 						m_NumDigitalOutputsSet = true;
 					}
 				}

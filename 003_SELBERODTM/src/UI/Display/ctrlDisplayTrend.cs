@@ -955,16 +955,16 @@ namespace SELBERO.DTM.UI.Display
 			string curve="";
 			float yvalue=0;
 			TRVIEWERLib.enumCurveNumbers chart=TRVIEWERLib.enumCurveNumbers.AD;
-			year=ToolFunctions.NextString(ref data,"/");	//Year
-			month=ToolFunctions.NextString(ref data,"/");	//Month
-			day=ToolFunctions.NextString(ref data," ");	//Day
-			hour=ToolFunctions.NextString(ref data,":");	//Hour
-			min=ToolFunctions.NextString(ref data,":");	//Min
-			sec=ToolFunctions.NextString(ref data,".");	//Sec
-			msec=ToolFunctions.NextString(ref data,":");	//mSec
+			year=CToolFunctions.NextString(ref data,"/");	//Year
+			month=CToolFunctions.NextString(ref data,"/");	//Month
+			day=CToolFunctions.NextString(ref data," ");	//Day
+			hour=CToolFunctions.NextString(ref data,":");	//Hour
+			min=CToolFunctions.NextString(ref data,":");	//Min
+			sec=CToolFunctions.NextString(ref data,".");	//Sec
+			msec=CToolFunctions.NextString(ref data,":");	//mSec
 			// The curve tag is upper-cased, so tags in a file or live string match regardless of
 			// case.
-			curve=ToolFunctions.NextString(ref data,"=").ToUpper();	//Curve type
+			curve=CToolFunctions.NextString(ref data,"=").ToUpper();	//Curve type
 			if (curve!="")
 			{
 				try
@@ -1051,7 +1051,7 @@ namespace SELBERO.DTM.UI.Display
 				{
 					// The value after "=" is the remainder of the line. If it fails to parse, the
 					// sample is dropped rather than plotted as 0.
-					yvalue=ToolFunctions.ToUltraFloat(data);
+					yvalue=CToolFunctions.ToUltraFloat(data);
 				}
 				catch
 				{

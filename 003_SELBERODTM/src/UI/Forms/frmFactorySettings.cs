@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using SDKTYPELIBLib;
 using CWBaseDefinitions;
 using CWGenericBase;
-using LanmeVik.DtmForms;
 using SELBERO.DTM.General;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
@@ -52,20 +51,20 @@ namespace SELBERO.DTM.UI.Forms
 			// string.
 			if (oBo != null)
 			{
-				ctrlHeader.SetDeviceLogo(oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.ProductImageInfo).String);
-				sDeviceName = oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.ProductText).String;
+				ctrlHeader.SetDeviceLogo(oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.VarDevicePicture).String);
+				sDeviceName = oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.VarDeviceName).String;
 				ctrlHeader.SetDeviceName(sDeviceName);
-				ctrlHeader.SetDeviceDescription(ToolFunctions.GetLabel(oResource, VAR.LabelDeviceDescription.ToString(), "", false));
+				ctrlHeader.SetDeviceDescription(CToolFunctions.GetLabel(oResource, VAR.LabelDeviceDescription.ToString(), "", false));
 			}
 				
 			// set texts
 			sName = Name;
-			Text = ToolFunctions.GetLabel(oResource, sName, sName, "", sDeviceName, false);
-			btYes.Text = ToolFunctions.GetLabel(oResource, sName, btYes.Name, btYes.Text, "", false);
-			btNo.Text = ToolFunctions.GetLabel(oResource, sName, btNo.Name, btNo.Text, "", false);
+			Text = CToolFunctions.GetLabel(oResource, sName, sName, "", sDeviceName, false);
+			btYes.Text = CToolFunctions.GetLabel(oResource, sName, btYes.Name, btYes.Text, "", false);
+			btNo.Text = CToolFunctions.GetLabel(oResource, sName, btNo.Name, btNo.Text, "", false);
 
-			lblReset.Text = ToolFunctions.GetLabel(oResource, sName, lblReset.Name, lblReset.Text, "", false);
-			chkLoadSensorData.Text = ToolFunctions.GetLabel(oResource, sName, chkLoadSensorData.Name, chkLoadSensorData.Text, "", false);
+			lblReset.Text = CToolFunctions.GetLabel(oResource, sName, lblReset.Name, lblReset.Text, "", false);
+			chkLoadSensorData.Text = CToolFunctions.GetLabel(oResource, sName, chkLoadSensorData.Name, chkLoadSensorData.Text, "", false);
 		}
 
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SDKTYPELIBLib;
 using CWBaseDefinitions;
 using CWGenericBase;
-using LanmeVik.DtmForms;
 using SELBERO.DTM.General;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
@@ -104,10 +103,10 @@ namespace SELBERO.DTM.UI.Forms
 
 			if (oBo != null)
 			{
-				ctrlHeader.SetDeviceLogo(oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.ProductImageInfo).String);
-				sDeviceName = oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.ProductText).String;
+				ctrlHeader.SetDeviceLogo(oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.VarDevicePicture).String);
+				sDeviceName = oBo.GetObject(DATASET.DS1_VARIABLEDEVICEPROPERTIES, (int)VAR.VarDeviceName).String;
 				ctrlHeader.SetDeviceName(sDeviceName);
-				ctrlHeader.SetDeviceDescription(ToolFunctions.GetLabel(oResource, VAR.LabelDeviceDescription.ToString(), "", false));
+				ctrlHeader.SetDeviceDescription(CToolFunctions.GetLabel(oResource, VAR.LabelDeviceDescription.ToString(), "", false));
 			}
 
 			// set texts
@@ -122,15 +121,15 @@ namespace SELBERO.DTM.UI.Forms
 			m_TemperatureLow = m_InternalTemperature - (C_MAX_DIFF);
 			m_TemperatureHigh = m_InternalTemperature + (C_MAX_DIFF);
 
-			Text				= ToolFunctions.GetLabel(oResource, sName, sName, "", sDeviceName, false);
-			btCancel.Text		= ToolFunctions.GetLabel(oResource, sName, btCancel.Name, btCancel.Text, "", false);
-			btOK.Text			= ToolFunctions.GetLabel(oResource, sName, btOK.Name, btOK.Text, "", false);
-			lblAmbientTemperature.Text = ToolFunctions.GetLabel(oResource, sName, lblAmbientTemperature.Name, lblAmbientTemperature.Text, "", false);
-			lblDescription.Text	= ToolFunctions.GetLabel(oResource, sName, lblDescription.Name, lblDescription.Text, "", false);
+			Text				= CToolFunctions.GetLabel(oResource, sName, sName, "", sDeviceName, false);
+			btCancel.Text		= CToolFunctions.GetLabel(oResource, sName, btCancel.Name, btCancel.Text, "", false);
+			btOK.Text			= CToolFunctions.GetLabel(oResource, sName, btOK.Name, btOK.Text, "", false);
+			lblAmbientTemperature.Text = CToolFunctions.GetLabel(oResource, sName, lblAmbientTemperature.Name, lblAmbientTemperature.Text, "", false);
+			lblDescription.Text	= CToolFunctions.GetLabel(oResource, sName, lblDescription.Name, lblDescription.Text, "", false);
 			// The pipe-separated values fill the placeholders in order, internal then low then
 			// high, for example "25|-25|75".
-			lblDescriptionOffset.Text = ToolFunctions.GetLabel(oResource, sName, lblDescriptionOffset.Name, lblDescriptionOffset.Text, m_InternalTemperature.ToString() + "|" + m_TemperatureLow.ToString() + "|" + m_TemperatureHigh.ToString(), false);
-			lblWarning.Text = ToolFunctions.GetLabel(oResource, sName, lblWarning.Name, lblWarning.Text, "", false);
+			lblDescriptionOffset.Text = CToolFunctions.GetLabel(oResource, sName, lblDescriptionOffset.Name, lblDescriptionOffset.Text, m_InternalTemperature.ToString() + "|" + m_TemperatureLow.ToString() + "|" + m_TemperatureHigh.ToString(), false);
+			lblWarning.Text = CToolFunctions.GetLabel(oResource, sName, lblWarning.Name, lblWarning.Text, "", false);
 
 			// OnClosing reads m_Dtm.Resource, so this must be set before the dialog is shown.
 			m_Dtm				= dtm;
@@ -279,7 +278,7 @@ namespace SELBERO.DTM.UI.Forms
 				// values, so an accepted value keeps the new offset within ±C_MAX_DIFF.
 				if ((m_AmbientTemperature < m_TemperatureLow) || (m_AmbientTemperature > m_TemperatureHigh))
 				{
-					string sMessage = ToolFunctions.GetLabel(m_Dtm.Resource, "GLOBAL", "MsgOutOfRangeTemperature", "#MsgOutOfRangeTemperature#", m_AmbientTemperature.ToString() + "|" + lblAmbientTemperature.Text + "|" + m_TemperatureLow.ToString() + "|" + m_TemperatureHigh.ToString(), false);
+					string sMessage = CToolFunctions.GetLabel(m_Dtm.Resource, "GLOBAL", "MsgOutOfRangeTemperature", "#MsgOutOfRangeTemperature#", m_AmbientTemperature.ToString() + "|" + lblAmbientTemperature.Text + "|" + m_TemperatureLow.ToString() + "|" + m_TemperatureHigh.ToString(), false);
 					MessageBox.Show(this, sMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 					// The dialog stays open so the user can correct the entry. m_TemperatureOffset
@@ -295,7 +294,7 @@ namespace SELBERO.DTM.UI.Forms
 		{
 			// This Click handler runs before OnClosing, so the range check sees the value just
 			// parsed from the text box.
-			m_AmbientTemperature = ToolFunctions.ToInt(txtAmbientTemperature.Text);
+			m_AmbientTemperature = CToolFunctions.ToInt(txtAmbientTemperature.Text);
 			// Example: internal 25 and entered 30 give an offset of -5.
 			m_TemperatureOffset = m_InternalTemperature - m_AmbientTemperature;
 		}
@@ -305,7 +304,7 @@ namespace SELBERO.DTM.UI.Forms
 		{
 			bool bValid = false;
 
-			bValid = ToolFunctions.ValidateControlText(txtAmbientTemperature, GeneralConsts.CVALIDDECCHARSMINUS);
+			bValid = LanmeVik.CToolFunctions.ValidateControlText(txtAmbientTemperature, GeneralConsts.CVALIDDECCHARSMINUS);
 			// After invalid input the caret is moved to the end of the text.
 			if (!bValid)
 			{
