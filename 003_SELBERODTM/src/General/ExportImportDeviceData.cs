@@ -56,7 +56,7 @@ namespace SELBERO.DTM.General
 		#region members
 
 		private CWTracer m_Tracer;
-		private BaseBo m_Bo;
+		private CWBusinessObject m_Bo;
 
 		#endregion members
 

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CWBaseDefinitions;
+using SELBERO.DTM.GMIOL;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>The DTM's jobs that ask the user in a dialog.</summary>
+	public class DtmDialogTests
+	{
+		/// <summary>When a form of the type opens, runs the answer on it.</summary>
+		private static void OnDialog(string formType, Action<Form> answer)
+		{
+			Timer t = new Timer { Interval = 50 };
+			t.Tick += (s, e) =>
+			{
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible);
+				if (f == null)
+					return;
+				t.Stop();
+				answer(f);
+			};
+			t.Start();
+		}
+
+		private static T Field<T>(Form f, string name)
+		{
+			return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+		}
+
+		[Fact]
+		public void FactoryResetSendsTheSystemCommandAndRereads()
+		{
+			Ui.Run(() =>
+			{
+				DtmTests t = new DtmTests();
+				t.Connect();
+				t.Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.VarTag, "OLD");
+				string error;
+				t.Sensor.TryWrite(24, 0, new byte[] { (byte)'X' }, out error);
+				OnDialog("frmFactorySettings", f => Field<Button>(f, "btYes").PerformClick());
+				t.Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.ButtonFactorySettings, 1);
+				Assert.True(Ui.WaitFor(() => t.Sensor.LastSystemCommand == 0x82));
+				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTag).String == "***"), t.Obj(VAR.VarTag).String);
+			});
+		}
+	}
+}
