@@ -10,7 +10,6 @@ namespace Stubs.Frame
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using System.Security;
-	using System.Text;
 	using System.Windows.Forms;
 	using System.Xml;
 	using CWBaseDefinitions;
@@ -150,29 +149,12 @@ namespace Stubs.Frame
 		/// <summary>Closes the screens and releases the DTM.</summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			m_StateTimer.Stop();
+			m_StateTimer.Dispose();
 			CloseScreens();
-			try
-			{
-				m_Dtm?.ReleaseDtm();
-			}
-			catch (Exception ex)
-			{
-				Console.Error.WriteLine("ReleaseDtm: " + ex);
-			}
+			if (m_Dtm != null)
+				Run("DTM released", () => { m_Dtm.ReleaseDtm(); return true; });
 			base.OnFormClosing(e);
 		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-				m_StateTimer.Dispose();
-			base.Dispose(disposing);
-		}
-
-		#endregion
-
-		#region creation by ProgId
 
 		/// <summary>
 		/// Creates the class that carries <paramref name="progId"/> in its [ProgId] attribute, as COM
@@ -224,15 +206,14 @@ namespace Stubs.Frame
 		{
 			m_FunctionsMenu.DropDownItems.Clear();
 			string xml = m_Dtm.GetFunctions("");
-			if (string.IsNullOrEmpty(xml))
-			{
-				m_FunctionsMenu.DropDownItems.Add(new ToolStripMenuItem("(no functions)") { Enabled = false });
-				Log("GetFunctions returned no function list");
-				return;
-			}
 			XmlDocument doc = new XmlDocument();
-			doc.LoadXml(xml);
-			AddFunctions(m_FunctionsMenu, doc.DocumentElement);
+			if (string.IsNullOrEmpty(xml))
+				Log("GetFunctions returned no function list");
+			else
+			{
+				doc.LoadXml(xml);
+				AddFunctions(m_FunctionsMenu, doc.DocumentElement);
+			}
 		}
 
 		/// <summary>Adds a menu item per Function element and a submenu per Group element.</summary>
@@ -260,31 +241,23 @@ namespace Stubs.Frame
 						Enabled = feature != nameof(FEATURE.FEATURE_DISABLED),
 						ToolTipText = $"Function {id}, {feature}" + (progId == "" ? "" : ", " + progId),
 					};
-					item.Click += (s, a) =>
-					{
-						if (progId != "")
-							OpenScreen(id, name, progId);
-						else
-							InvokeFunction(id, name);
-					};
+					if (progId == "")
+						item.Click += (s, a) => InvokeFunction(id, name);
+					else
+						item.Click += (s, a) => OpenScreen(id, name, progId);
 					parent.DropDownItems.Add(item);
 				}
 			}
 		}
 
-		/// <summary>Menu text of a function without name, from its application.</summary>
-		private static string ApplicationText(string application)
+		/// <summary>Menu text of a function without name (or of a group), from its application.</summary>
+		private static string ApplicationText(string application) => application switch
 		{
-			switch (application)
-			{
-				case nameof(APPLIDS.APPLICATION_LINK): return "Parameter";
-				case nameof(APPLIDS.APPLICATION_PROCESSVALUE): return "Process value";
-				case nameof(APPLIDS.APPLICATION_DIAGNOSIS): return "Diagnosis";
-				case nameof(APPLIDS.APPLICATION_NONE): return "Function";
-			}
-			string text = application.Replace("APPLICATION_", "").Replace('_', ' ').ToLowerInvariant();
-			return text == "" ? "Function" : char.ToUpperInvariant(text[0]) + text.Substring(1);
-		}
+			nameof(APPLIDS.APPLICATION_LINK) => "Parameter",
+			nameof(APPLIDS.APPLICATION_PROCESSVALUE) => "Process value",
+			nameof(APPLIDS.APPLICATION_DIAGNOSIS) => "Diagnosis",
+			_ => "Function",
+		};
 
 		/// <summary>
 		/// Opens the screen named by <paramref name="progId"/> in its own window and initialises it
@@ -305,7 +278,7 @@ namespace Stubs.Frame
 				window.FormClosed += (s, e) =>
 				{
 					m_Screens.Remove(invokeId);
-					Run(name + ": PrepareToRelease", () => activeX.PrepareToRelease());
+					Run(name + " closed", () => activeX.PrepareToRelease());
 				};
 				m_Screens[invokeId] = window;
 				window.Show(this);
@@ -343,30 +316,19 @@ namespace Stubs.Frame
 
 		#region device and project commands
 
-		/// <summary>Asks for a tag and hands it to the DTM as FDT parameter document.</summary>
+		/// <summary>Asks for a tag (the DTM's current one proposed) and hands it to the DTM as FDT parameter document.</summary>
 		private void SetTag()
 		{
-			string tag = AskText("Set tag", "Tag of the device:", CurrentTag());
+			XmlDocument parameters = new XmlDocument();
+			string parametersXml = m_Dtm.GetParameters();
+			if (parametersXml != "")
+				parameters.LoadXml(parametersXml);
+			string tag = AskText("Set tag", "Tag of the device:", parameters.DocumentElement?.GetAttribute("tag") ?? "");
 			if (tag == null)
 				return;
 			string xml = "<FDT xmlns=\"x-schema:FDTParameterSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">"
 				+ "<DtmDevice fdt:tag=\"" + SecurityElement.Escape(tag) + "\"/></FDT>";
 			Run($"Set tag \"{tag}\"", () => m_Dtm.SetParameters("", xml));
-		}
-
-		/// <summary>The tag from the DTM's parameter document; empty when it has none.</summary>
-		private string CurrentTag()
-		{
-			try
-			{
-				XmlDocument doc = new XmlDocument();
-				doc.LoadXml(m_Dtm.GetParameters());
-				return doc.DocumentElement.GetAttribute("tag");
-			}
-			catch (Exception)
-			{
-				return "";
-			}
 		}
 
 		/// <summary>Shows the DTM's documentation of the parameter function in a text window.</summary>
@@ -377,53 +339,33 @@ namespace Stubs.Frame
 			if (xml == "")
 				return;
 			Form window = new Form { Text = "Documentation - " + m_Dtm.DtmDeviceName, ClientSize = new Size(700, 500) };
-			window.Controls.Add(new TextBox
+			TextBox text = new TextBox
 			{
 				Multiline = true, ReadOnly = true, WordWrap = false, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill,
-				Font = new Font(FontFamily.GenericMonospace, 9f), Text = Indent(xml),
-			});
+				Font = new Font(FontFamily.GenericMonospace, 9f), Text = xml.Replace("><", ">\r\n<"),
+			};
+			window.Controls.Add(text);
+			window.Shown += (s, e) => text.Select(0, 0);
 			window.Show(this);
-		}
-
-		/// <summary>The XML indented, or as it is when it does not parse.</summary>
-		private static string Indent(string xml)
-		{
-			try
-			{
-				XmlDocument doc = new XmlDocument();
-				doc.LoadXml(xml);
-				StringBuilder text = new StringBuilder();
-				using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { Indent = true, NewLineChars = "\r\n", OmitXmlDeclaration = true }))
-					doc.Save(writer);
-				return text.ToString();
-			}
-			catch (XmlException)
-			{
-				return xml;
-			}
 		}
 
 		/// <summary>Writes the DTM's persistent data to an XML file.</summary>
 		private void SaveProject()
 		{
-			using (SaveFileDialog dlg = new SaveFileDialog { Filter = CProjectFilter, FileName = "project.xml" })
-			{
-				if (dlg.ShowDialog(this) == DialogResult.OK)
-					Run("Project saved to " + dlg.FileName, () => { File.WriteAllText(dlg.FileName, m_Dtm.SaveData()); return true; });
-			}
+			using SaveFileDialog dlg = new SaveFileDialog { Filter = CProjectFilter, FileName = "project.xml" };
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+				Run("Project saved to " + dlg.FileName, () => { File.WriteAllText(dlg.FileName, m_Dtm.SaveData()); return true; });
 		}
 
 		/// <summary>Loads the DTM's persistent data from an XML file; open screens are closed first.</summary>
 		private void LoadProject()
 		{
-			using (OpenFileDialog dlg = new OpenFileDialog { Filter = CProjectFilter })
-			{
-				if (dlg.ShowDialog(this) != DialogResult.OK)
-					return;
-				CloseScreens();
-				Run("Project loaded from " + dlg.FileName, () => m_Dtm.LoadData(File.ReadAllText(dlg.FileName)));
-				OnDatasetCreated();
-			}
+			using OpenFileDialog dlg = new OpenFileDialog { Filter = CProjectFilter };
+			if (dlg.ShowDialog(this) != DialogResult.OK)
+				return;
+			CloseScreens();
+			Run("Project loaded from " + dlg.FileName, () => m_Dtm.LoadData(File.ReadAllText(dlg.FileName)));
+			OnDatasetCreated();
 		}
 
 		#endregion
@@ -494,7 +436,7 @@ namespace Stubs.Frame
 		{
 			try
 			{
-				Log(what + (call() ? "" : ": refused"));
+				Log(what + (call() ? "" : ": failed"));
 			}
 			catch (Exception ex)
 			{
@@ -528,16 +470,7 @@ namespace Stubs.Frame
 			if (m_Dtm == null)
 				return;
 			FDT_STATE state = m_Dtm.State;
-			string text;
-			switch (state)
-			{
-				case FDT_STATE.DS_CONNECTABLE: text = "offline"; break;
-				case FDT_STATE.DS_CONNECTING: text = "connecting..."; break;
-				case FDT_STATE.DS_CONNECTED: text = "online"; break;
-				case FDT_STATE.DS_DISCONNECTING: text = "disconnecting..."; break;
-				case FDT_STATE.DS_CHECKING_DEVICE: text = "checking device..."; break;
-				default: text = "?"; break;
-			}
+			string text = state == FDT_STATE.DS_CONNECTED ? "online" : state == FDT_STATE.DS_CONNECTABLE ? "offline" : "busy";
 			m_StateLabel.Text = $"Connection: {text} ({state})";
 			m_StateLabel.ForeColor = state == FDT_STATE.DS_CONNECTED ? Color.DarkGreen : SystemColors.ControlText;
 		}
@@ -545,45 +478,38 @@ namespace Stubs.Frame
 		/// <summary>Lets the user pick a device type of the catalog (the first is selected); null when cancelled.</summary>
 		private static string ChooseDeviceType(string dtmName, List<string[]> types)
 		{
-			using (Form dlg = NewDialog("Device type", 440, 240))
-			{
-				ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
-				foreach (string[] t in types)
-					list.Items.Add(t[1] == "" ? t[0] : t[0] + "  -  " + t[1]);
-				list.SelectedIndex = 0;
-				list.DoubleClick += (s, e) => dlg.DialogResult = DialogResult.OK;
-				dlg.Controls.Add(new Label { Dock = DockStyle.Top, Height = 24, Text = "Catalog of " + dtmName + ":", TextAlign = ContentAlignment.MiddleLeft });
-				dlg.Controls.Add(list);
-				list.BringToFront();
-				return dlg.ShowDialog() == DialogResult.OK && list.SelectedIndex >= 0 ? types[list.SelectedIndex][0] : null;
-			}
+			using Form dlg = NewDialog("Device type", 440, 240);
+			ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+			foreach (string[] t in types)
+				list.Items.Add(t[1] == "" ? t[0] : t[0] + "  -  " + t[1]);
+			list.SelectedIndex = 0;
+			list.DoubleClick += (s, e) => dlg.DialogResult = DialogResult.OK;
+			dlg.Controls.Add(new Label { Dock = DockStyle.Top, Height = 24, Text = "Catalog of " + dtmName + ":", TextAlign = ContentAlignment.MiddleLeft });
+			dlg.Controls.Add(list);
+			list.BringToFront();
+			dlg.ActiveControl = list;
+			return dlg.ShowDialog() == DialogResult.OK && list.SelectedIndex >= 0 ? types[list.SelectedIndex][0] : null;
 		}
 
 		/// <summary>Asks for a text; null when cancelled.</summary>
 		private static string AskText(string title, string prompt, string value)
 		{
-			using (Form dlg = NewDialog(title, 360, 84))
-			{
-				TextBox box = new TextBox { Dock = DockStyle.Top, Text = value };
-				dlg.Controls.Add(box);
-				dlg.Controls.Add(new Label { Dock = DockStyle.Top, Height = 22, Text = prompt, TextAlign = ContentAlignment.MiddleLeft });
-				return dlg.ShowDialog() == DialogResult.OK ? box.Text : null;
-			}
+			using Form dlg = NewDialog(title, 360, 84);
+			TextBox box = new TextBox { Dock = DockStyle.Top, Text = value };
+			dlg.Controls.Add(box);
+			dlg.Controls.Add(new Label { Dock = DockStyle.Top, Height = 22, Text = prompt, TextAlign = ContentAlignment.MiddleLeft });
+			dlg.ActiveControl = box;
+			return dlg.ShowDialog() == DialogResult.OK ? box.Text : null;
 		}
 
 		/// <summary>An empty dialog with OK and Cancel at the bottom.</summary>
 		private static Form NewDialog(string title, int width, int height)
 		{
-			Form dlg = new Form
-			{
-				Text = title, ClientSize = new Size(width, height), StartPosition = FormStartPosition.CenterScreen,
-				MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, Padding = new Padding(6),
-			};
+			Form dlg = new Form { Text = title, ClientSize = new Size(width, height), StartPosition = FormStartPosition.CenterScreen, ShowInTaskbar = false, Padding = new Padding(6) };
 			Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
 			Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 			FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-			buttons.Controls.Add(cancel);
-			buttons.Controls.Add(ok);
+			buttons.Controls.AddRange(new Control[] { cancel, ok });
 			dlg.Controls.Add(buttons);
 			dlg.AcceptButton = ok;
 			dlg.CancelButton = cancel;

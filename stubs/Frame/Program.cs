@@ -8,28 +8,21 @@ namespace Stubs.Frame
 	/// <summary>Entry point of the frame stand-in.</summary>
 	internal static class Program
 	{
-		/// <summary>Usage text for the command line.</summary>
-		private const string CUsage = "Usage: Frame.exe [--device NAME]\n  --device NAME  device type of the DTM's catalog; skips the selection dialog";
-
 		/// <summary>
-		/// Starts the frame. <c>--device NAME</c> names the device type to create, otherwise a
-		/// dialog lists the DTM's catalog.
+		/// Starts the frame. <c>--device NAME</c> names the device type of the DTM's catalog to
+		/// create; without it a dialog lists the catalog.
 		/// </summary>
-		/// <returns>0 after a normal exit, 1 when the DTM could not be started, 2 on a bad command line.</returns>
+		/// <returns>0 after a normal exit, 1 when the DTM was not started, 2 on a bad command line.</returns>
 		[STAThread]
 		private static int Main(string[] args)
 		{
 			string deviceType = null;
-			for (int i = 0; i < args.Length; i++)
+			if (args.Length == 2 && args[0] == "--device")
+				deviceType = args[1];
+			else if (args.Length != 0)
 			{
-				if (args[i] == "--device" && i + 1 < args.Length)
-					deviceType = args[++i];
-				else
-				{
-					bool help = args[i] == "--help" || args[i] == "-h";
-					Console.Error.WriteLine(help ? CUsage : "Unknown argument: " + args[i] + "\n" + CUsage);
-					return help ? 0 : 2;
-				}
+				Console.Error.WriteLine("Usage: Frame.exe [--device NAME]");
+				return 2;
 			}
 
 			Application.EnableVisualStyles();
