@@ -47,5 +47,28 @@ namespace Tests
 				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTag).String == "***"), t.Obj(VAR.VarTag).String);
 			});
 		}
+
+		[Fact]
+		public void AmbientTemperatureSetsTheOffset()
+		{
+			Ui.Run(() =>
+			{
+				DtmTests t = new DtmTests();
+				t.Sensor.InternalTemperature = 30;
+				t.Connect();
+				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == 30));
+				bool shown = false;
+				OnDialog("frmSetAmbientTemperature", f =>
+				{
+					shown = true;
+					Field<TextBox>(f, "txtAmbientTemperature").Text = "25";
+					Field<Button>(f, "btOK").PerformClick();
+				});
+				t.Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.ButtonSetAmbientTemperature, 1);
+				Assert.True(Ui.WaitFor(() => shown), "dialog not shown");
+				Assert.True(Ui.WaitFor(() => t.Sensor.ReadRaw(100, 2)[0] == 5), t.Sensor.ReadRaw(100, 2)[0].ToString());
+				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == 25));
+			});
+		}
 	}
 }

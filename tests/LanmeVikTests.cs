@@ -84,16 +84,19 @@ namespace Tests
 				BaseTextBox text = new BaseTextBox { VariableName = "VarTag" };
 				BaseCheckBox check = new BaseCheckBox { VariableName = "VarLocatorIndication" };
 				BaseLabel enumLabel = new BaseLabel { VariableName = "VarEvaluationMethod", LabelType = EnumBaseLabelType.ValueEnum };
-				Open(dtm, caption, text, check, enumLabel);
+				BaseComboBox combo = new BaseComboBox { VariableName = "VarEvaluationMethod" };
+				Open(dtm, caption, text, check, enumLabel, combo);
 
 				Assert.True(Ui.WaitFor(() => text.Text == "T-1"), text.Text);
 				Assert.Equal("Application tag", caption.Text);
 				Assert.True(Ui.WaitFor(() => enumLabel.Text == "Front edge"), enumLabel.Text);
+				Assert.Equal(4, combo.Items.Count);
+				Assert.Equal("Front edge", combo.Text);
 
 				dtm.Bo.GetObject(DATASET.DS_ACTIVE, 1).Value = "T-2";
 				dtm.Bo.GetObject(DATASET.DS_ACTIVE, 2).Value = 3;
 				dtm.Bo.GetObject(DATASET.DS_ACTIVE, 3).Value = 1;
-				Assert.True(Ui.WaitFor(() => text.Text == "T-2" && check.Checked && enumLabel.Text == "Marker"));
+				Assert.True(Ui.WaitFor(() => text.Text == "T-2" && check.Checked && enumLabel.Text == "Marker" && combo.Text == "Marker"));
 
 				text.Focus();
 				text.Text = "T-3";
@@ -104,6 +107,10 @@ namespace Tests
 				check.Checked = false;
 				Assert.True(Ui.WaitFor(() => dtm.Bo.LastWriteId == 3), "check box edit not written");
 				Assert.Equal(0, dtm.Bo.GetObject(DATASET.DS_ACTIVE, 3).Int);
+
+				combo.SelectedIndex = 2;
+				Assert.True(Ui.WaitFor(() => dtm.Bo.LastWriteId == 2), "combo box choice not written");
+				Assert.Equal(2, dtm.Bo.GetObject(DATASET.DS_ACTIVE, 2).Int);
 			});
 		}
 

@@ -5,29 +5,43 @@ using System.Windows.Forms;
 
 namespace Tests
 {
-	/// <summary>Runs the UI parts of the tests on one STA thread with a message loop.</summary>
+	/// <summary>Runs the UI parts of the tests on one STA thread.</summary>
 	internal static class Ui
 	{
-		private static readonly object s_Lock = new object();
+		private static readonly System.Collections.Concurrent.BlockingCollection<Action> s_Work = new System.Collections.Concurrent.BlockingCollection<Action>();
+		private static readonly Thread s_Thread = StartThread();
 
-		/// <summary>Runs the body on a new STA thread with a WinForms synchronization context.</summary>
+		/// <summary>One UI thread for all tests: WinForms under mono posts to the first UI thread only.</summary>
+		private static Thread StartThread()
+		{
+			Thread t = new Thread(() =>
+			{
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+				foreach (Action work in s_Work.GetConsumingEnumerable())
+					work();
+			});
+			t.IsBackground = true;
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			return t;
+		}
+
+		/// <summary>Runs the body on the UI thread and waits for it.</summary>
 		public static void Run(Action body)
 		{
-			lock (s_Lock)
+			Exception error = null;
+			using (ManualResetEvent done = new ManualResetEvent(false))
 			{
-				Exception error = null;
-				Thread t = new Thread(() =>
+				s_Work.Add(() =>
 				{
-					SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 					try { body(); }
 					catch (Exception ex) { error = ex; }
+					done.Set();
 				});
-				t.SetApartmentState(ApartmentState.STA);
-				t.Start();
-				t.Join();
-				if (error != null)
-					throw new Exception(error.Message, error);
+				done.WaitOne();
 			}
+			if (error != null)
+				throw new Exception(error.Message, error);
 		}
 
 		/// <summary>Pumps messages until the condition holds or 5 s pass.</summary>

@@ -5,10 +5,11 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj -nologo -v q
 if [ -z "$DISPLAY" ]; then
-	Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+	NUM=$((100 + $$ % 800))
+	Xvfb :$NUM -screen 0 1280x1024x24 >/dev/null 2>&1 &
 	XVFB=$!
 	trap 'kill $XVFB' EXIT
-	export DISPLAY=:97
+	export DISPLAY=:$NUM
 	sleep 1
 fi
 PKGS=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
