@@ -204,6 +204,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EnteredValuesAreValidatedAgainstTheObjectType()
+		{
+			Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.VarValidateVariable, "VALIDATE:VarSwitchDistance11=12x");
+			Assert.Equal("VarSwitchDistance11:-", Obj(VAR.VarLastValidationFail).String);
+			Assert.Equal("UPDATE:VarSwitchDistance11=" + Obj(VAR.VarSwitchDistance11).String, Obj(VAR.VarValidateVariable).String);
+			Assert.Contains("12x", Frame.Errors.Single());
+			Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.VarValidateVariable, "VALIDATE:VarSwitchDistance11=125");
+			Assert.Equal("VarSwitchDistance11:+", Obj(VAR.VarLastValidationFail).String);
+		}
+
+		[Fact]
 		public void HelpAndExportFinishTheirFunctions()
 		{
 			Dtm.InvokeFunctionRequest("h", (int)FKTS.FKT_SHOW_HELP, "");
