@@ -21,9 +21,11 @@ namespace CWGenericBase
 	using System.Collections;
 	using System.Collections.Generic;
 	using System.IO;
+	using System.Reflection;
 	using System.Windows.Forms;
 	using System.Xml;
 	using CodeWrights.JobManager;
+	using Microsoft.Win32;
 	using CWBASEINTERFACESLib;
 	using CWBaseDefinitions;
 	using Jigfdt.Fdt100;
@@ -147,13 +149,34 @@ namespace CWGenericBase
 
 		#region registration
 
-		/// <summary>Writes the DTM's entries under its class key.</summary>
+		/// <summary>
+		/// Writes the DTM's entries under its class key (as the registration tool passes it,
+		/// "HKEY_CLASSES_ROOT\CLSID\{guid}"): a DTM subkey naming the class and its assembly.
+		/// </summary>
 		public static void RegisterAll(string key, string guid)
 		{
+			using (RegistryKey k = Registry.ClassesRoot.CreateSubKey(ClassesRootPath(key)))
+			using (RegistryKey dtm = k.CreateSubKey("DTM"))
+			{
+				dtm.SetValue("", guid);
+				dtm.SetValue("CodeBase", Assembly.GetCallingAssembly().Location);
+			}
 		}
 
+		/// <summary>Removes the entries RegisterAll wrote.</summary>
 		public static void UnregisterAll(string key, string guid)
 		{
+			using (RegistryKey k = Registry.ClassesRoot.OpenSubKey(ClassesRootPath(key), true))
+			{
+				if (k != null)
+					k.DeleteSubKeyTree("DTM", false);
+			}
+		}
+
+		private static string ClassesRootPath(string key)
+		{
+			const string root = "HKEY_CLASSES_ROOT\\";
+			return key.StartsWith(root, StringComparison.OrdinalIgnoreCase) ? key.Substring(root.Length) : key;
 		}
 
 		#endregion

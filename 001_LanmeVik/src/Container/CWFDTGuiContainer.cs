@@ -42,7 +42,17 @@ namespace LanmeVik.Container
 
 				using( RegistryKey typelib = key.CreateSubKey("TypeLib") )
 				{
-					Guid guid = Marshal.GetTypeLibGuidForAssembly(t.Assembly);
+					Guid guid;
+					try
+					{
+						guid = Marshal.GetTypeLibGuidForAssembly(t.Assembly);
+					}
+					catch (NotImplementedException)
+					{
+						// Runtimes without type library support: the assembly's Guid attribute is
+						// the type library id.
+						guid = new Guid(((GuidAttribute)Attribute.GetCustomAttribute(t.Assembly, typeof(GuidAttribute))).Value);
+					}
 					typelib.SetValue("", guid.ToString("B") );
 				}
 
