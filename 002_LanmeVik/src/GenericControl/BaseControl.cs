@@ -194,11 +194,21 @@ namespace LanmeVik.GenericControl
 				// must be disposed before ReleaseDC frees the DC it was built on.
 				case 0x85: //WM_NCPAINT - Called when Windows thinks window frame needs repainting
 				{
-					System.IntPtr hDC =  GetWindowDC( m.HWnd );
-					Graphics graphic = System.Drawing.Graphics.FromHdc( hDC);
-					PaintNonClientArea( graphic);
-					graphic.Dispose();
-					ReleaseDC(m.HWnd, hDC);
+					// Where user32 lacks GetWindowDC (mono), the frame is not drawn.
+					try
+					{
+						System.IntPtr hDC =  GetWindowDC( m.HWnd );
+						Graphics graphic = System.Drawing.Graphics.FromHdc( hDC);
+						PaintNonClientArea( graphic);
+						graphic.Dispose();
+						ReleaseDC(m.HWnd, hDC);
+					}
+					catch (EntryPointNotFoundException)
+					{
+					}
+					catch (DllNotFoundException)
+					{
+					}
 					break;
 				}
 				case 0x84:		// WM_NCHITTEST

@@ -108,14 +108,18 @@ namespace SELBERO.DTM.BusinessObject
 			AddObjectInt(id, value, unit, persistent, validity, onChanged, isDeviceParam, false, null, false);
 		}
 
+		/// <summary>
+		/// Only ReadOnlyHand objects are read only for the screens (and left out of a download);
+		/// the screens set ReadOnly and ReadOnlyThis objects.
+		/// </summary>
 		public void AddObjectInt(int id, object value, string unit, PERSISTENT persistent, bool validity, ObjectChanged onChanged, enumReadOnlyHandling readOnly, bool isDeviceParam)
 		{
-			AddObjectInt(id, value, unit, persistent, validity, onChanged, isDeviceParam, true, null, false);
+			AddObjectInt(id, value, unit, persistent, validity, onChanged, isDeviceParam, readOnly == enumReadOnlyHandling.ReadOnlyHand, null, false);
 		}
 
 		public void AddObjectInt(int id, object value, string unit, PERSISTENT persistent, bool validity, ObjectChanged onChanged, enumReadOnlyHandling readOnly, bool isDeviceParam, bool keepDefault, object defaultValue)
 		{
-			AddObjectInt(id, value, unit, persistent, validity, onChanged, isDeviceParam, true, defaultValue, keepDefault);
+			AddObjectInt(id, value, unit, persistent, validity, onChanged, isDeviceParam, readOnly == enumReadOnlyHandling.ReadOnlyHand, defaultValue, keepDefault);
 		}
 
 		private void AddObjectInt(int id, object value, string unit, PERSISTENT persistent, bool validity, ObjectChanged onChanged, bool isDeviceParam, bool readOnly, object defaultValue, bool keepDefault)
