@@ -21,6 +21,10 @@ namespace SDKTYPELIBLib
 		WorkingPage = SDKAT_READ,
 		enumSDKAccessTypeFromVariable = SDKAT_READ,
 		enumSDKVariableAccess = SDKAT_READ,
+		sdkReadOnly = SDKAT_READ,
+		sdkAccReadOnly = SDKAT_READ,
+		satWriteOnly = SDKAT_READ,
+		Read = SDKAT_READ,
 		/// <summary>Application variable of the SDK itself (__DDC__ names).</summary>
 		eSDKAccess_Application = 1,
 	}
@@ -36,11 +40,14 @@ namespace SDKTYPELIBLib
 		eCWSObserver_Value = SDK_DDO_VALUE,
 		enumSDKStdAttributeObserverValue = SDK_DDO_VALUE,
 		enumSDKStdAttributeObserver_VALUE = SDK_DDO_VALUE,
+		sdkValue = SDK_DDO_VALUE,
+		soaValue = SDK_DDO_VALUE,
 		SDK_DDO_VALIDITY = 2,
 		Validity = SDK_DDO_VALIDITY,
 		eCWSObserver_ValidityFlag = SDK_DDO_VALIDITY,
 		enumSDKStdAttributeObserverValidity = SDK_DDO_VALIDITY,
 		enumSDKStdAttributeObserver_VISIBILITY = SDK_DDO_VALIDITY,
+		sdkValidity = SDK_DDO_VALIDITY,
 		SDK_DDO_ACCESS = 3,
 		Handling = SDK_DDO_ACCESS,
 		enumSDKStdAttributeObserverHandling = SDK_DDO_ACCESS,
@@ -50,6 +57,7 @@ namespace SDKTYPELIBLib
 		eCWSObserver_UnitOfMeasure = 5,
 		enumSDKStdAttributeObserverUnit = eCWSObserver_UnitOfMeasure,
 		enumSDKStdAttributeObserver_UNIT = eCWSObserver_UnitOfMeasure,
+		sdkUnitRelatedEngineeringUnits = eCWSObserver_UnitOfMeasure,
 		/// <summary>The value as display text.</summary>
 		SDK_ADO_VARIABLE_READABLE_EXTENDED_VALUE = 6,
 		SDKSTDOBS_ALL = SDK_ADO_VARIABLE_READABLE_EXTENDED_VALUE,

@@ -6,14 +6,13 @@ using System.Drawing;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
 using SELBERO.DTM.UI.Display;
-using SELBERO.DTM.UI.DialogBox;
 
 namespace SELBERO.DTM.UI.Container
 {
     /// <summary>
     /// Summary description for ctrlDiagnosis.
     /// </summary>
-    [ProgId("PF30GMIOLDtm.DiagnosisControl"), Guid("3E089733-709C-4de3-BA86-BED355F25938"), ComVisible(true)]
+    [ProgId("BririNor.DiagnosisControl"), Guid("3E089733-709C-4de3-BA86-BED355F25938"), ComVisible(true)]
     public class ctrlDiagnosis : LanmeVik.Container.CWFDTGuiControlContainer
     {
         #region Attributes
@@ -119,7 +118,7 @@ namespace SELBERO.DTM.UI.Container
             this.ctrlDisplayDiagnosis.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctrlDisplayDiagnosis.Location = new System.Drawing.Point(0, 100);
             this.ctrlDisplayDiagnosis.Name = "ctrlDisplayDiagnosis";
-            this.ctrlDisplayDiagnosis.Size = new System.Drawing.Size(456, 268);
+            this.ctrlDisplayDiagnosis.Size = new System.Drawing.Size(766, 386);
             this.ctrlDisplayDiagnosis.TabIndex = 3;
             this.ctrlDisplayDiagnosis.TabStop = false;
             // 
@@ -128,7 +127,7 @@ namespace SELBERO.DTM.UI.Container
             this.Controls.Add(this.ctrlDisplayDiagnosis);
             this.Controls.Add(this.ctrlHeaderControl);
             this.Name = "ctrlAbout";
-            this.Size = new System.Drawing.Size(456, 372);
+            this.Size = new System.Drawing.Size(766, 506);
             this.Controls.SetChildIndex(this.ctrlHeaderControl, 0);
             this.Controls.SetChildIndex(this.ctrlDisplayDiagnosis, 0);
             this.ResumeLayout(false);

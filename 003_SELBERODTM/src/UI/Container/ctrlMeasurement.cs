@@ -4,14 +4,13 @@ using System.Runtime.InteropServices;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
 using SELBERO.DTM.UI.Display;
-using SELBERO.DTM.UI.DialogBox;
 
 namespace SELBERO.DTM.UI.Container
 {
     /// <summary>
     /// Summary description for ctrlMeasurement.
     /// </summary>
-    [ProgId("PF30GMIOLDtm.MeasurementControl"), Guid("731A50B7-A996-44cb-ACFD-1BC0DD95680D"), ComVisible(true)]
+    [ProgId("BririNor.MeasurementControl"), Guid("731A50B7-A996-44cb-ACFD-1BC0DD95680D"), ComVisible(true)]
     public class ctrlMeasurement : LanmeVik.Container.CWFDTGuiControlContainer
     {
         #region Attributes

@@ -4,14 +4,13 @@ using System.Runtime.InteropServices;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
 using SELBERO.DTM.UI.Display;
-using SELBERO.DTM.UI.DialogBox;
 
 namespace SELBERO.DTM.UI.Container
 {
     /// <summary>
     /// Summary description for ctrlService.
     /// </summary>
-    [ProgId("PF30GMIOLDtm.ServiceControl"), Guid("8A263C0F-B4C6-402c-9DF9-097AAFD51C2F"), ComVisible(true)]
+    [ProgId("BririNor.ServiceControl"), Guid("8A263C0F-B4C6-402c-9DF9-097AAFD51C2F"), ComVisible(true)]
     public class ctrlService : LanmeVik.Container.CWFDTGuiControlContainer
     {
         #region Attributes
@@ -116,7 +115,7 @@ namespace SELBERO.DTM.UI.Container
             this.ctrlDisplayService.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctrlDisplayService.Location = new System.Drawing.Point(0, 100);
             this.ctrlDisplayService.Name = "ctrlDisplayService";
-            this.ctrlDisplayService.Size = new System.Drawing.Size(456, 268);
+            this.ctrlDisplayService.Size = new System.Drawing.Size(546, 350);
             this.ctrlDisplayService.TabIndex = 3;
             this.ctrlDisplayService.TabStop = false;
             // 
@@ -125,7 +124,7 @@ namespace SELBERO.DTM.UI.Container
             this.Controls.Add(this.ctrlDisplayService);
             this.Controls.Add(this.ctrlHeaderControl);
             this.Name = "ctrlAbout";
-            this.Size = new System.Drawing.Size(456, 372);
+            this.Size = new System.Drawing.Size(546, 470);
             this.Controls.SetChildIndex(this.ctrlHeaderControl, 0);
             this.Controls.SetChildIndex(this.ctrlDisplayService, 0);
             this.ResumeLayout(false);
@@ -142,6 +141,19 @@ namespace SELBERO.DTM.UI.Container
             // inherited ShowDisplay by its menu key, not by setting ctrlDisplayService visible.
             ShowDisplay(VAR.MenuService.ToString());
        }
+
+        /// <summary>
+        /// The service window has no Apply button: an edit that its control keeps for an
+        /// explicit write (the locator indication) is written as soon as it is made.
+        /// </summary>
+        public override void OnChanged(object sender, bool changed)
+        {
+            base.OnChanged(sender, changed);
+            if (changed && sender is LanmeVik.IBaseVariable)
+            {
+                ((LanmeVik.IBaseVariable)sender).WriteValue();
+            }
+        }
 
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using LanmeVik;
 using LanmeVik.GenericControl;
 using SDKTYPELIBLib;
-using PFIoLinkCommunication;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
 
@@ -14,7 +13,7 @@ namespace SELBERO.DTM.UI.Display
 {
 	// class definition
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class ctrlDisplayDiagnosis : SELBERO.DTM.ctrlBaseDisplayControl
+    public class ctrlDisplayDiagnosis : ctrlBaseDisplayControl
 	{
 		private System.ComponentModel.Container components;
 		private System.Windows.Forms.GroupBox groupBox1;
@@ -89,7 +88,7 @@ namespace SELBERO.DTM.UI.Display
 			txtFirmware.VariableName = VAR.VarFirmware.ToString();
 			lblCHardware.VariableName = VAR.VarHardware.ToString();
 			txtHardware.VariableName = VAR.VarHardware.ToString();
-			lblIOLink.VariableName = VAR.LabelIOLinkDeviceInfo.ToString();
+			lblIOLink.VariableName = VAR.LabelDiagnosisIOLink.ToString();
 
 			lblProtocolRevision.VariableName = VAR.VarProtocolRevision.ToString();
 			txtProtocolRevision.VariableName = VAR.VarProtocolRevision.ToString();

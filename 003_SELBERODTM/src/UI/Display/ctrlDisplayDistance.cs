@@ -26,6 +26,7 @@ namespace SELBERO.DTM.UI.Display
 		private bool m_Valid = false;
 		private LanmeVik.GenericControl.BaseLabel lblErrorValue;
 		private string m_Value;
+		private string m_Reading = "";
  
 		#region Construtor/Destructor
 		public ctrlDisplayDistance():base(GMIOL.VAR.MenuDistance.ToString(),false)
@@ -185,7 +186,6 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCAnalogValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCAnalogValue.UseValidity = true;
 			this.lblCAnalogValue.VariableName = "";
-			this.lblCAnalogValue.Visible = false;
 			this.lblCAnalogValue.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
 			// 
 			// lblAnalogValue
@@ -204,7 +204,6 @@ namespace SELBERO.DTM.UI.Display
 			this.lblAnalogValue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblAnalogValue.UseValidity = true;
 			this.lblAnalogValue.VariableName = "";
-			this.lblAnalogValue.Visible = false;
 			this.lblAnalogValue.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
 			// 
 			// lblErrorValue
@@ -377,16 +376,13 @@ namespace SELBERO.DTM.UI.Display
 					Refresh();
 					break;
 				case SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkValue:
+					// The reading is kept whatever its validity, so that it can be shown when
+					// the validity arrives after it.
+					m_Reading = newValue.ToString();
 					// validitaet beachten
 					if (m_Valid)
 					{
-						m_Value = newValue.ToString();
-						if (m_Value != "")
-						{
-							// The unit is appended as it stands at this moment; a later unit
-							// change does not rewrite the current text.
-							m_Value += m_Unit;
-						}
+						m_Value = ReadingText();
 						Refresh();
 					}
 					break;
@@ -395,9 +391,9 @@ namespace SELBERO.DTM.UI.Display
 					m_Valid = (bool) newValue;
 					if (m_Valid)
 					{
-						// Becoming valid clears the text until the next value arrives, so a stale
-						// reading is not shown.
-						m_Value = "";
+						// The business object sets the reading before its validity, so the kept
+						// reading is the current one.
+						m_Value = ReadingText();
 					}
 					else
 					{
@@ -408,6 +404,15 @@ namespace SELBERO.DTM.UI.Display
 					Refresh();
 					break;
 			}
+		}
+
+		/// <summary>
+		/// The kept reading with the unit as it stands at this moment; a later unit change does
+		/// not rewrite the current text. An empty reading stays empty.
+		/// </summary>
+		private string ReadingText()
+		{
+			return m_Reading == "" ? "" : m_Reading + m_Unit;
 		}
 		#endregion
 	}

@@ -157,7 +157,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
 			this.btFactorySettings.Location = new System.Drawing.Point(176, 88);
 			this.btFactorySettings.Name = "btFactorySettings";
-			this.btFactorySettings.Size = new System.Drawing.Size(132, 20);
+			this.btFactorySettings.Size = new System.Drawing.Size(132, 22);
 			this.btFactorySettings.TabIndex = 159;
 			this.btFactorySettings.Text = "#FactorySettings#";
 			this.btFactorySettings.UseValidity = true;
@@ -319,7 +319,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
 			this.btLocalControlsOverride.Location = new System.Drawing.Point(176, 180);
 			this.btLocalControlsOverride.Name = "btLocalControlsOverride";
-			this.btLocalControlsOverride.Size = new System.Drawing.Size(132, 20);
+			this.btLocalControlsOverride.Size = new System.Drawing.Size(132, 22);
 			this.btLocalControlsOverride.TabIndex = 169;
 			this.btLocalControlsOverride.Text = "#EnableTemporarily#";
 			this.btLocalControlsOverride.UseValidity = true;
@@ -341,7 +341,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btLocalControlsDisable.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
 			this.btLocalControlsDisable.Location = new System.Drawing.Point(176, 180);
 			this.btLocalControlsDisable.Name = "btLocalControlsDisable";
-			this.btLocalControlsDisable.Size = new System.Drawing.Size(132, 20);
+			this.btLocalControlsDisable.Size = new System.Drawing.Size(132, 22);
 			this.btLocalControlsDisable.TabIndex = 171;
 			this.btLocalControlsDisable.Text = "#Disable#";
 			this.btLocalControlsDisable.UseValidity = true;
@@ -385,7 +385,7 @@ namespace SELBERO.DTM.UI.Display
 			m_DisplayManager = displaymanager;
 
 			// Add global observers. 
-			m_SDKVariableId = GenericControl.SDKComponentObserverDesc.GetNextId();
+			m_SDKVariableId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
 
 			// Only the value attribute of the access-control variable is observed, which is why
 			// DoOnUpdate handles only soaValue. The fresh id keeps this observer distinct from
