@@ -25,6 +25,7 @@ namespace SDKTYPELIBLib
 		sdkAccReadOnly = SDKAT_READ,
 		satWriteOnly = SDKAT_READ,
 		Read = SDKAT_READ,
+		Easy = SDKAT_READ,
 		/// <summary>Application variable of the SDK itself (__DDC__ names).</summary>
 		eSDKAccess_Application = 1,
 	}
@@ -42,6 +43,7 @@ namespace SDKTYPELIBLib
 		enumSDKStdAttributeObserver_VALUE = SDK_DDO_VALUE,
 		sdkValue = SDK_DDO_VALUE,
 		soaValue = SDK_DDO_VALUE,
+		enActualValue = SDK_DDO_VALUE,
 		SDK_DDO_VALIDITY = 2,
 		Validity = SDK_DDO_VALIDITY,
 		eCWSObserver_ValidityFlag = SDK_DDO_VALIDITY,

@@ -4,14 +4,13 @@ using System.Runtime.InteropServices;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.UI.Controls;
 using SELBERO.DTM.UI.Display;
-using SELBERO.DTM.UI.DialogBox;
 
 namespace SELBERO.DTM.UI.Container
 {
     /// <summary>
     /// Summary description for ctrlTrend.
     /// </summary>
-    [ProgId("PF30GMIOLDtm.TrendControl"), Guid("0C39905C-4570-498B-8B6C-7B985D6652B4"), ComVisible(true)]
+    [ProgId("BririNor.TrendControl"), Guid("0C39905C-4570-498B-8B6C-7B985D6652B4"), ComVisible(true)]
     public class ctrlTrend : LanmeVik.Container.CWFDTGuiControlContainer
     {
         #region Attributes

@@ -2,17 +2,16 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using LanmeVik.GenericControl;
 
-using SELBERO.CommonDesigns.Interface;
 using SELBERO.DTM.GMIOL;
 using SELBERO.DTM.General;
 using SELBERO.DTM.UI;
-using SELBERO.DTM.UI.Configuration;
 
 
 namespace SELBERO.DTM.UI.Display 
@@ -804,7 +803,7 @@ namespace SELBERO.DTM.UI.Display
 						m_TimeIntervall = 1800000;
 						break;
 					case 8:
-						m_TimeIntervall = 3200000;
+						m_TimeIntervall = 3600000;
 						break;
 					default:
 						m_TimeIntervall = 0;
@@ -1047,13 +1046,10 @@ namespace SELBERO.DTM.UI.Display
 			}
 			if (curve!="")
 			{
-				try
-				{
-					// The value after "=" is the remainder of the line. If it fails to parse, the
-					// sample is dropped rather than plotted as 0.
-					yvalue=CToolFunctions.ToUltraFloat(data);
-				}
-				catch
+				// The value after "=" is the remainder of the line, a signed number with a
+				// decimal point. If it fails to parse, the sample is dropped rather than plotted
+				// as 0.
+				if (!float.TryParse(data, NumberStyles.Float, CultureInfo.InvariantCulture, out yvalue))
 				{
 					curve="";
 				}
@@ -1134,44 +1130,140 @@ namespace SELBERO.DTM.UI.Display
 			FileDialog.RestoreDirectory = true;
 			if ( FileDialog.ShowDialog() == DialogResult.OK)
 			{
-				double iRet=0,iFrom=0,iTo=0;
-				Stream myStream;
-				myStream =FileDialog.OpenFile();
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-				if ( myStream.CanRead==true )
-				{
-					StreamReader sr=new StreamReader(myStream);
-					string line="";
-					// This flag makes the next live data update clear the loaded file's curves
-					// before live plotting resumes.
-					m_DataFromFile=true;
-					ClearTrend();
-					while ( (line=sr.ReadLine()) != null)
-					{
-						// 0 marks a rejected line. The first accepted time becomes the start of
-						// the visible range and the last one becomes its end, so file lines are
-						// expected in time order.
-						if ( 0 != (iRet=AddDataToTrend(line, true) ))
-						{
-							if ( 0==iFrom )
-							{
-								iFrom=iRet;
-							}
-							iTo=iRet;
-						}
-					}
-					sr.Close();
-				}
-				myStream.Close();
-				// If no line was accepted, the range set by ClearTrend is left in place.
-				if ( 0!=iFrom && 0!=iTo ) 
-				{
-					trendData.XScActualRangeMin=iFrom;
-					trendData.XScActualRangeMax=iTo;
-				}
+				LoadTrend(FileDialog.OpenFile());
 				System.Windows.Forms.Cursor.Current = Cursors.Default;
 			}
 		}
+
+		/// <summary>
+		/// Replaces the curves with the lines of a trend file and shows the time they span.
+		/// </summary>
+		internal void LoadTrend( Stream myStream )
+		{
+			double iRet=0,iFrom=0,iTo=0;
+			if ( myStream.CanRead==true )
+			{
+				StreamReader sr=new StreamReader(myStream);
+				string line="";
+				// This flag makes the next live data update clear the loaded file's curves
+				// before live plotting resumes.
+				m_DataFromFile=true;
+				ClearTrend();
+				while ( (line=sr.ReadLine()) != null)
+				{
+					// 0 marks a rejected line. The first accepted time becomes the start of
+					// the visible range and the last one becomes its end, so file lines are
+					// expected in time order.
+					if ( 0 != (iRet=AddDataToTrend(line, true) ))
+					{
+						if ( 0==iFrom )
+						{
+							iFrom=iRet;
+						}
+						iTo=iRet;
+					}
+				}
+				sr.Close();
+			}
+			myStream.Close();
+			// If no line was accepted, the range set by ClearTrend is left in place.
+			if ( 0!=iFrom && 0!=iTo ) 
+			{
+				trendData.XScActualRangeMin=iFrom;
+				trendData.XScActualRangeMax=iTo;
+			}
+		}
+
+		private void btSave_Click( object sender, EventArgs e )
+		{
+			SaveFileDialog FileDialog=new SaveFileDialog();
+			//
+			FileDialog.Filter = "Ultra Trend Files (*.utrend)|*.utrend";
+			FileDialog.FilterIndex = 1;
+			FileDialog.DefaultExt = "utrend";
+			FileDialog.AddExtension = true;
+			FileDialog.OverwritePrompt = true;
+			FileDialog.RestoreDirectory = true;
+			if ( FileDialog.ShowDialog() == DialogResult.OK)
+			{
+				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
+				SaveTrend(FileDialog.OpenFile());
+				System.Windows.Forms.Cursor.Current = Cursors.Default;
+			}
+		}
+
+		/// <summary>
+		/// Writes the samples of all curves, one line each in the form AddDataToTrend reads
+		/// ("year/month/day hour:min:sec.msec: CURVE=value"), ordered by time so that loading
+		/// shows the whole span. Switch and error states are written as 0 or 1, as the device
+		/// sends them.
+		/// </summary>
+		internal void SaveTrend( Stream myStream )
+		{
+			ArrayList samples=new ArrayList();
+			int i, n;
+			//
+			for(i=0; i<CANZCURVES; i++ )
+			{
+				TRVIEWERLib.enumCurveNumbers curve=(TRVIEWERLib.enumCurveNumbers)i;
+				for(n=0; n<trendData.GetDataCount(curve); n++)
+				{
+					samples.Add(new TrendSample(trendData.GetXData(curve, n), curve, trendData.GetYData(curve, n)));
+				}
+			}
+			samples.Sort();
+			//
+			StreamWriter sw=new StreamWriter(myStream);
+			foreach(TrendSample sample in samples)
+			{
+				double y=sample.Y;
+				switch(sample.Curve)
+				{
+					case TRVIEWERLib.enumCurveNumbers.SS1:
+					case TRVIEWERLib.enumCurveNumbers.SS2:
+					case TRVIEWERLib.enumCurveNumbers.ERR:
+						y=y != 0 ? 1 : 0;
+						break;
+				}
+				sw.WriteLine(DateTime.FromOADate(sample.X).ToString("yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture)+": "+CurveTag(sample.Curve)+"="+y.ToString(CultureInfo.InvariantCulture));
+			}
+			sw.Close();
+		}
+
+		/// <summary>
+		/// The tag of a curve in live data and trend files; the reverse of the tags AddDataToTrend
+		/// takes.
+		/// </summary>
+		private static string CurveTag( TRVIEWERLib.enumCurveNumbers curve )
+		{
+			return curve==TRVIEWERLib.enumCurveNumbers.DAC ? "PD" : curve.ToString();
+		}
+
+		/// <summary>
+		/// One sample of a curve; samples sort by time, then by curve.
+		/// </summary>
+		private class TrendSample : IComparable
+		{
+			public readonly double X;
+			public readonly TRVIEWERLib.enumCurveNumbers Curve;
+			public readonly double Y;
+
+			public TrendSample( double x, TRVIEWERLib.enumCurveNumbers curve, double y )
+			{
+				X=x;
+				Curve=curve;
+				Y=y;
+			}
+
+			public int CompareTo( object obj )
+			{
+				TrendSample other=(TrendSample)obj;
+				int ret=X.CompareTo(other.X);
+				return ret!=0 ? ret : Curve.CompareTo(other.Curve);
+			}
+		}
+
 		private void chkFollowMode_CheckedChanged( object sender, EventArgs e )
 		{
 			// Image index 3 shows follow mode as on and 2 as off. Both come from
