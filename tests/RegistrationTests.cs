@@ -13,7 +13,7 @@ namespace Tests
 	{
 		private static void Call(Type t, Type attribute, object arg)
 		{
-			MethodInfo m = t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy)
+			MethodInfo m = t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 				.First(x => x.GetCustomAttributes(attribute, true).Length > 0);
 			m.Invoke(null, new[] { arg });
 		}
@@ -34,7 +34,7 @@ namespace Tests
 		[Fact]
 		public void ScreenRegistersAsActiveXControl()
 		{
-			Type screen = typeof(LanmeVik.Container.CWFDTSDKGuiContainer);
+			Type screen = typeof(SELBERO.DTM.UI.Container.ctrlMeasurement);
 			string clsid = "CLSID\\" + screen.GUID.ToString("B");
 			Registry.ClassesRoot.CreateSubKey(clsid).Close();
 			Call(screen, typeof(ComRegisterFunctionAttribute), screen);
