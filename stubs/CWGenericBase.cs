@@ -569,15 +569,15 @@ namespace CWGenericBase
 		public string Vendor { get; private set; }
 	}
 
-	/// <summary>The DTM's catalog information.</summary>
-	public class InformationInfo
+	/// <summary>Information the DTM hands to the frame as XML: a root element with name, vendor, version and date.</summary>
+	public abstract class DtmInfoXml
 	{
-		private readonly XmlDocument m_Doc = new XmlDocument();
-		private readonly XmlElement m_Root;
+		protected readonly XmlDocument m_Doc = new XmlDocument();
+		protected readonly XmlElement m_Root;
 
-		public InformationInfo()
+		protected DtmInfoXml(string root)
 		{
-			m_Root = m_Doc.CreateElement("DtmInfo");
+			m_Root = m_Doc.CreateElement(root);
 			m_Doc.AppendChild(m_Root);
 		}
 
@@ -589,13 +589,13 @@ namespace CWGenericBase
 			m_Root.SetAttribute("date", date.ToString("yyyy-MM-dd"));
 		}
 
-		public void AddDeviceType(DeviceTypeInfo info)
+		protected XmlElement AddElement(string name, params string[] attributes)
 		{
-			XmlElement e = m_Doc.CreateElement("DeviceType");
-			e.SetAttribute("name", info.Name);
-			e.SetAttribute("description", info.Description ?? "");
-			e.SetAttribute("vendor", info.Vendor ?? "");
+			XmlElement e = m_Doc.CreateElement(name);
+			for (int i = 0; i + 1 < attributes.Length; i += 2)
+				e.SetAttribute(attributes[i], attributes[i + 1] ?? "");
 			m_Root.AppendChild(e);
+			return e;
 		}
 
 		public string ToXml()
@@ -604,24 +604,24 @@ namespace CWGenericBase
 		}
 	}
 
-	/// <summary>The DTM's parameter information for the frame.</summary>
-	public class ParameterInfo
+	/// <summary>The DTM's catalog information.</summary>
+	public class InformationInfo : DtmInfoXml
 	{
-		private readonly XmlDocument m_Doc = new XmlDocument();
-		private readonly XmlElement m_Root;
-
-		public ParameterInfo()
+		public InformationInfo() : base("DtmInfo")
 		{
-			m_Root = m_Doc.CreateElement("DtmParameters");
-			m_Doc.AppendChild(m_Root);
 		}
 
-		public void Initialize(string name, string vendor, DTMACCESS access, string version, DateTime date)
+		public void AddDeviceType(DeviceTypeInfo info)
 		{
-			m_Root.SetAttribute("name", name);
-			m_Root.SetAttribute("vendor", vendor);
-			m_Root.SetAttribute("version", version);
-			m_Root.SetAttribute("date", date.ToString("yyyy-MM-dd"));
+			AddElement("DeviceType", "name", info.Name, "description", info.Description, "vendor", info.Vendor);
+		}
+	}
+
+	/// <summary>The DTM's parameter information for the frame.</summary>
+	public class ParameterInfo : DtmInfoXml
+	{
+		public ParameterInfo() : base("DtmParameters")
+		{
 		}
 
 		public string Description
@@ -636,22 +636,12 @@ namespace CWGenericBase
 
 		public void AddLanguage(LANGUAGE_ID id)
 		{
-			XmlElement e = m_Doc.CreateElement("Language");
-			e.SetAttribute("lcid", ((int)id).ToString());
-			m_Root.AppendChild(e);
+			AddElement("Language", "lcid", ((int)id).ToString());
 		}
 
 		public void AddBusCategory(string guid, string name, COMMTYPE type)
 		{
-			XmlElement e = m_Doc.CreateElement("BusCategory");
-			e.SetAttribute("id", guid);
-			e.SetAttribute("name", name);
-			m_Root.AppendChild(e);
-		}
-
-		public string ToXml()
-		{
-			return m_Doc.OuterXml;
+			AddElement("BusCategory", "id", guid, "name", name);
 		}
 	}
 
