@@ -224,12 +224,13 @@ namespace LanmeVik.GenericControl
 		/// <summary>
 		/// SWP_FRAMECHANGED makes Windows send WM_NCCALCSIZE and repaint the frame again. The
 		/// NOMOVE/NOSIZE/NOZORDER/NOACTIVATE flags make it ignore the zero position and size
-		/// arguments, so nothing moves.
+		/// arguments, so nothing moves. Only a control with a border has a frame to repaint.
 		/// </summary>
 		protected override void  OnResize(System.EventArgs e)
 		{
 			// Force the non-client paint message
-			SetWindowPos( this.Handle, IntPtr.Zero, 0, 0, 0, 0, (uint)(WinAPI_SWP.SWP_FRAMECHANGED | WinAPI_SWP.SWP_NOMOVE | WinAPI_SWP.SWP_NOSIZE | WinAPI_SWP.SWP_NOZORDER | WinAPI_SWP.SWP_NOACTIVATE));
+			if (m_ShowBorder)
+				SetWindowPos( this.Handle, IntPtr.Zero, 0, 0, 0, 0, (uint)(WinAPI_SWP.SWP_FRAMECHANGED | WinAPI_SWP.SWP_NOMOVE | WinAPI_SWP.SWP_NOSIZE | WinAPI_SWP.SWP_NOZORDER | WinAPI_SWP.SWP_NOACTIVATE));
 			base.OnResize( e);
 		}
 

@@ -15,7 +15,7 @@ namespace SELBERO.DTM.UI.Container
 	/// GetDialogSize() und SetBounds() zum Einsatz.</para>
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(true)]
-    [System.Runtime.InteropServices.ProgId("PF30GMIOLDtm.ConfigurationControl")]
+    [System.Runtime.InteropServices.ProgId("BririNor.ConfigurationControl")]
 	[System.Runtime.InteropServices.Guid("08F727E0-331D-422F-9FF4-E42DC4CECEFE")]
 	public class ctrlConfiguration : SELBERO.DTM.UI.Controls.ctrlBaseContainerWithTree, CWGenericSDKModule.IXPObserverCallback
 	{

@@ -13,7 +13,7 @@ namespace SELBERO.DTM.UI.Display
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 	public class ctrlDisplayDeviceInfo : 
-        SELBERO.DTM.UI.ctrlBaseDisplayControl
+        ctrlBaseDisplayControl
 	{
 		#region "Constructor/ Destructor"
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Xml.Serialization;
 using SELBERO.DTM.GMIOL;
 using System.Runtime.InteropServices;
-using SELBERO.DTM.UI.Menu;
 
 namespace SELBERO.DTM.UI.Display
 {
@@ -61,8 +60,8 @@ namespace SELBERO.DTM.UI.Display
             this.cmbOutput2ErrorState.OnChanged += new DelegateOnChanged(OnVarChanged);
 
             this.lblCOutputAnalogErrorState.VariableName = VAR.VarFailureOutputAnalogErrorMode.ToString();
-            // This combo box gets a variable name but no OnChanged handler.
             this.cmbOutputAnalogErrorState.VariableName = VAR.VarFailureOutputAnalogErrorMode.ToString();
+            this.cmbOutputAnalogErrorState.OnChanged += new DelegateOnChanged(OnVarChanged);
 
             this.lblOpenLoopDetection.VariableName = VAR.VarFailureOutputOpenLoopDetection.ToString();
             this.cmbOpenLoopDetection.VariableName = VAR.VarFailureOutputOpenLoopDetection.ToString();

@@ -137,7 +137,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
 			this.btSwitchPoint2.Location = new System.Drawing.Point(288, 152);
 			this.btSwitchPoint2.Name = "btSwitchPoint2";
-			this.btSwitchPoint2.Size = new System.Drawing.Size(80, 20);
+			this.btSwitchPoint2.Size = new System.Drawing.Size(80, 22);
 			this.btSwitchPoint2.TabIndex = 107;
 			this.btSwitchPoint2.TabStop = false;
 			this.btSwitchPoint2.Text = "#Determine#";
@@ -152,7 +152,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
 			this.btSwitchPoint1.Location = new System.Drawing.Point(288, 128);
 			this.btSwitchPoint1.Name = "btSwitchPoint1";
-			this.btSwitchPoint1.Size = new System.Drawing.Size(80, 20);
+			this.btSwitchPoint1.Size = new System.Drawing.Size(80, 22);
 			this.btSwitchPoint1.TabIndex = 106;
 			this.btSwitchPoint1.TabStop = false;
 			this.btSwitchPoint1.Text = "#Determine#";

@@ -5,12 +5,9 @@ namespace SELBERO.DTM.UI.Display
 	using System.Windows.Forms;
 
 	using SDKTYPELIBLib;
-	using AxTRVIEWERLib;
 	using CWGenericSDKModule;
 	using LanmeVik;
 	using LanmeVik.GenericControl;
-	using CWJobManager;
-	using XPCustomSDK1Manager;
 
 	using SELBERO.DTM.UI.Controls;
 	using SELBERO.DTM.GMIOL;
@@ -152,7 +149,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
 			this.btSwitchPoint2.Location = new System.Drawing.Point(288, 136);
 			this.btSwitchPoint2.Name = "btSwitchPoint2";
-			this.btSwitchPoint2.Size = new System.Drawing.Size(80, 20);
+			this.btSwitchPoint2.Size = new System.Drawing.Size(80, 22);
 			this.btSwitchPoint2.TabIndex = 107;
 			this.btSwitchPoint2.TabStop = false;
 			this.btSwitchPoint2.Text = "#Determine#";
@@ -167,7 +164,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
 			this.btSwitchPoint1.Location = new System.Drawing.Point(288, 112);
 			this.btSwitchPoint1.Name = "btSwitchPoint1";
-			this.btSwitchPoint1.Size = new System.Drawing.Size(80, 20);
+			this.btSwitchPoint1.Size = new System.Drawing.Size(80, 22);
 			this.btSwitchPoint1.TabIndex = 106;
 			this.btSwitchPoint1.TabStop = false;
 			this.btSwitchPoint1.Text = "#Determine#";

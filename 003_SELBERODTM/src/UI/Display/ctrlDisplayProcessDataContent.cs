@@ -10,7 +10,7 @@ using SELBERO.DTM.GMIOL;
 namespace SELBERO.DTM.UI.Display
 {
   [ComVisible(false)]
-  public class ctrlDisplayProcessDataContent : LanmeVik.GenericControl.ctrlBaseDisplayControl
+  public class ctrlDisplayProcessDataContent : ctrlBaseDisplayControl
   {
     #region Declaration
     private System.ComponentModel.Container components = null;

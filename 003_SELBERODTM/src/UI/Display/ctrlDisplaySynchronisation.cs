@@ -6,12 +6,7 @@ namespace SELBERO.DTM.UI.Display
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 	using LanmeVik;
-	using LanmeVik.Dialogs;
 	using LanmeVik.GenericControl;
-	using CWJobManManaged;
-	using SELBERO.DTM.Job.FDT;
-	using SELBERO.DTM.General.Shared;
-	using SELBERO.DTM.General.Project;
 	using SELBERO.DTM.General;
 	using SELBERO.DTM.GMIOL;
 

@@ -6,12 +6,7 @@ namespace SELBERO.DTM.UI.Display
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 	using LanmeVik;
-	using LanmeVik.Dialogs;
 	using LanmeVik.GenericControl;
-	using CWJobManManaged;
-	using SELBERO.DTM.Job.FDT;
-	using SELBERO.DTM.General.Shared;
-	using SELBERO.DTM.General.Project;
 	using SELBERO.DTM.General;
 	using SELBERO.DTM.GMIOL;
 
@@ -244,7 +239,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btUpdateAmbientTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
 			this.btUpdateAmbientTemperature.Location = new System.Drawing.Point(276, 48);
 			this.btUpdateAmbientTemperature.Name = "btUpdateAmbientTemperature";
-			this.btUpdateAmbientTemperature.Size = new System.Drawing.Size(224, 20);
+			this.btUpdateAmbientTemperature.Size = new System.Drawing.Size(224, 22);
 			this.btUpdateAmbientTemperature.TabIndex = 66;
 			this.btUpdateAmbientTemperature.Text = "#Set ambient temperature#";
 			this.btUpdateAmbientTemperature.UseValidity = true;
