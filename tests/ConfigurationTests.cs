@@ -92,21 +92,6 @@ namespace Tests
 			get { return Part<Button>("btApply").Enabled && Part<Button>("btDiscard").Enabled; }
 		}
 
-		/// <summary>When a form of the type opens, runs the answer on it.</summary>
-		private static void OnDialog(string formType, Action<Form> answer)
-		{
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible);
-				if (f == null)
-					return;
-				timer.Dispose();
-				answer(f);
-			};
-			timer.Start();
-		}
-
 		[Fact]
 		public void TreeListsThePagesOfTheDeviceAndShowsTheChosenOne()
 		{
@@ -296,7 +281,7 @@ namespace Tests
 				Assert.True(Ui.WaitFor(() => m_Dtm.Obj(VAR.VarTemperature).Int == 30));
 				Open();
 				m_Screen.ShowDisplay(VAR.MenuTemperature.ToString());
-				OnDialog("frmSetAmbientTemperature", f =>
+				Ui.OnDialog("frmSetAmbientTemperature", f =>
 				{
 					((TextBox)f.Controls.Find("txtAmbientTemperature", true).Single()).Text = "25";
 					((Button)f.Controls.Find("btOK", true).Single()).PerformClick();

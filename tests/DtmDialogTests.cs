@@ -11,21 +11,6 @@ namespace Tests
 	/// <summary>The DTM's jobs that ask the user in a dialog.</summary>
 	public class DtmDialogTests
 	{
-		/// <summary>When a form of the type opens, runs the answer on it.</summary>
-		private static void OnDialog(string formType, Action<Form> answer)
-		{
-			Timer t = new Timer { Interval = 50 };
-			t.Tick += (s, e) =>
-			{
-				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible);
-				if (f == null)
-					return;
-				t.Stop();
-				answer(f);
-			};
-			t.Start();
-		}
-
 		private static T Field<T>(Form f, string name)
 		{
 			return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -41,7 +26,7 @@ namespace Tests
 				t.Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.VarTag, "OLD");
 				string error;
 				t.Sensor.TryWrite(24, 0, new byte[] { (byte)'X' }, out error);
-				OnDialog("frmFactorySettings", f => Field<Button>(f, "btYes").PerformClick());
+				Ui.OnDialog("frmFactorySettings", f => Field<Button>(f, "btYes").PerformClick());
 				t.Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.ButtonFactorySettings, 1);
 				Assert.True(Ui.WaitFor(() => t.Sensor.LastSystemCommand == 0x82));
 				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTag).String == "***"), t.Obj(VAR.VarTag).String);
@@ -58,7 +43,7 @@ namespace Tests
 				t.Connect();
 				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == 30));
 				bool shown = false;
-				OnDialog("frmSetAmbientTemperature", f =>
+				Ui.OnDialog("frmSetAmbientTemperature", f =>
 				{
 					shown = true;
 					Field<TextBox>(f, "txtAmbientTemperature").Text = "25";

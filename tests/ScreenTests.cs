@@ -64,21 +64,6 @@ namespace Tests
 			return screen.Controls.OfType<StatusBar>().Single().Panels[0].Text;
 		}
 
-		/// <summary>When a form of the type opens, runs the answer on it.</summary>
-		private static void OnDialog(string formType, Action<Form> answer)
-		{
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible);
-				if (f == null)
-					return;
-				timer.Dispose();
-				answer(f);
-			};
-			timer.Start();
-		}
-
 		[Fact]
 		public void AboutShowsDeviceNameVersionAndBuildDate()
 		{
@@ -178,7 +163,7 @@ namespace Tests
 				Control c = Open(t, "Service");
 				Button reset = Field<Button>(c, "ctrlDisplayService.btFactorySettings");
 				Assert.True(Ui.WaitFor(() => reset.Text == "Reset to factory settings..."));
-				OnDialog("frmFactorySettings", f => Field<Button>(f, "btYes").PerformClick());
+				Ui.OnDialog("frmFactorySettings", f => Field<Button>(f, "btYes").PerformClick());
 				reset.PerformClick();
 				Assert.True(Ui.WaitFor(() => t.Sensor.LastSystemCommand == 0x82));
 				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTag).String == "***"), t.Obj(VAR.VarTag).String);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -56,6 +57,21 @@ namespace Tests
 				Thread.Sleep(10);
 			}
 			return true;
+		}
+
+		/// <summary>When a form of the type opens, runs the answer on it.</summary>
+		public static void OnDialog(string formType, Action<Form> answer)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == formType && x.Visible);
+				if (f == null)
+					return;
+				timer.Dispose();
+				answer(f);
+			};
+			timer.Start();
 		}
 	}
 }
