@@ -65,7 +65,7 @@ namespace SELBERO.DTM.UI.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ctrlModeSwitchpoint));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(GetType());
             this.picData1 = new System.Windows.Forms.PictureBox();
             this.picData0 = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
