@@ -204,6 +204,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ALetterInADigitsOnlyFieldIsRefused()
+		{
+			Run(() =>
+			{
+				Open();
+				m_Screen.ShowDisplay(VAR.MenuOutput1.ToString());
+				TextBox switchPoint = Field<TextBox>("ctrlDisplayOutput1.txtSwitchPoint1");
+				switchPoint.Text = "140";
+				switchPoint.Text = "140a";
+				Assert.Equal("140", switchPoint.Text);
+				Part<Button>("btApply").PerformClick();
+				Assert.Equal(140, m_Dtm.Obj(VAR.VarSwitchDistance11).Int);
+			});
+		}
+
+		[Fact]
 		public void CloseClosesTheScreen()
 		{
 			Run(() =>

@@ -34,25 +34,31 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AmbientTemperatureSetsTheOffset()
+		public void AmbientTemperatureSetsTheOffsetAndRefusesAnEntryOutOfRange()
 		{
 			Ui.Run(() =>
 			{
 				DtmTests t = new DtmTests();
-				t.Sensor.InternalTemperature = 30;
 				t.Connect();
-				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == 30));
-				bool shown = false;
+				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == 23));
+				string message = null;
 				Ui.OnDialog("frmSetAmbientTemperature", f =>
 				{
-					shown = true;
-					Field<TextBox>(f, "txtAmbientTemperature").Text = "25";
+					Ui.OnDialog("MessageBoxForm", m =>
+					{
+						message = (string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m);
+						m.Close();
+					});
+					Field<TextBox>(f, "txtAmbientTemperature").Text = "100";
+					Field<Button>(f, "btOK").PerformClick();
+					Field<TextBox>(f, "txtAmbientTemperature").Text = "-5";
 					Field<Button>(f, "btOK").PerformClick();
 				});
 				t.Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.ButtonSetAmbientTemperature, 1);
-				Assert.True(Ui.WaitFor(() => shown), "dialog not shown");
-				Assert.True(Ui.WaitFor(() => t.Sensor.ReadRaw(100, 2)[0] == 5), t.Sensor.ReadRaw(100, 2)[0].ToString());
-				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == 25));
+				Assert.True(Ui.WaitFor(() => t.Sensor.ReadRaw(100, 2)[0] == 28), t.Sensor.ReadRaw(100, 2)[0].ToString());
+				Assert.True(Ui.WaitFor(() => t.Obj(VAR.VarTemperature).Int == -5));
+				Assert.Contains("100", message);
+				Assert.Contains("-27 to 73", message);
 			});
 		}
 	}

@@ -106,8 +106,11 @@ namespace Tests
 			Connect();
 			string error;
 			Assert.True(Sensor.TryWrite(60, 0, new byte[] { 0, 120, 0, 240 }, out error));
+			Assert.True(Sensor.TryWrite(193, 0, new byte[] { 0, 77 }, out error));
+			Dtm.BOModule.WriteGUIValue(DATASET.DATASET_VISU, (int)VAR.VarUserCode2, 5);
 			Assert.True(Dtm.Upload());
 			Assert.True(Ui.WaitFor(() => Obj(VAR.VarSwitchDistance11).Int == 120 && Obj(VAR.VarSwitchDistance21).Int == 240));
+			Assert.True(Ui.WaitFor(() => Obj(VAR.VarUserCode2).Int == 77 && Obj(VAR.VarUserCode2).Status == OBJECT_STATUS.OBJ_STATUS_UNCHANGED));
 		}
 
 		[Fact]
@@ -188,6 +191,7 @@ namespace Tests
 		{
 			string xml = Dtm.GetDocumentation((int)FKTS.FKT_PARAMETERS);
 			Assert.Contains("VarTag", xml);
+			Assert.NotNull(new System.Xml.XmlDocument { InnerXml = xml }.SelectSingleNode("//Menu[@name='MenuError']/Menu/Variable[@name='VarFailureOutput1ErrorMode']"));
 			Assert.Equal("", Dtm.GetDocumentation(999));
 		}
 

@@ -231,7 +231,17 @@ namespace LanmeVik
         static internal void DoBeep()
         {
             // Plays a 1000 Hz tone for 300 ms and blocks the calling thread for that time.
-            CToolFunctions.Beep(1000, 300);
+            // Where kernel32 lacks Beep (mono), no tone is played.
+            try
+            {
+                CToolFunctions.Beep(1000, 300);
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
+            catch (DllNotFoundException)
+            {
+            }
         }
 
         //check if any invalid character is entered, if only valid characters are entered from the beginning,  filter remaining text; beep at invalid character; restore if invalid character entered

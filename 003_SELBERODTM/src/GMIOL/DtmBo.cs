@@ -737,7 +737,7 @@ namespace SELBERO.DTM.GMIOL
                 sssmenu.AddSubNode(new PrintVariable(this.Tracer, VAR.VarFailureOutput2ErrorMode.ToString()));
                 sssmenu.AddSubNode(new PrintVariable(this.Tracer, VAR.VarFailureOutputAnalogErrorMode.ToString()));
                 sssmenu.AddSubNode(new PrintVariable(this.Tracer, VAR.VarFailureOutputOpenLoopDetection.ToString()));
-                smenu.AddSubNode(sssmenu);
+                ssmenu.AddSubNode(sssmenu);
 
                 //User Indication
                 ssmenu = new PrintMenu(this.Tracer, VAR.MenuUserInterface.ToString());

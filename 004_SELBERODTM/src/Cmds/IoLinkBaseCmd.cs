@@ -146,13 +146,14 @@ namespace SELBERO.DTM.Cmds
 			int value = 0;
 
 			// The BO value is overwritten even when the response is null or empty, which resets it
-			// to 0; the method always returns false, so the base class never clears the pending
-			// state after a read.
+			// to 0; only a response long enough reports success, so the base class clears the
+			// pending state.
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[0]);
 			if (obj != null) {
 				if (data != null) {
 					if (data.Length >= 1) {
 						value = data[0];
+						result = true;
 					}
 				}
 				obj.Value = value;
@@ -195,6 +196,7 @@ namespace SELBERO.DTM.Cmds
 						// Bytes are big-endian: 01 02 03 04 gives 0x01020304 = 16909060. The value
 						// is stored as a decimal string.
 						value =  General.Bit.MakeDWord(SELBERO.DTM.General.Bit.MakeWord(data[0], data[1]), SELBERO.DTM.General.Bit.MakeWord(data[2], data[3]));
+						result = true;
 					}
 				}
 				obj.Value = value.ToString();
@@ -423,6 +425,7 @@ namespace SELBERO.DTM.Cmds
 				if (data != null) {
 					if (data.Length >= 2) {
 						value = General.Bit.MakeWord(data[0], data[1]);
+						result = true;
 					}
 				}
 				obj.Value = value;

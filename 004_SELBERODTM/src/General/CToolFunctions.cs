@@ -51,9 +51,9 @@ namespace SELBERO.DTM.General
 			int result = 0;
 
 			if (data is string) {
-				// Strings must be plain digits; a sign, spaces or decimals give 0 instead of a
-				// parsed value.
-				if (Regex.IsMatch((string)data, "^[0-9]+$")) {
+				// Strings must be plain digits with an optional minus sign; spaces or decimals give
+				// 0 instead of a parsed value.
+				if (Regex.IsMatch((string)data, "^-?[0-9]+$")) {
 					try {
 						result = Convert.ToInt32(data);
 					}

@@ -274,6 +274,8 @@ namespace SELBERO.DTM.UI.Forms
 		{
 			if (DialogResult == DialogResult.OK)
 			{
+				// The entry is taken here, as mono raises OnClosing before the Click of OK.
+				btOK_Click(this, EventArgs.Empty);
 				// Only OK is checked, and Cancel always closes. The bounds come from the starting
 				// values, so an accepted value keeps the new offset within ±C_MAX_DIFF.
 				if ((m_AmbientTemperature < m_TemperatureLow) || (m_AmbientTemperature > m_TemperatureHigh))
@@ -292,8 +294,8 @@ namespace SELBERO.DTM.UI.Forms
 
 		private void btOK_Click(object sender, System.EventArgs e)
 		{
-			// This Click handler runs before OnClosing, so the range check sees the value just
-			// parsed from the text box.
+			// OnClosing calls this handler too, so the range check sees the value just parsed
+			// from the text box whichever of the two runs first.
 			m_AmbientTemperature = CToolFunctions.ToInt(txtAmbientTemperature.Text);
 			// Example: internal 25 and entered 30 give an offset of -5.
 			m_TemperatureOffset = m_InternalTemperature - m_AmbientTemperature;
