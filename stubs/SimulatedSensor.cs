@@ -83,8 +83,8 @@ namespace Stubs.Device {
 		private const int CProcessDataLength = 13;
 		/// <summary>Length marker for records whose length is not fixed (strings).</summary>
 		private const int CVariableLength = -1;
-		/// <summary>Largest distance in mm that still gives an echo.</summary>
-		private const double CMaxEchoDistance = 6000.0;
+		/// <summary>Largest distance in mm that still gives an echo: the measuring range of the device description.</summary>
+		private const double CMaxEchoDistance = 350.0;
 		/// <summary>Raw distance the sensor reports when it receives no echo.</summary>
 		private const int CNoEchoDistance = 16383;
 		/// <summary>Full-scale raw value of the analog output.</summary>
@@ -252,7 +252,7 @@ namespace Stubs.Device {
 		/// <summary>Stored records per index (everything except the computed ones).</summary>
 		private readonly Dictionary<ushort, byte[]> m_Memory = new Dictionary<ushort, byte[]>();
 		/// <summary>Simulated target distance in mm; NaN means no echo.</summary>
-		private double m_TargetDistance = 500.0;
+		private double m_TargetDistance = 250.0;
 		/// <summary>Internal temperature in °C.</summary>
 		private int m_InternalTemperature = 23;
 		/// <summary>Last byte written to the system command index.</summary>
@@ -277,7 +277,8 @@ namespace Stubs.Device {
 
 		/// <summary>
 		/// Simulated target distance in mm. <see cref="double.NaN"/>, a negative value or a value
-		/// above 6000 mm means the sensor receives no echo. The default is 500 mm.
+		/// above 350 mm means the sensor receives no echo. The default is 250 mm, inside the factory
+		/// window of output 2 and outside that of output 1.
 		/// </summary>
 		public double TargetDistance {
 			get { lock (m_Lock) { return m_TargetDistance; } }

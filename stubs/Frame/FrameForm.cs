@@ -45,6 +45,8 @@ namespace Stubs.Frame
 		private readonly ListBox m_Log = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, HorizontalScrollbar = true };
 		private readonly ToolStripStatusLabel m_LastLog = new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
 		private readonly Timer m_StateTimer = new Timer { Interval = 300 };
+		/// <summary>The communication channel to the simulated sensor, handed to every DTM instance.</summary>
+		private readonly IOLinkMaster m_Channel = new IOLinkMaster(new SimulatedSensor());
 		private CWBaseDTM m_Dtm;
 
 		#endregion
@@ -95,10 +97,7 @@ namespace Stubs.Frame
 		{
 			try
 			{
-				m_Dtm = CreateInstance(CDtmProgId) as CWBaseDTM
-					?? throw new InvalidOperationException("The class with ProgId " + CDtmProgId + " is not a DTM (no CWBaseDTM).");
-				m_Dtm.SetFrame(this);
-				m_Dtm.SetCommunication(new IOLinkMaster(new SimulatedSensor()));
+				m_Dtm = CreateDtm();
 
 				XmlDocument catalog = new XmlDocument();
 				catalog.LoadXml(m_Dtm.GetInformation());
@@ -128,6 +127,16 @@ namespace Stubs.Frame
 				Fail("The DTM could not be started", ex);
 				return false;
 			}
+		}
+
+		/// <summary>Creates a DTM instance by its ProgId and gives it this frame and the communication channel.</summary>
+		private CWBaseDTM CreateDtm()
+		{
+			CWBaseDTM dtm = CreateInstance(CDtmProgId) as CWBaseDTM
+				?? throw new InvalidOperationException("The class with ProgId " + CDtmProgId + " is not a DTM (no CWBaseDTM).");
+			dtm.SetFrame(this);
+			dtm.SetCommunication(m_Channel);
+			return dtm;
 		}
 
 		/// <summary>Shows the new device type and rebuilds the Functions menu.</summary>
@@ -357,14 +366,43 @@ namespace Stubs.Frame
 				Run("Project saved to " + dlg.FileName, () => { File.WriteAllText(dlg.FileName, m_Dtm.SaveData()); return true; });
 		}
 
-		/// <summary>Loads the DTM's persistent data from an XML file; open screens are closed first.</summary>
+		/// <summary>
+		/// Loads a project from an XML file into a new DTM instance, which then replaces the current
+		/// one (its screens closed, disconnected and released); when loading fails the current DTM stays.
+		/// </summary>
 		private void LoadProject()
 		{
 			using OpenFileDialog dlg = new OpenFileDialog { Filter = CProjectFilter };
 			if (dlg.ShowDialog(this) != DialogResult.OK)
 				return;
+			string what = "Project could not be loaded from " + dlg.FileName;
+			CWBaseDTM loaded = null;
+			bool accepted = false;
+			try
+			{
+				string data = File.ReadAllText(dlg.FileName);
+				loaded = CreateDtm();
+				accepted = loaded.LoadData(data);
+				if (!accepted)
+				{
+					Log(what + ": the DTM did not accept its data");
+					MessageBox.Show(what + ":\nthe DTM did not accept its data. The current DTM stays.", CTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				}
+			}
+			catch (Exception ex)
+			{
+				Fail(what + "; the current DTM stays", ex);
+			}
+			if (!accepted)
+			{
+				loaded?.ReleaseDtm();
+				return;
+			}
 			CloseScreens();
-			Run("Project loaded from " + dlg.FileName, () => m_Dtm.LoadData(File.ReadAllText(dlg.FileName)));
+			CWBaseDTM old = m_Dtm;
+			m_Dtm = loaded;
+			Run("Previous DTM released", () => { old.Disconnect(); old.ReleaseDtm(); return true; });
+			Log("Project loaded from " + dlg.FileName);
 			OnDatasetCreated();
 		}
 
