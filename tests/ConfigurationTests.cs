@@ -142,6 +142,9 @@ namespace Tests
 				Assert.False(Changed);
 				switchPoint.Text = "150";
 				Assert.True(Changed);
+				m_Dtm.Obj(VAR.VarSwitchDistance11).Value = 124;
+				Assert.True(Ui.WaitFor(() => switchPoint.Text == "124"));
+				Assert.False(Changed);
 			});
 		}
 
@@ -254,6 +257,8 @@ namespace Tests
 			Run(() =>
 			{
 				Open();
+				Assert.Equal("picData0", new ctrlModeAnalog().Controls[0].Name);
+				Assert.Equal("picData0", new ctrllModeDeactivated().Controls[0].Name);
 				Control page = Field<Control>("ctrlDisplayOutput1");
 				Control window = Field<Control>("ctrlDisplayOutput1.ctrlModeWindow");
 				Field<ComboBox>("ctrlDisplayOutput1.cmbOutputFunction").SelectedIndex = 1;

@@ -219,6 +219,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void UltraNumbersKeepTheirDecimalsAndSign()
+		{
+			Assert.Equal("3.05", SELBERO.DTM.General.CToolFunctions.FloatToUltraString(3.05f));
+			Assert.Equal("3.10", SELBERO.DTM.General.CToolFunctions.FloatToUltraString(3.1f));
+			Assert.Equal("2.0", SELBERO.DTM.General.CToolFunctions.FloatToUltraFailureAmpString(2.05f));
+			Assert.Equal(-3.25f, SELBERO.DTM.General.CToolFunctions.ToUltraFloat("-3.25"));
+		}
+
+		[Fact]
 		public void HelpAndExportFinishTheirFunctions()
 		{
 			Dtm.InvokeFunctionRequest("h", (int)FKTS.FKT_SHOW_HELP, "");

@@ -85,10 +85,12 @@ namespace Tests
 				BaseCheckBox check = new BaseCheckBox { VariableName = "VarLocatorIndication" };
 				BaseLabel enumLabel = new BaseLabel { VariableName = "VarEvaluationMethod", LabelType = EnumBaseLabelType.ValueEnum };
 				BaseComboBox combo = new BaseComboBox { VariableName = "VarEvaluationMethod" };
-				Open(dtm, caption, text, check, enumLabel, combo);
+				BaseRadioButton radio = new BaseRadioButton { VariableName = "VarEvaluationMethod", LabelType = EnumBaseLabelType.ValueItemsText };
+				Open(dtm, caption, text, check, enumLabel, combo, radio);
 
 				Assert.True(Ui.WaitFor(() => text.Text == "T-1"), text.Text);
 				Assert.Equal("Application tag", caption.Text);
+				Assert.Equal("Evaluation method", radio.Text);
 				Assert.True(Ui.WaitFor(() => enumLabel.Text == "Front edge"), enumLabel.Text);
 				Assert.Equal(4, combo.Items.Count);
 				Assert.Equal("Front edge", combo.Text);
@@ -112,6 +114,70 @@ namespace Tests
 				Assert.True(Ui.WaitFor(() => dtm.Bo.LastWriteId == 2), "combo box choice not written");
 				Assert.Equal(2, dtm.Bo.GetObject(DATASET.DS_ACTIVE, 2).Int);
 			});
+		}
+
+		/// <summary>A page that counts its initialisations.</summary>
+		private class Page : BaseDisplayControl
+		{
+			public int Initialised;
+
+			public Page(string displayname) : base(displayname) { }
+
+			protected override void OnInitialised() { Initialised++; }
+		}
+
+		[Fact]
+		public void EachControlIsInitialisedOnceAndEveryMatchingDisplayIsShown()
+		{
+			Ui.Run(() =>
+			{
+				Page outer = new Page("A"), inner = new Page("B"), other = new Page("A");
+				outer.Controls.Add(inner);
+				Panel panel = new Panel();
+				panel.Controls.Add(other);
+				CWFDTGuiControlContainer c = Open(new Dtm(), outer, panel);
+				Assert.True(Ui.WaitFor(() => inner.Initialised > 0));
+				Assert.Equal(1, outer.Initialised);
+				Assert.Equal(1, inner.Initialised);
+
+				c.ShowDisplay("A");
+				Assert.True(outer.Visible && other.Visible);
+				Assert.False(inner.Visible);
+			});
+		}
+
+		[Fact]
+		public void AFailedWriteKeepsTheEdit()
+		{
+			Ui.Run(() =>
+			{
+				Dtm dtm = new Dtm();
+				BaseTextBox text = new BaseTextBox { VariableName = "VarTag" };
+				BaseCheckBox check = new BaseCheckBox { VariableName = "VarLocatorIndication" };
+				CWFDTGuiControlContainer c = Open(dtm, text, check);
+				Assert.True(Ui.WaitFor(() => text.Text == "T-1"));
+				c.SetWriteMenu("NoSuchMenu");
+				text.Focus();
+				text.Text = "T-3";
+				check.Focus();
+				check.Checked = true;
+				Assert.False(Ui.WaitFor(() => !text.Font.Bold || !check.Font.Bold, 1000), "failed write shown as written");
+				c.SetWriteMenu("");
+				text.Focus();
+				Assert.True(Ui.WaitFor(() => text.Focused));
+				check.Focus();
+				Assert.True(Ui.WaitFor(() => dtm.Bo.LastWriteId == 1), "edit not written again");
+				Assert.False(text.Font.Bold);
+			});
+		}
+
+		[Fact]
+		public void UltraNumbersKeepTheirDecimalsAndSign()
+		{
+			Assert.Equal("2.05", LanmeVik.CToolFunctions.FloatToUltraString(2.05f));
+			Assert.Equal("2.30", LanmeVik.CToolFunctions.FloatToUltraString(2.3f));
+			Assert.Equal("1.0", LanmeVik.CToolFunctions.FloatToUltraFailureAmpString(1.05f));
+			Assert.Equal(-3.25f, LanmeVik.CToolFunctions.ToUltraFloat("-3.25"));
 		}
 
 		[Fact]

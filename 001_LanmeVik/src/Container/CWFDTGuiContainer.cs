@@ -448,19 +448,23 @@ namespace LanmeVik.Container
 		private void SetPanel( StatusBarPanel panel, string text, string iconname)
 		{
 			Icon icon = null;
+			Icon previous = panel.Icon;
 			panel.Text = text;
 
 			// An empty icon name clears the panel icon; a missing resource also leaves the icon
-			// null.
+			// null. The icon replaced is released.
 			if( m_ResourceAssembly != null && iconname != "" )
 			{
-				Stream iconstream = m_ResourceAssembly.GetManifestResourceStream("LanmeVik.Resources." + iconname);
-				if( iconstream != null )
+				using( Stream iconstream = m_ResourceAssembly.GetManifestResourceStream("LanmeVik.Resources." + iconname) )
 				{
-					icon = new Icon(iconstream);
+					if( iconstream != null )
+					{
+						icon = new Icon(iconstream);
+					}
 				}
 			}
 			panel.Icon = icon;
+			if( previous != null ) previous.Dispose();
 		}
 
 		#endregion

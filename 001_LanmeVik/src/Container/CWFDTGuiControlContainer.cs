@@ -243,7 +243,7 @@ namespace LanmeVik.Container
 
                 // The recursion runs even after a match, so nested sections with the same name are
                 // shown too.
-                bRes = bRes || ShowDisplay(ctrl, displayname);
+                bRes = ShowDisplay(ctrl, displayname) || bRes;
             }
 
             // This runs at every recursion level that finds a match, so OnShowDisplay can be
@@ -592,19 +592,24 @@ namespace LanmeVik.Container
                     if (oidVariable != null && this.SDKProcessing != null)
                     {
                         // Menu and object are entered before the write and left in reverse order
-                        // after it.
+                        // after it, also when the write throws.
                         if (oidMenu != null)
                         {
                             this.SDKProcessing.StartMenu(oidMenu, null);
                             this.SDKProcessing.EnterMenuObject(oidMenu, oidVariable, null);
                         }
 
-                        this.SDKProcessing.ExecuteMenuObject(oidMenu, oidVariable, newvalue, status);
-
-                        if (oidMenu != null)
+                        try
                         {
-                            this.SDKProcessing.ExitMenuObject(oidMenu, oidVariable, null);
-                            this.SDKProcessing.ExitMenu(oidMenu, null);
+                            this.SDKProcessing.ExecuteMenuObject(oidMenu, oidVariable, newvalue, status);
+                        }
+                        finally
+                        {
+                            if (oidMenu != null)
+                            {
+                                this.SDKProcessing.ExitMenuObject(oidMenu, oidVariable, null);
+                                this.SDKProcessing.ExitMenu(oidMenu, null);
+                            }
                         }
                     }
                 }
@@ -808,7 +813,9 @@ namespace LanmeVik.Container
                     ((IBaseVariableManager)ctrl).InitializeControl(this.ComponentManager, this, this);
                 }
 
-                InitControls(ctrl);
+                // A BaseControl that initialised itself has already initialised its children.
+                if (!(ctrl is BaseControl) || ((BaseControl)ctrl).DisplayManager == null)
+                    InitControls(ctrl);
             }
         }
 

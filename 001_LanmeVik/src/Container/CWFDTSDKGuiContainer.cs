@@ -487,7 +487,7 @@ namespace LanmeVik.Container
 		/// <summary>
 		/// Writes one value through a menu sequence of start, enter, execute, exit object and exit
 		/// menu; returns false if either object id or the processing interface is missing, or if
-		/// any step throws.
+		/// any step throws. A menu or object that was entered is left even when a later step throws.
 		/// </summary>
 		public bool WriteValue(enumSDKAccessType enAccessType, string strMenu, string strVariable, object oValue)
 		{
@@ -500,10 +500,22 @@ namespace LanmeVik.Container
 				if( sdkDDObjectIDMenu != null && sdkDDObjectIDVariable != null && m_SDKProcessing != null )
 				{				
 					m_SDKProcessing.StartMenu(sdkDDObjectIDMenu, null);
-					m_SDKProcessing.EnterMenuObject(sdkDDObjectIDMenu, sdkDDObjectIDVariable, null);
-					m_SDKProcessing.ExecuteMenuObject(sdkDDObjectIDMenu, sdkDDObjectIDVariable, oValue, null);
-					m_SDKProcessing.ExitMenuObject(sdkDDObjectIDMenu, sdkDDObjectIDVariable, null);
-					m_SDKProcessing.ExitMenu(sdkDDObjectIDMenu, null);
+					try
+					{
+						m_SDKProcessing.EnterMenuObject(sdkDDObjectIDMenu, sdkDDObjectIDVariable, null);
+						try
+						{
+							m_SDKProcessing.ExecuteMenuObject(sdkDDObjectIDMenu, sdkDDObjectIDVariable, oValue, null);
+						}
+						finally
+						{
+							m_SDKProcessing.ExitMenuObject(sdkDDObjectIDMenu, sdkDDObjectIDVariable, null);
+						}
+					}
+					finally
+					{
+						m_SDKProcessing.ExitMenu(sdkDDObjectIDMenu, null);
+					}
 					bReturn = true;
 				}
 			}

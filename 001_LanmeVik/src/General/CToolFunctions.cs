@@ -69,7 +69,8 @@ namespace LanmeVik
 
         /// <summary>
         /// Parses "a.bc" using at most two decimals; one decimal is padded, e.g. "3.5" gives 3.50
-        /// and "3.456" gives 3.45. Decimals that are not numeric give 0, so "3.x" gives 3.
+        /// and "3.456" gives 3.45. Decimals that are not numeric give 0, so "3.x" gives 3. A minus
+        /// sign applies to the decimals too: "-3.25" gives -3.25.
         /// </summary>
         static internal float ToUltraFloat(string data)
         {
@@ -78,6 +79,7 @@ namespace LanmeVik
             int iPost = 0;
             try
             {
+                bool bNegative = data.Trim().StartsWith("-");
                 iPre = ToInt(NextString(ref data, "."));
                 if(data != "")
                 {
@@ -92,7 +94,7 @@ namespace LanmeVik
                     iPost = ToInt(data);
                 }
 
-                fRes = (float)iPre + (float)iPost / 100;
+                fRes = (float)iPre + (bNegative ? -1 : 1) * (float)iPost / 100;
             }
             catch
             {
@@ -109,11 +111,12 @@ namespace LanmeVik
             int iPost = 0;
             try
             {
+                // The value is rounded to two decimals, which are always given as two digits:
+                // 2.05 gives "2.05" and 2.3f gives "2.30".
+                data = (float)Math.Round(data, 2);
                 iPre = (int)data;
-                // The decimals are truncated to two digits, and float error can lose one: 2.3f can
-                // give 2.29. A single digit is not padded, so 2.05 becomes "2.5".
-                iPost = (int)((data - (float)iPre)*100);
-                sRes = iPost.ToString().Trim();
+                iPost = (int)Math.Round((data - (float)iPre)*100);
+                sRes = iPost.ToString("00");
                 if(sRes.Length > 1)
                 {
                     sRes = sRes.Substring(0, 2);
@@ -138,8 +141,8 @@ namespace LanmeVik
         }
 
         /// <summary>
-        /// Always adds a point and one digit taken from the first decimal digits, e.g. 1.25 gives
-        /// "1.2" and 1.0 gives "1.0".
+        /// Always adds a point and the first decimal digit of the value rounded to two decimals,
+        /// e.g. 1.25 gives "1.2", 1.05 gives "1.0" and 1.0 gives "1.0".
         /// </summary>
         static internal string FloatToUltraFailureAmpString(float data)
         {
@@ -148,9 +151,10 @@ namespace LanmeVik
             int iPost = 0;
             try
             {
+                data = (float)Math.Round(data, 2);
                 iPre = (int)data;
-                iPost = (int)((data - (float)iPre) * 100);
-                sRes = iPost.ToString().Trim();
+                iPost = (int)Math.Round((data - (float)iPre) * 100);
+                sRes = iPost.ToString("00");
                 if (sRes.Length > 1)
                 {
                     sRes = sRes.Substring(0, 1);

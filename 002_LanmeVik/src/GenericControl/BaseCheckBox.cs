@@ -434,12 +434,12 @@ namespace LanmeVik.GenericControl
 
 			if(m_Changed == true && m_VariableWriter != null)
 			{
-				// The bold font marks a pending change, so the regular font is restored once the
-				// write is attempted.
-				this.Font = new Font(this.Font, FontStyle.Regular);
-				// The checked state is written as 1 or 0. The flag is reset even if the write
-				// fails.
+				// The checked state is written as 1 or 0. The bold font and the flag mark a pending
+				// change; a failed write keeps it pending.
 				retval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKVariable,this.Checked?1:0);
+				if(!retval)
+					return retval;
+				this.Font = new Font(this.Font, FontStyle.Regular);
 				m_Changed=false;
 			}			
 			else

@@ -473,14 +473,15 @@ namespace LanmeVik.GenericControl
 			bool retval = false;
 			if(m_Changed && m_VariableWriter != null)
 			{
-				// The bold font marks a pending choice; it is reset once the write is attempted,
-				// and the flag is reset even if the write fails.
-				this.Font = new Font(this.Font, FontStyle.Regular);
+				// The bold font and the flag mark a pending choice; a failed write keeps it pending.
 				ComboItem item = this.SelectedItem as ComboItem;
 				if(item != null)
 				{
 					retval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, m_DisplayManager.WriteMenuName, m_SDKVariable, ItemDataValue(item));
 				}
+				if(!retval)
+					return retval;
+				this.Font = new Font(this.Font, FontStyle.Regular);
 				SetChanged(false);
 			}
 			else

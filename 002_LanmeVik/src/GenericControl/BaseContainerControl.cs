@@ -218,9 +218,9 @@ namespace LanmeVik.GenericControl
 		/// <returns></returns>
 		protected override SDKTYPELIBLib.enumSDKQueryDisconnectResult OnQueryDisconnect()
 		{
-			// Disposes on a disconnect query unless the control is both already disposed and in
-			// the middle of disposing.
-			if( !IsDisposed || !Disposing )
+			// Disposes on a disconnect query unless the control is already disposed or in the
+			// middle of disposing.
+			if( !IsDisposed && !Disposing )
 				Dispose();
 			return base.OnQueryDisconnect();
 		}
@@ -570,20 +570,26 @@ namespace LanmeVik.GenericControl
 					if( objVariable != null	&& SDKProcessing != null )
 					{
 						// The menu is started and the variable entered before it is executed, then
-						// exited in the reverse order. If one of these calls throws, the later
-						// exit calls are skipped and the method returns false.
+						// exited in the reverse order, also when the execution throws; the method
+						// then returns false.
 						if( objDisplay != null )
 						{
 							SDKProcessing.StartMenu( objDisplay, null );
 							SDKProcessing.EnterMenuObject( objDisplay, objVariable, null );
 						}
-						// When a status object is passed, the write may finish asynchronously, so
-						// true means only that the call was made, not that the value was stored.
-						SDKProcessing.ExecuteMenuObject( objDisplay, objVariable, newvalue, status );
-						if( objDisplay != null )
+						try
 						{
-							SDKProcessing.ExitMenuObject( objDisplay, objVariable, null );
-							SDKProcessing.ExitMenu( objDisplay, null );
+							// When a status object is passed, the write may finish asynchronously, so
+							// true means only that the call was made, not that the value was stored.
+							SDKProcessing.ExecuteMenuObject( objDisplay, objVariable, newvalue, status );
+						}
+						finally
+						{
+							if( objDisplay != null )
+							{
+								SDKProcessing.ExitMenuObject( objDisplay, objVariable, null );
+								SDKProcessing.ExitMenu( objDisplay, null );
+							}
 						}
 					}
 				}
@@ -688,7 +694,7 @@ namespace LanmeVik.GenericControl
 				}
 				// The search goes on after a match, so every display with this name at any depth
 				// is made visible, not only the first one found.
-				bResult = bResult || ShowDisplay( sctrl, displayname );
+				bResult = ShowDisplay( sctrl, displayname ) || bResult;
 			}
 			return bResult;
 		}
@@ -717,7 +723,9 @@ namespace LanmeVik.GenericControl
 			{
 				if( c is IBaseVariableManager )
 					((IBaseVariableManager)c).InitializeControl( ComponentManager, this, this );
-				InitControls( c );
+				// A BaseControl that initialised itself has already initialised its children.
+				if( !(c is BaseControl) || ((BaseControl)c).DisplayManager == null )
+					InitControls( c );
 			}
 		}
 		private bool WriteValues( CtrlDB pctrl )

@@ -161,18 +161,18 @@ namespace LanmeVik.GenericControl
 				// With no border the rectangle is written back unchanged.
 				case 0x83: //WM_NCCALCSIZE 
 				{
-					if (m.WParam == IntPtr.Zero)	//rgrc0 contains CLIENT coordinates (BOOL = false)
+					if (m.WParam == IntPtr.Zero)	//lParam points to a single RECT (BOOL = false)
 					{
-						WinAPI_NCCALCSIZE_PARAMS nccalc_params = (WinAPI_NCCALCSIZE_PARAMS)Marshal.PtrToStructure(m.LParam, typeof(WinAPI_NCCALCSIZE_PARAMS));
+						WinAPI_RECT rect = (WinAPI_RECT)Marshal.PtrToStructure(m.LParam, typeof(WinAPI_RECT));
 						if (m_ShowBorder)
 						{
-							nccalc_params.rgrc0.Top += CBORDERWIDTH;
-							nccalc_params.rgrc0.Bottom -= CBORDERWIDTH;
-							nccalc_params.rgrc0.Left += CBORDERWIDTH;
-							nccalc_params.rgrc0.Right -= CBORDERWIDTH;
+							rect.Top += CBORDERWIDTH;
+							rect.Bottom -= CBORDERWIDTH;
+							rect.Left += CBORDERWIDTH;
+							rect.Right -= CBORDERWIDTH;
 						}
 				
-						Marshal.StructureToPtr(nccalc_params, m.LParam, false);
+						Marshal.StructureToPtr(rect, m.LParam, false);
 
 					}
 					else if (m.WParam == new IntPtr(1))	//rgrc0 contains WINDOW coordinates (BOOL = true)
@@ -381,8 +381,8 @@ namespace LanmeVik.GenericControl
 		private void InitControls( Control ctrlcontainer,
 								   IBaseVariableWriter variablewriter)
 		{
-			// Recursion continues below containers that are not managers themselves, such as group
-			// boxes and tab pages, so nested managers are reached too.
+			// Recursion continues below group boxes, tab pages and other controls, so nested
+			// managers are reached too; not below a BaseControl that initialised its own children.
 			foreach( Control childctrl in ctrlcontainer.Controls)
 			{
 				if (childctrl is IBaseVariableManager)
@@ -390,7 +390,8 @@ namespace LanmeVik.GenericControl
 					((IBaseVariableManager)childctrl).InitializeControl(m_ComponentManager, m_DisplayManager, variablewriter);
 				}
 				
-				InitControls(childctrl, variablewriter);
+				if (!(childctrl is BaseControl) || ((BaseControl)childctrl).DisplayManager == null)
+					InitControls(childctrl, variablewriter);
 			}
 		}
 

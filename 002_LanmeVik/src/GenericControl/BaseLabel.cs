@@ -48,6 +48,8 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
 
     private string m_Value = "";
 
+    private string m_RawValue = "";
+
     private bool m_OnlyLabelObserver = false;
 
     private ArrayList m_SdkIdList = null;
@@ -298,7 +300,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
             }
             // The last raw value is shown again so it is translated with the new list; a value
             // that arrived before the list is corrected here.
-            SetLabelValue(m_Value);
+            SetLabelValue(m_RawValue);
             break;
         }
         }
@@ -342,6 +344,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
     private void SetLabelValue(string data)
     {
         // The first matching data entry wins; a value with no match is shown unchanged.
+        m_RawValue = data;
         if (m_SDKLabelType == EnumBaseLabelType.ValueEnum && m_ItemDataList != null)
         {
             for (int i = 0; i < m_ItemDataList.Length; i++)

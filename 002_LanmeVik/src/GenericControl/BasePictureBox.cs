@@ -277,7 +277,7 @@ namespace LanmeVik.GenericControl
 		/// It checks if provided variable is valid for this control.
 		/// </summary>
 		/// <returns></returns>
-		public bool ValidateVariable()
+		public virtual bool ValidateVariable()
 		{
 			// Always false here.
 			return false;
@@ -380,8 +380,7 @@ namespace LanmeVik.GenericControl
 		/// <param name="value">Wert des Controls</param>
 		public bool GetValue(ref object value)
 		{
-			// Returns the last path requested through SetBitmap. This path is stored before any
-			// load attempt, so it can differ from the image actually shown.
+			// Returns the path of the image last loaded through SetBitmap.
 			value = m_BitmapFilename;
 			return true;
 		}
@@ -436,20 +435,21 @@ namespace LanmeVik.GenericControl
         {
             bool bSuccess = false;
 
-            // Asking again for the current path returns true without reloading the file.
+            // Asking again for the path last loaded returns true without reloading the file.
             if (filename != m_BitmapFilename)
             {
-                m_BitmapFilename = filename;
-
-                // If the file is missing, the current image stays and false is returned, but the
-                // new path is still remembered.
+                // If the file is missing, the current image stays and false is returned; the path
+                // is remembered only once its image is loaded.
                 if (File.Exists(filename))
                 {
                     try
                     {
                         // If the file exists but cannot be decoded, the exception is swallowed and
-                        // the previous image stays.
+                        // the previous image stays. A replaced image is released.
+                        Image previous = Image;
                         Image = new Bitmap(filename);
+                        m_BitmapFilename = filename;
+                        if (previous != null) previous.Dispose();
                         bSuccess = true;
                     }
                     catch (Exception)

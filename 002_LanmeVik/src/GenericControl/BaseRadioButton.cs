@@ -285,6 +285,7 @@ namespace LanmeVik.GenericControl
 			switch (enObserver)
 			{
 				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverUnit:
+				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverType:
 					Text = newValue.ToString();
 					break;
 				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue:

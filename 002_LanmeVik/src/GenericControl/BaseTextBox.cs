@@ -236,8 +236,8 @@ namespace LanmeVik.GenericControl
 						// Pending edits are dropped and the text replaced while changes are
 						// blocked, so the device value does not count as a user edit; m_Value then
 						// holds the last value read, which later edits are compared with.
-						this.m_ChangeBlocked = true;
 						this.DiscardUnsavedChanges();
+						this.m_ChangeBlocked = true;
 						this.Text = this.TranslateReadValue(newValue.ToString());
 						this.m_ChangeBlocked = false;
 						this.m_Value = this.Text;
@@ -448,6 +448,9 @@ namespace LanmeVik.GenericControl
 			if(this.m_Changed && this.m_VariableWriter != null)
 			{
 				result = this.m_VariableWriter.WriteVariable(this.m_UsedSDKAccessType, this.m_DisplayManager.WriteMenuName, this.m_SDKVariable,this.TranslateWriteValue(this.Text));
+				// A failed write keeps the edit pending, so that it can be written again or discarded.
+				if(!result)
+					return result;
 				if(this.ControlWriteValueMode == enumWriteValueMode.EnterKeyTrigger)
 				{
 					if(this.m_DisplayManager != null && this.m_DisplayManager.ToolTipManager != null)

@@ -184,14 +184,12 @@ namespace SELBERO.DTM.Cmds {
 			// Byte 7 holds a two's complement temperature. For example 0xF6 (246) becomes 246-256
 			// = -10.
 			tmp=data[7];
+			if(tmp>127) {
+				tmp-=256;
+			}
 			if(genericdatatype!=null) {
-				if(tmp>127) {
-					tmp-=256;
-				}
 				genericdatatype.Value=tmp;
 			}
-			// The trend log gets the signed value only when the temperature variable exists;
-			// otherwise it gets the raw byte 0..255.
 			SetTrendData(datestr,"TEM",tmp.ToString());
 
 			// Switch state override

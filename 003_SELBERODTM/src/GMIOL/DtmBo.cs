@@ -351,6 +351,7 @@ namespace SELBERO.DTM.GMIOL
                     if (DTMModule.LanguageId != m_LanguageId)
                     {
                         m_NoEchoStr = GetLangString(VAR.LabelNoEcho.ToString(), "NOECHO");
+                        m_LanguageId = DTMModule.LanguageId;
                     }
                     gdt.Value = m_NoEchoStr;
                 }

@@ -145,18 +145,17 @@ namespace SELBERO.DTM.Cmds
 			CWGenericBase.CWGenericDataType obj = null;
 			int value = 0;
 
-			// The BO value is overwritten even when the response is null or empty, which resets it
-			// to 0; only a response long enough reports success, so the base class clears the
-			// pending state.
+			// Only a response long enough sets the BO value and reports success, so the base class
+			// clears the pending state; a null or empty response leaves the value untouched.
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[0]);
 			if (obj != null) {
 				if (data != null) {
 					if (data.Length >= 1) {
 						value = data[0];
+						obj.Value = value;
 						result = true;
 					}
 				}
-				obj.Value = value;
 			}
 			return result;
 		}
@@ -196,10 +195,10 @@ namespace SELBERO.DTM.Cmds
 						// Bytes are big-endian: 01 02 03 04 gives 0x01020304 = 16909060. The value
 						// is stored as a decimal string.
 						value =  General.Bit.MakeDWord(SELBERO.DTM.General.Bit.MakeWord(data[0], data[1]), SELBERO.DTM.General.Bit.MakeWord(data[2], data[3]));
+						obj.Value = value.ToString();
 						result = true;
 					}
 				}
-				obj.Value = value.ToString();
 			}
 			return result;
 		}
@@ -425,10 +424,10 @@ namespace SELBERO.DTM.Cmds
 				if (data != null) {
 					if (data.Length >= 2) {
 						value = General.Bit.MakeWord(data[0], data[1]);
+						obj.Value = value;
 						result = true;
 					}
 				}
-				obj.Value = value;
 			}
 			return result;
 		}

@@ -87,7 +87,8 @@ namespace SELBERO.DTM.General
 		}
 
 		/// <summary>
-		/// Only the first two fraction digits are kept: "3.5" gives 3.50 and "3.456" gives 3.45.
+		/// Only the first two fraction digits are kept: "3.5" gives 3.50 and "3.456" gives 3.45. A
+		/// minus sign applies to the fraction too: "-3.25" gives -3.25.
 		/// </summary>
 		internal static float ToUltraFloat(string data) {
 			float result = 0;
@@ -95,6 +96,7 @@ namespace SELBERO.DTM.General
 			int powerpoint = 0;
 
 			try {
+				bool negative = data.Trim().StartsWith("-");
 				afterpoint = ToInt(NextString(ref data, "."));
 				if (data != "") {
 					if (data.Length > 1) {
@@ -105,7 +107,7 @@ namespace SELBERO.DTM.General
 					}
 					powerpoint = ToInt(data);
 				}
-				result = afterpoint + (float)powerpoint / 100;
+				result = afterpoint + (negative ? -1 : 1) * (float)powerpoint / 100;
 			}
 			catch {
 				result = 0;
@@ -119,11 +121,12 @@ namespace SELBERO.DTM.General
 			int powerpoint = 0;
 
 			try {
+				// The value is rounded to hundredths, which are always given as two digits, so 3.05
+				// gives "3.05" and 3.1f gives "3.10"; a zero fraction is omitted, so 3.0 gives "3".
+				data = (float)Math.Round(data, 2);
 				afterpoint = (int)data;
-				// The fraction is truncated to hundredths and keeps no leading zero, so 3.05 gives
-				// "3.5"; a zero fraction is omitted, so 3.0 gives "3".
-				powerpoint = (int)((data - afterpoint) * 100);
-				result = powerpoint.ToString().Trim();
+				powerpoint = (int)Math.Round((data - afterpoint) * 100);
+				result = powerpoint.ToString("00");
 				if (result.Length > 1) {
 					result = result.Substring(0, 2);
 				}
@@ -147,9 +150,11 @@ namespace SELBERO.DTM.General
 			int powerpoint = 0;
 
 			try {
+				// The first digit of the hundredths, so 2.05 gives "2.0" and 2.25 gives "2.2".
+				data = (float)Math.Round(data, 2);
 				afterpoint = (int)data;
-				powerpoint = (int)((data - afterpoint) * 100);
-				result = powerpoint.ToString().Trim();
+				powerpoint = (int)Math.Round((data - afterpoint) * 100);
+				result = powerpoint.ToString("00");
 				result = result.Substring(0, 1);
 				result = "." + result;
 				result = afterpoint.ToString() + result;
@@ -260,6 +265,7 @@ namespace SELBERO.DTM.General
 			}
 			catch {
 			}
+			process.Dispose();
 			return result;
 		}
 	}

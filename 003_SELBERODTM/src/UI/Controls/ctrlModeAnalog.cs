@@ -104,9 +104,9 @@ namespace SELBERO.DTM.UI.Controls
             // ctrlModeAnalog
             // 
             this.BackColor = System.Drawing.SystemColors.Control;
-            this.Controls.Add(this.picData2);
-            this.Controls.Add(this.picData1);
             this.Controls.Add(this.picData0);
+            this.Controls.Add(this.picData1);
+            this.Controls.Add(this.picData2);
             this.Name = "ctrlModeAnalog";
             this.Size = new System.Drawing.Size(300, 90);
             this.ResumeLayout(false);

@@ -82,8 +82,8 @@ namespace SELBERO.DTM.UI.Controls
       // ctrllModeDeactivated
       // 
       this.BackColor = System.Drawing.SystemColors.Control;
-      this.Controls.Add(this.picData1);
       this.Controls.Add(this.picData0);
+      this.Controls.Add(this.picData1);
       this.Name = "ctrllModeDeactivated";
       this.Size = new System.Drawing.Size(300, 90);
       this.ResumeLayout(false);

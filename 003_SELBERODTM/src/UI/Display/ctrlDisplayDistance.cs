@@ -270,14 +270,17 @@ namespace SELBERO.DTM.UI.Display
 				do
 				{
 					// Each pass frees the previous font; the loop stops at the first size whose
-					// sample is as wide as the control or as tall as the gap, so the final font is
-					// one step past the last size that fit.
+					// sample is as wide as the control or as tall as the gap, and the size before
+					// it, the last that fit, is used.
 					oFont.Dispose();
 					oFont = new Font("ARIAL",++iFontSize);
 					// The size is fitted to a fixed sample string rather than to m_Value, so the
 					// font does not jump as the reading changes length.
 					oSize = oGraphics.MeasureString("1000.00mm",oFont);
 				} while((oSize.Width < Width) && (oSize.Height < iArea));
+				oFont.Dispose();
+				oFont = new Font("ARIAL",--iFontSize);
+				oSize = oGraphics.MeasureString("1000.00mm",oFont);
 
 				// Clip-Rectangle festlegen
 				ClipRectangle = new Rectangle((Width - ((int) oSize.Width))/2,iTop+(iArea-((int)oSize.Height))/2,(int)(0.75 * oSize.Width),(int)(0.75 * oSize.Height));
@@ -308,7 +311,9 @@ namespace SELBERO.DTM.UI.Display
 				// With no text to draw, the clip area is cleared before the base paint.
 				ClipRectangle = Rectangle.Empty;
 				base.OnPaint(e);
+				oFont.Dispose();
 			}
+			oFormat.Dispose();
 
 			oGraphics = null;
 		}
