@@ -813,8 +813,7 @@ namespace LanmeVik.Container
                     ((IBaseVariableManager)ctrl).InitializeControl(this.ComponentManager, this, this);
                 }
 
-                // A BaseControl that initialised itself has already initialised its children.
-                if (!(ctrl is BaseControl) || ((BaseControl)ctrl).DisplayManager == null)
+                if (!BaseControl.HasInitialisedChildren(ctrl))
                     InitControls(ctrl);
             }
         }

@@ -723,8 +723,7 @@ namespace LanmeVik.GenericControl
 			{
 				if( c is IBaseVariableManager )
 					((IBaseVariableManager)c).InitializeControl( ComponentManager, this, this );
-				// A BaseControl that initialised itself has already initialised its children.
-				if( !(c is BaseControl) || ((BaseControl)c).DisplayManager == null )
+				if( !BaseControl.HasInitialisedChildren( c ) )
 					InitControls( c );
 			}
 		}

@@ -390,7 +390,7 @@ namespace LanmeVik.GenericControl
 					((IBaseVariableManager)childctrl).InitializeControl(m_ComponentManager, m_DisplayManager, variablewriter);
 				}
 				
-				if (!(childctrl is BaseControl) || ((BaseControl)childctrl).DisplayManager == null)
+				if (!HasInitialisedChildren(childctrl))
 					InitControls(childctrl, variablewriter);
 			}
 		}
@@ -513,6 +513,16 @@ namespace LanmeVik.GenericControl
 
 		protected virtual void OnInitialised()
 		{
+		}
+
+		/// <summary>
+		/// True when ctrl is a BaseControl whose own InitializeControl has run, which initialises
+		/// its children too; a subclass that implements InitializeControl itself leaves them to its
+		/// container.
+		/// </summary>
+		internal static bool HasInitialisedChildren(Control ctrl)
+		{
+			return ctrl is BaseControl && ((BaseControl)ctrl).m_DisplayManager != null;
 		}
 
 		void LanmeVik.IBaseVariableManager.Lock()
