@@ -22,6 +22,7 @@ namespace LanmeVik.GenericControl
 		private System.Drawing.Color	m_DefBackColor;
 		private bool m_DefTabStop;
 		private System.Drawing.Color	m_DefForeColor;
+		private System.Drawing.Font		m_StyledFont = null;
 
 		#region private members
 
@@ -71,8 +72,9 @@ namespace LanmeVik.GenericControl
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-			// The designer defaults are captured here so UpdateLockStatus can restore them when
-			// the box becomes writable again.
+			// The built-in colors and tab stop; the ones in effect are taken again when the box
+			// becomes read-only or shows a value to be written, so that the designer's settings
+			// are restored afterwards.
 			this.m_DefForeColor = this.ForeColor;
 			this.m_DefBackColor = this.BackColor;
 			this.m_DefTabStop	= this.TabStop;
@@ -275,6 +277,8 @@ namespace LanmeVik.GenericControl
 						{
 							if(this.m_ShowToBeWrittenState && (SDKTYPELIBLib.enumSDKObserverStatusType)newValue == SDKTYPELIBLib.enumSDKObserverStatusType.SDK_OC_CHANGED)
 							{
+								if(this.ForeColor != CConsts.CCOLOR_TOBEWRITTEN)
+									this.m_DefForeColor = this.ForeColor;
 								this.ForeColor = CConsts.CCOLOR_TOBEWRITTEN; 
 							}
 							else
@@ -462,7 +466,7 @@ namespace LanmeVik.GenericControl
 				{
 					// Bold marks unsaved text outside Enter-key mode; it is reset here once the
 					// value has been written.
-					this.Font = new Font(this.Font, FontStyle.Regular);
+					this.SetFontStyle(FontStyle.Regular);
 				}
 				this.SetChanged(false);
 			}
@@ -503,7 +507,7 @@ namespace LanmeVik.GenericControl
 				}
 				else
 				{
-					this.Font = new Font(this.Font, FontStyle.Regular);
+					this.SetFontStyle(FontStyle.Regular);
 				}
 				this.SetChanged(false);
 				this.m_Validate = false;
@@ -615,7 +619,7 @@ namespace LanmeVik.GenericControl
 						}
 						else
 						{
-							this.Font = new Font(this.Font, FontStyle.Bold);
+							this.SetFontStyle(FontStyle.Bold);
 						}	
 					}
 					else
@@ -737,10 +741,27 @@ namespace LanmeVik.GenericControl
 		}
 
 
+		/// <summary>
+		/// Shows the text in the given style; the font made for the previous style is released.
+		/// </summary>
+		private void SetFontStyle(FontStyle style)
+		{
+			Font previous = this.m_StyledFont;
+			this.m_StyledFont = new Font(this.Font, style);
+			this.Font = this.m_StyledFont;
+			if(previous != null)
+				previous.Dispose();
+		}
+
 		private void UpdateLockStatus()
 		{
 			if(this.m_bReadonly || this.m_bLocked)
 			{
+				if(!this.ReadOnly)
+				{
+					this.m_DefBackColor = this.BackColor;
+					this.m_DefTabStop = this.TabStop;
+				}
 				// With no read-only color set, the parent's background is used, so the box blends
 				// into its container; without a parent the color is left as it is.
 				if(this.m_ReadonlyBackColor == System.Drawing.Color.Empty)
