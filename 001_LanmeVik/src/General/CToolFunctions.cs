@@ -200,6 +200,19 @@ namespace LanmeVik
         }
 
         /// <summary>
+        /// Shows a control's text in the given style. The font made for the previous style, kept
+        /// in styledFont, is released; a font the control has from elsewhere is not.
+        /// </summary>
+        static internal void SetFontStyle(Control control, ref System.Drawing.Font styledFont, System.Drawing.FontStyle style)
+        {
+            System.Drawing.Font previous = styledFont;
+            styledFont = new System.Drawing.Font(control.Font, style);
+            control.Font = styledFont;
+            if (previous != null)
+                previous.Dispose();
+        }
+
+        /// <summary>
         /// Uses the access type of the nearest ancestor that is an IBaseDisplayManager, and
         /// SDKAT_READ if there is none.
         /// </summary>

@@ -34,6 +34,7 @@ namespace LanmeVik.GenericControl
 		private IBaseVariableWriter m_VariableWriter			= null;
 	    private enumWriteValueMode	m_WriteValueMode			= enumWriteValueMode.UseContainerSetting;
 		private Color				m_DefForeColor;
+		private Font				m_StyledFont = null;
 
 		private bool		m_Changed						= false;
 		private bool		m_ChangeBlocked					= false;
@@ -439,7 +440,7 @@ namespace LanmeVik.GenericControl
 				retval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKVariable,this.Checked?1:0);
 				if(!retval)
 					return retval;
-				this.Font = new Font(this.Font, FontStyle.Regular);
+				LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 				m_Changed=false;
 			}			
 			else
@@ -476,7 +477,7 @@ namespace LanmeVik.GenericControl
 					m_ChangeBlocked=true;
 					this.Checked=m_Value;
 					m_ChangeBlocked=false;
-					this.Font = new Font(this.Font, FontStyle.Regular);
+					LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 					m_Changed=false;
 					retval = true;
 				}
@@ -510,7 +511,7 @@ namespace LanmeVik.GenericControl
 			// toggles, including designer state, are not marked or written.
 			if(m_ChangeBlocked == false && m_VariableWriter != null)
 			{
-				this.Font = new Font(this.Font, FontStyle.Bold);
+				LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Bold);
 				m_Changed=true;
 
 				// In other modes the change stays pending, shown bold, until WriteValue or

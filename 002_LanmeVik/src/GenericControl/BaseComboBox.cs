@@ -110,6 +110,7 @@ namespace LanmeVik.GenericControl
 		private System.Drawing.Color	m_ReadonlyBackColor		= Color.Empty;
 		private System.Drawing.Color	m_DefBackColor			= Color.Empty;
 		private System.Drawing.Color	m_DefForeColor			= Color.Empty;
+		private System.Drawing.Font		m_StyledFont			= null;
 		private bool		m_ReadonlyLookShown				= false;
 		private bool		m_ToBeWrittenShown				= false;
 
@@ -481,7 +482,7 @@ namespace LanmeVik.GenericControl
 				}
 				if(!retval)
 					return retval;
-				this.Font = new Font(this.Font, FontStyle.Regular);
+				LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 				SetChanged(false);
 			}
 			else
@@ -511,7 +512,7 @@ namespace LanmeVik.GenericControl
 			if(ControlWriteValueMode != enumWriteValueMode.AutoWrite && m_Changed)
 			{
 				SelectValue(m_Value);
-				this.Font = new Font(this.Font, FontStyle.Regular);
+				LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 				SetChanged(false);
 				retval = true;
 			}
@@ -614,13 +615,13 @@ namespace LanmeVik.GenericControl
 				{
 					if(m_Changed)
 					{
-						this.Font = new Font(this.Font, FontStyle.Regular);
+						LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 						SetChanged(false);
 					}
 				}
 				else
 				{
-					this.Font = new Font(this.Font, FontStyle.Bold);
+					LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Bold);
 					SetChanged(true);
 					if(ControlWriteValueMode == enumWriteValueMode.AutoWrite)
 					{

@@ -44,6 +44,7 @@ namespace LanmeVik.GenericControl
 		/// Contains the default foreground color
 		/// </summary>
 		private System.Drawing.Color m_DefForeColor;
+		private System.Drawing.Font m_StyledFont = null;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -297,7 +298,7 @@ namespace LanmeVik.GenericControl
 					Checked         = (Convert.ToInt32(newValue) == m_CheckValue);
 					m_ChangeBlocked = false;
 					// A device update clears the bold "changed" font.
-					Font            = new Font(Font, FontStyle.Regular);
+					LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Regular);
 					m_Value          = Checked;
 					break;
 				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverHandling:
@@ -613,7 +614,7 @@ namespace LanmeVik.GenericControl
 			// is returned.
 			if (m_Changed && m_VariableWriter != null)
 			{
-				Font = new Font(Font, FontStyle.Regular);
+				LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Regular);
 				// Only the checked button of a group writes its CheckValue. An unchecked button
 				// just clears its changed flag and returns false.
 				if (Checked)
@@ -670,7 +671,7 @@ namespace LanmeVik.GenericControl
 					Checked           = m_Value;
 					m_ChangeBlocked   = false;
 				}
-				Font = new Font(Font, FontStyle.Regular);
+				LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Regular);
 				if (m_Changed)
 				{
 					SetChanged(false, true);
@@ -734,7 +735,7 @@ namespace LanmeVik.GenericControl
 					if (Checked)
 					{
 						SetChanged(true, true);
-						Font = new Font(Font, FontStyle.Bold);
+						LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Bold);
 						if (ControlWriteValueMode == enumWriteValueMode.AutoWrite)
 						{
 							WriteValue();
@@ -743,7 +744,7 @@ namespace LanmeVik.GenericControl
 					else
 					{
 						SetChanged(false, false);
-						Font = new Font(Font, FontStyle.Regular);
+						LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Regular);
 					}
 				}
 				else
@@ -755,7 +756,7 @@ namespace LanmeVik.GenericControl
 					}
 					else
 					{
-						Font = new Font(Font, FontStyle.Regular);
+						LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Regular);
 					}
 				}
 			}

@@ -466,7 +466,7 @@ namespace LanmeVik.GenericControl
 				{
 					// Bold marks unsaved text outside Enter-key mode; it is reset here once the
 					// value has been written.
-					this.SetFontStyle(FontStyle.Regular);
+					LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 				}
 				this.SetChanged(false);
 			}
@@ -507,7 +507,7 @@ namespace LanmeVik.GenericControl
 				}
 				else
 				{
-					this.SetFontStyle(FontStyle.Regular);
+					LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Regular);
 				}
 				this.SetChanged(false);
 				this.m_Validate = false;
@@ -619,7 +619,7 @@ namespace LanmeVik.GenericControl
 						}
 						else
 						{
-							this.SetFontStyle(FontStyle.Bold);
+							LanmeVik.CToolFunctions.SetFontStyle(this, ref this.m_StyledFont, FontStyle.Bold);
 						}	
 					}
 					else
@@ -740,18 +740,6 @@ namespace LanmeVik.GenericControl
 		
 		}
 
-
-		/// <summary>
-		/// Shows the text in the given style; the font made for the previous style is released.
-		/// </summary>
-		private void SetFontStyle(FontStyle style)
-		{
-			Font previous = this.m_StyledFont;
-			this.m_StyledFont = new Font(this.Font, style);
-			this.Font = this.m_StyledFont;
-			if(previous != null)
-				previous.Dispose();
-		}
 
 		private void UpdateLockStatus()
 		{
