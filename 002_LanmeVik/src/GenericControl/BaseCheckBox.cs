@@ -57,8 +57,8 @@ namespace LanmeVik.GenericControl
 			//Initialization of the component
 			//
 			InitializeComponent();
-			// This colour is restored when the to-be-written state ends, so it must be captured
-			// before any observer changes ForeColor.
+			// The built-in colour; the one in effect is taken again when the to-be-written state
+			// begins, and restored when it ends.
 			m_DefForeColor							= this.ForeColor;
 			m_SdkIdList								= new ArrayList();
 			m_ObserverCallbackHelper				= new ObserverCallbackHelper(new OnObserverUpdateDelegate(OnObserverUpdate),new OnLabelObserverUpdateDelegate(OnLabelObserverUpdate));
@@ -276,10 +276,12 @@ namespace LanmeVik.GenericControl
 				{
 					if(m_ShowToBeWrittenState == true)
 					{
-						// Any status other than ToBeWritten restores the colour captured at
-						// construction.
+						// Any status other than ToBeWritten restores the colour in use before the
+						// to-be-written colour, so a colour set by the designer survives.
 						if((enumSDKObserverStatusType) newValue == enumSDKObserverStatusType.ToBeWritten)
 						{
+							if(this.ForeColor != CConsts.CCOLOR_TOBEWRITTEN)
+								m_DefForeColor = this.ForeColor;
 							this.ForeColor=CConsts.CCOLOR_TOBEWRITTEN;
 						}
 						else

@@ -110,8 +110,8 @@ namespace LanmeVik.GenericControl
 		public BaseRadioButton()
 		{
 			InitializeComponent();
-			// The foreground color at construction is captured so the to-be-written color can be
-			// reverted later.
+			// The built-in foreground color; the one in effect is taken again when the
+			// to-be-written color is shown, and restored when it ends.
 			m_DefForeColor       = this.ForeColor;
 			m_SdkIdList          = new ArrayList();
 			m_ObserverCallbackHelper = new ObserverCallbackHelper(new OnObserverUpdateDelegate(this.OnObserverUpdate), new OnLabelObserverUpdateDelegate(this.OnLabelObserverUpdate));
@@ -328,9 +328,11 @@ namespace LanmeVik.GenericControl
 					if (m_ShowToBeWrittenState)
 					{
 						// Only the Change status shows the to-be-written color. Every other status
-						// restores the captured default.
+						// restores the color in use before it, so a color set by the designer survives.
 						if ((enumSDKObserverStatusType) newValue == enumSDKObserverStatusType.enumSDKObserverChange) 
 						{
+							if (ForeColor != CConsts.CCOLOR_TOBEWRITTEN)
+								m_DefForeColor = ForeColor;
 							ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 						}
 						else
