@@ -22,21 +22,20 @@ namespace LanmeVik.Jobs
         }
         /// <summary>
         /// Results go to the UI thread by BeginInvoke when the container handle exists. Otherwise
-        /// the handler runs on the calling thread. After Release the casts give null and the direct
-        /// call is used.
+        /// the handler runs on the calling thread. After Release the container is null and the
+        /// direct call is used.
         /// </summary>
         protected override void OnAsyncResult( int AsyncObjectID, object oValue, bool bSuccess )
         {
             if (_EventOnAsyncResult != null)
             {
                 bool invokeSuccess = false;
-                System.Windows.Forms.Control baseCtrl = (System.Windows.Forms.Control)_BaseControl;
-                System.ComponentModel.ISynchronizeInvoke syncinvoke= (System.ComponentModel.ISynchronizeInvoke)_BaseControl;
-                if ((syncinvoke != null) && (baseCtrl != null) && (baseCtrl.Created))
+                System.Windows.Forms.Control baseCtrl = _BaseControl;
+                if ((baseCtrl != null) && (baseCtrl.Created))
                 {
                     invokeSuccess = true;
                     object[] parameters = { oValue, bSuccess };
-                    syncinvoke.BeginInvoke(_EventOnAsyncResult, parameters);
+                    baseCtrl.BeginInvoke(_EventOnAsyncResult, parameters);
                 }
                 if (invokeSuccess == false)
                 {
