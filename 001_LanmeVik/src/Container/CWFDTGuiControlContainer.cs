@@ -162,7 +162,7 @@ namespace LanmeVik.Container
         {
             // Children are locked before the base container handles its own lock. OnUnlock keeps
             // the same order.
-            this.OnLock((System.Windows.Forms.Control)this);
+            this.OnLock(this);
             base.OnLock ();
         }
 
@@ -181,7 +181,7 @@ namespace LanmeVik.Container
 
         protected override void OnUnlock()
         {
-            this.OnUnlock((System.Windows.Forms.Control)this);
+            this.OnUnlock(this);
             base.OnUnlock ();
         }
         #endregion
