@@ -302,11 +302,7 @@ namespace LanmeVik.Container
 
         public bool WriteValues()
         {
-            bool bRes = true;
-
-            bRes = this.WriteValues(this);
-
-            return bRes;
+            return this.WriteValues(this);
         }
 
         #endregion
@@ -384,13 +380,9 @@ namespace LanmeVik.Container
         //close gui
         public bool CloseUI()
         {
-            bool bRes = false;
-
             // The module is destroyed through a queued job rather than directly. The result only
             // says whether queuing succeeded.
-            bRes = this.JobManager.QueueJob(new CJobDestroyModule(this.SDKManager, this.ModuleID, new CodeWrights.JobManager.delAsyncJobExecute(CJobDestroyModule.DestroyModuleJobExecuter)));
-
-            return bRes;
+            return this.JobManager.QueueJob(new CJobDestroyModule(this.SDKManager, this.ModuleID, new CodeWrights.JobManager.delAsyncJobExecute(CJobDestroyModule.DestroyModuleJobExecuter)));
         }
         #endregion
 
@@ -448,10 +440,7 @@ namespace LanmeVik.Container
 
         public bool GetCurrentValue(string variablename, ref object value)
         {
-            bool bRes = false;
-
-            bRes = GetCurrentValue(this, variablename, ref value);
-            return bRes;
+            return GetCurrentValue(this, variablename, ref value);
         }
 
         #endregion

@@ -532,11 +532,8 @@ namespace LanmeVik.Container
 		#region public/protected operations
 		protected override bool OnActiveXControlInit()
 		{
-			bool bReturn = false;
 			GuiConnector.OnInnerControlCreated(InvokeId, this);
-			bReturn = true;
-
-			return bReturn;
+			return true;
 		}
 		#endregion
 
@@ -544,10 +541,7 @@ namespace LanmeVik.Container
 
 		object ISDKModuleProvider.GetSDKModuleInterface()
 		{
-			object oReturn = null;
-			if( m_SDKModuleWrapper != null)
-				oReturn = m_SDKModuleWrapper;
-			return oReturn;
+			return m_SDKModuleWrapper;
 		}
 
 		#endregion
