@@ -94,7 +94,7 @@ namespace LanmeVik
                     iPost = ToInt(data);
                 }
 
-                fRes = (float)iPre + (bNegative ? -1 : 1) * (float)iPost / 100;
+                fRes = iPre + (bNegative ? -1 : 1) * (float)iPost / 100;
             }
             catch
             {
@@ -115,7 +115,7 @@ namespace LanmeVik
                 // 2.05 gives "2.05" and 2.3f gives "2.30".
                 data = (float)Math.Round(data, 2);
                 iPre = (int)data;
-                iPost = (int)Math.Round((data - (float)iPre)*100);
+                iPost = (int)Math.Round((data - iPre)*100);
                 sRes = iPost.ToString("00");
                 if(sRes.Length > 1)
                 {
@@ -153,7 +153,7 @@ namespace LanmeVik
             {
                 data = (float)Math.Round(data, 2);
                 iPre = (int)data;
-                iPost = (int)Math.Round((data - (float)iPre) * 100);
+                iPost = (int)Math.Round((data - iPre) * 100);
                 sRes = iPost.ToString("00");
                 if (sRes.Length > 1)
                 {
