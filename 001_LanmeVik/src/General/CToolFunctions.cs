@@ -173,20 +173,20 @@ namespace LanmeVik
 
 
         //returns first substring of text txt, and remove it from text incl. delimiter
-        //"Signsetzungs" : ABC#DE  --> ABC 
-        //"Terminologie" : ABC --> ABC
-        static internal string NextString(ref string txt, string sign)
+        //delimiter "#" : ABC#DE  --> ABC 
+        //no delimiter  : ABC --> ABC
+        static internal string NextString(ref string txt, string delimiter)
         {
-            // An empty sign matches at position 0 and returns an empty string. Both the result and
-            // the remainder are trimmed.
+            // An empty delimiter matches at position 0 and returns an empty string. Both the result
+            // and the remainder are trimmed.
             int iPos;
             string txtRes = "";
 
-            iPos = txt.IndexOf(sign);
+            iPos = txt.IndexOf(delimiter);
             if (iPos >= 0)
             {
                 txtRes = txt.Substring(0, iPos);
-                txt = txt.Substring(iPos + sign.Length);
+                txt = txt.Substring(iPos + delimiter.Length);
             }
             else
             {
