@@ -149,12 +149,12 @@ namespace LanmeVik.Container
 					// these properties are updated in every dataset
 					m_SingleObserverCB = new CWXPObserverCallback(this);
 					m_ComponentManager.AddComponent(
-						"__DDC__DATASETLOCKSTATE",
+						CWXPObserverCallback._cstrDataSetLock,
 						new CWSingleObserver(
 						enumSDKAccessType.eSDKAccess_Application,
-						"__DDC__DATASETLOCKSTATE",
+						CWXPObserverCallback._cstrDataSetLock,
 						m_SingleObserverCB,
-						1,
+						(int)CWXPObserverCallback.enHandles.DATA_SET_LOCK,
 						new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eSDKStdObserverValue } )
 						);
 
@@ -162,12 +162,12 @@ namespace LanmeVik.Container
 					// when reconnecting - see documentation
 
 					m_ComponentManager.AddComponent(
-						"__DDC__FDTUserLevel",
+						CWXPObserverCallback._cstrUserLevel,
 						new CWSingleObserver(
 						enumSDKAccessType.eSDKAccess_Application,
-						"__DDC__FDTUserLevel",
+						CWXPObserverCallback._cstrUserLevel,
 						m_SingleObserverCB,
-						0,
+						(int)CWXPObserverCallback.enHandles.USER_LEVEL,
 						new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eSDKStdObserverValue } )
 						);
 				}
