@@ -10,6 +10,7 @@ namespace LanmeVik.Container
 	using Microsoft.Win32;
 	using System.Runtime.InteropServices;
 	using System.Reflection;
+	using CWBaseDefinitions;
 
 	/// <summary>
 	/// Zusammenfassung für CWFDTGuiContainer.
@@ -355,21 +356,21 @@ namespace LanmeVik.Container
 				{
 					switch(iState)
 					{
-						case 7:
+						case (int)FDT_STATE.DS_CONNECTING:
 							SetPanel(m_ConnectPanel, "Connecting...", "connect.ico");
 							break;
-						case 8:
+						case (int)FDT_STATE.DS_CONNECTED:
 							SetPanel(m_ConnectPanel, "Connected", "connected.ico");
 							break;
-						case 9:
+						case (int)FDT_STATE.DS_DISCONNECTING:
 							SetPanel(m_ConnectPanel, "Disconnecting...", "end_connection.ico");
 							break;
-						case 12:
+						case (int)FDT_STATE.DS_CHECKING_DEVICE:
 							SetPanel(m_ConnectPanel, "Checking device...", "connect.ico");
 							break;
 						default:
-							// Every state other than 7, 8, 9 and 12 counts as disconnected and
-							// also clears panel 1.
+							// Every state other than connecting, connected, disconnecting and
+							// checking device counts as disconnected and also clears panel 1.
 							SetPanel(m_ConnectPanel, "No connection", "no_connection.ico");
 							SetPanel(m_Panel1, "", "");
 							break;
