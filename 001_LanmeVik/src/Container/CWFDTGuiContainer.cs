@@ -17,8 +17,8 @@ namespace LanmeVik.Container
 	/// </summary>
 	///
 	[System.Runtime.InteropServices.ComVisibleAttribute(true)]
-	[System.Runtime.InteropServices.GuidAttribute("E75C57F7-1219-4026-8EFB-DFDCAED76F03")]
-	[System.Runtime.InteropServices.ProgIdAttribute("LANMEVIK.FDTUICONTAINER")]
+	[System.Runtime.InteropServices.GuidAttribute(LanmeVik.General.GeneralConsts.CCONTAINER_CLASSID)]
+	[System.Runtime.InteropServices.ProgIdAttribute(LanmeVik.General.GeneralConsts.CCONTAINER_PROGID)]
 
 	public class CWFDTGuiContainer : System.Windows.Forms.UserControl, IDtmActiveXControl, ICWGUIInformer, ICWGUILicense
 	{

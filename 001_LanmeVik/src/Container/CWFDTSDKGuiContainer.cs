@@ -15,8 +15,8 @@ namespace LanmeVik.Container
 
 
 	[System.Runtime.InteropServices.ComVisibleAttribute(true)]
-	[System.Runtime.InteropServices.GuidAttribute("AE377D47-7CFA-43FB-B12C-D8F184B1785C")]
-	[System.Runtime.InteropServices.ProgIdAttribute("LANMEVIK.FDTSDKUICONTAINER")]
+	[System.Runtime.InteropServices.GuidAttribute(LanmeVik.General.GeneralConsts.CSDKCONTAINER_CLASSID)]
+	[System.Runtime.InteropServices.ProgIdAttribute(LanmeVik.General.GeneralConsts.CSDKCONTAINER_PROGID)]
 	public class CWFDTSDKGuiContainer : CWFDTGuiContainer, ISDKModule, ISDKModuleProvider
 	{
 		#region private fields
