@@ -86,7 +86,7 @@ namespace SELBERO.DTM.IOLink
 			if (!IsDisposed) {
 				commref = m_Dtm.CommModule.CommunicationReference;
 				result = new TransactionQueue();
-				result.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(commref, 0, 0));
+				result.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(commref, IOLinkConsts.CINDEX_STANDARD, 0));
 				if ((m_AdditionalReadsCallback != null) && (m_AdditionalReads != null) && (m_AdditionalReads.Length > 0)) {
 					for (int ii=0; ii < m_AdditionalReads.Length; ii++) {
 						result.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(commref, m_AdditionalReads[ii], 0));
@@ -146,11 +146,11 @@ namespace SELBERO.DTM.IOLink
 							// A response shorter than 16 bytes leaves the earlier read IDs
 							// unchanged.
 							if (readinfo.DataResponse.Length >= 16) {
-								m_ReadVendorId1 = readinfo.DataResponse[7];
-								m_ReadVendorId2 = readinfo.DataResponse[8];
-								m_ReadDeviceId1 = readinfo.DataResponse[9];
-								m_ReadDeviceId2 = readinfo.DataResponse[10];
-								m_ReadDeviceId3 = readinfo.DataResponse[11];
+								m_ReadVendorId1 = readinfo.DataResponse[IOLinkConsts.CSUBINDEX_VENDOR_ID1];
+								m_ReadVendorId2 = readinfo.DataResponse[IOLinkConsts.CSUBINDEX_VENDOR_ID2];
+								m_ReadDeviceId1 = readinfo.DataResponse[IOLinkConsts.CSUBINDEX_DEVICE_ID1];
+								m_ReadDeviceId2 = readinfo.DataResponse[IOLinkConsts.CSUBINDEX_DEVICE_ID2];
+								m_ReadDeviceId3 = readinfo.DataResponse[IOLinkConsts.CSUBINDEX_DEVICE_ID3];
 							}
 						}
 						else {
