@@ -258,7 +258,7 @@ namespace SELBERO.DTM.Cmds
 		/// passed in the order of the CVARIND constants because SetCmdData looks them up by
 		/// position.
 		/// </summary>
-		public IoLinkCmdIolinkInfo(BaseBo bo, int varvendorid, int vardeviceid, int varfunctionid, int varmincycle, int varprotocolversion, int vardatainput, int vardataoutput, int varsiosupport, int varvendorid1, int varvendorid2, int vardeviceid1, int vardeviceid2, int vardeviceid3) : base(bo, 0, varvendorid, vardeviceid, varfunctionid, varmincycle, varprotocolversion, vardatainput, vardataoutput, varsiosupport, varvendorid1, varvendorid2, vardeviceid1, vardeviceid2, vardeviceid3) {
+		public IoLinkCmdIolinkInfo(BaseBo bo, int varvendorid, int vardeviceid, int varfunctionid, int varmincycle, int varprotocolversion, int vardatainput, int vardataoutput, int varsiosupport, int varvendorid1, int varvendorid2, int vardeviceid1, int vardeviceid2, int vardeviceid3) : base(bo, IOLinkConsts.CINDEX_STANDARD, varvendorid, vardeviceid, varfunctionid, varmincycle, varprotocolversion, vardatainput, vardataoutput, varsiosupport, varvendorid1, varvendorid2, vardeviceid1, vardeviceid2, vardeviceid3) {
 		}
 
 
@@ -282,33 +282,33 @@ namespace SELBERO.DTM.Cmds
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_VENDOR]);
 			if (obj != null) {
-				obj.Value = General.Bit.MakeWord(data[7], data[8]);
+				obj.Value = General.Bit.MakeWord(data[IOLinkConsts.CSUBINDEX_VENDOR_ID1], data[IOLinkConsts.CSUBINDEX_VENDOR_ID2]);
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_VENDOR1]);
 			if (obj != null) {
-				obj.Value = data[7];
+				obj.Value = data[IOLinkConsts.CSUBINDEX_VENDOR_ID1];
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_VENDOR2]);
 			if (obj != null) {
-				obj.Value = data[8];
+				obj.Value = data[IOLinkConsts.CSUBINDEX_VENDOR_ID2];
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_DEVICEID]);
 			if (obj != null) {
 				// The device ID is three bytes, 9 to 11, made into a 24-bit value; 01 02 03 gives
 				// 0x010203 = 66051.
-				obj.Value = General.Bit.MakeDWord(General.Bit.MakeWord(0, data[9]), General.Bit.MakeWord(data[10], data[11]));
+				obj.Value = General.Bit.MakeDWord(General.Bit.MakeWord(0, data[IOLinkConsts.CSUBINDEX_DEVICE_ID1]), General.Bit.MakeWord(data[IOLinkConsts.CSUBINDEX_DEVICE_ID2], data[IOLinkConsts.CSUBINDEX_DEVICE_ID3]));
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_DEVICEID1]);
 			if (obj != null) {
-				obj.Value = data[9];
+				obj.Value = data[IOLinkConsts.CSUBINDEX_DEVICE_ID1];
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_DEVICEID2]);
 			if (obj != null) {
-				obj.Value = data[10];
+				obj.Value = data[IOLinkConsts.CSUBINDEX_DEVICE_ID2];
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_DEVICEID3]);
 			if (obj != null) {
-				obj.Value = data[11];
+				obj.Value = data[IOLinkConsts.CSUBINDEX_DEVICE_ID3];
 			}
 			obj = Bo.GetObject((CWBaseDefinitions.DATASET)SELBERO.DTM.BusinessObject.CBaseBo.DataSet.DEVICE, (int)VarList[CVARIND_FUNCTIONID]);
 			if (obj != null) {
