@@ -92,12 +92,12 @@ namespace SELBERO.DTM.General
 		/// </summary>
 		internal static float ToUltraFloat(string data) {
 			float result = 0;
-			int afterpoint = 0;
-			int powerpoint = 0;
+			int integerpart = 0;
+			int hundredths = 0;
 
 			try {
 				bool negative = data.Trim().StartsWith("-");
-				afterpoint = ToInt(NextString(ref data, "."));
+				integerpart = ToInt(NextString(ref data, "."));
 				if (data != "") {
 					if (data.Length > 1) {
 						data = data.Substring(0, 2);
@@ -105,9 +105,9 @@ namespace SELBERO.DTM.General
 					else {
 						data += "0";
 					}
-					powerpoint = ToInt(data);
+					hundredths = ToInt(data);
 				}
-				result = afterpoint + (negative ? -1 : 1) * (float)powerpoint / 100;
+				result = integerpart + (negative ? -1 : 1) * (float)hundredths / 100;
 			}
 			catch {
 				result = 0;
@@ -117,16 +117,16 @@ namespace SELBERO.DTM.General
 
 		internal static string FloatToUltraString(float data) {
 			string result = "";
-			int afterpoint = 0;
-			int powerpoint = 0;
+			int integerpart = 0;
+			int hundredths = 0;
 
 			try {
 				// The value is rounded to hundredths, which are always given as two digits, so 3.05
 				// gives "3.05" and 3.1f gives "3.10"; a zero fraction is omitted, so 3.0 gives "3".
 				data = (float)Math.Round(data, 2);
-				afterpoint = (int)data;
-				powerpoint = (int)Math.Round((data - afterpoint) * 100);
-				result = powerpoint.ToString("00");
+				integerpart = (int)data;
+				hundredths = (int)Math.Round((data - integerpart) * 100);
+				result = hundredths.ToString("00");
 				if (result.Length > 1) {
 					result = result.Substring(0, 2);
 				}
@@ -136,7 +136,7 @@ namespace SELBERO.DTM.General
 				else {
 					result = "." + result;
 				}
-				result = afterpoint.ToString() + result;
+				result = integerpart.ToString() + result;
 			}
 			catch {
 				result = "";
@@ -146,18 +146,18 @@ namespace SELBERO.DTM.General
 
 		internal static string FloatToUltraFailureAmpString(float data) {
 			string result = "";
-			int afterpoint = 0;
-			int powerpoint = 0;
+			int integerpart = 0;
+			int hundredths = 0;
 
 			try {
 				// The first digit of the hundredths, so 2.05 gives "2.0" and 2.25 gives "2.2".
 				data = (float)Math.Round(data, 2);
-				afterpoint = (int)data;
-				powerpoint = (int)Math.Round((data - afterpoint) * 100);
-				result = powerpoint.ToString("00");
+				integerpart = (int)data;
+				hundredths = (int)Math.Round((data - integerpart) * 100);
+				result = hundredths.ToString("00");
 				result = result.Substring(0, 1);
 				result = "." + result;
-				result = afterpoint.ToString() + result;
+				result = integerpart.ToString() + result;
 			}
 			catch {
 				result = "";
@@ -171,19 +171,19 @@ namespace SELBERO.DTM.General
 		/// </summary>
 		internal static string NextString(ref string txt, string sign) {
 			int i;
-			string s = "";
+			string part = "";
 
 			i = txt.IndexOf(sign);
 			if (i >= 0) {
-				s = txt.Substring(0, i);
+				part = txt.Substring(0, i);
 				txt = txt.Substring(i + sign.Length);
 			}
 			else {
-				s = txt;
+				part = txt;
 				txt = "";
 			}
 			txt = txt.Trim();
-			return s.Trim();
+			return part.Trim();
 		}
 
 
