@@ -10,10 +10,7 @@ namespace SELBERO.DTM.General
 	internal class CToolFunctions
 	{
 		public static byte[] StringToByte(string data) {
-			byte[] result;
-
-			result = System.Text.Encoding.ASCII.GetBytes(data);
-			return result;
+			return System.Text.Encoding.ASCII.GetBytes(data);
 		}
 
 
