@@ -52,11 +52,9 @@ namespace SELBERO.DTM.Cmds
 
 
 		protected override bool Dispose(bool disposing) {
-			bool result = false;
 			m_Bo = null;
 			m_VarList = null;
-			result = true;
-			return result;
+			return true;
 		}
 
 
