@@ -205,7 +205,7 @@ namespace SELBERO.DTM.Cmds
 		protected override byte[] GetCmdData() {
 			byte[] data = null;
 			CWGenericBase.CWGenericDataType obj = null;
-			int temp = 0;
+			int word = 0;
 			long value = 0;
 
 			data = new byte[4];
@@ -219,12 +219,12 @@ namespace SELBERO.DTM.Cmds
 					value = 0;
 				}
 				// Only the low 32 bits are sent, high byte first; 16909060 becomes 01 02 03 04.
-				temp = General.Bit.HighWord(value);
-				data[0] = General.Bit.HighByte(temp);
-				data[1] = General.Bit.LowByte(temp);
-				temp = General.Bit.LowWord(value);
-				data[2] = General.Bit.HighByte(temp);
-				data[3] = General.Bit.LowByte(temp);
+				word = General.Bit.HighWord(value);
+				data[0] = General.Bit.HighByte(word);
+				data[1] = General.Bit.LowByte(word);
+				word = General.Bit.LowWord(value);
+				data[2] = General.Bit.HighByte(word);
+				data[3] = General.Bit.LowByte(word);
 			}
 			return data;
 		}
