@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CtrlDB = System.Windows.Forms.Control;
 using SDK = SDKTYPELIBLib;
 
 namespace LanmeVik.GenericControl
@@ -663,7 +662,7 @@ namespace LanmeVik.GenericControl
 			{
 				// Dies muss sal hier gemacht werden, da man einen Container ohne Layouts nicht
 				// im Designer verändern kann:
-				foreach (CtrlDB ctrl in Controls)
+				foreach (Control ctrl in Controls)
 				{
 					if (ctrl is BaseDisplayControl)
 						ctrl.Visible = false;
@@ -681,10 +680,10 @@ namespace LanmeVik.GenericControl
 		/// <param name="ctrlcontainer">Parent control container</param>
 		/// <param name="displayname">Displayname to show</param>
 		/// <returns>true if successful, else false</returns>
-		private bool ShowDisplay( CtrlDB ctrlcontainer, string displayname )
+		private bool ShowDisplay( Control ctrlcontainer, string displayname )
 		{
 			bool bResult = false;
-			foreach( CtrlDB sctrl in ctrlcontainer.Controls )
+			foreach( Control sctrl in ctrlcontainer.Controls )
 			{
 				if( sctrl is BaseDisplayControl && 
 					((BaseDisplayControl)sctrl).DisplayName == displayname )
@@ -703,9 +702,9 @@ namespace LanmeVik.GenericControl
 		/// Hides all subcontrols. Recursive through subcontrols.
 		/// </summary>
 		/// <param name="ctrlcontainer">Parent control container</param>
-		private	void				MakeInvisible( CtrlDB ctrlcontainer )
+		private	void				MakeInvisible( Control ctrlcontainer )
 		{
-			foreach( CtrlDB ctrl in ctrlcontainer.Controls )
+			foreach( Control ctrl in ctrlcontainer.Controls )
 			{
 				if( ctrl is BaseDisplayControl )
 					ctrl.Visible = false;
@@ -717,9 +716,9 @@ namespace LanmeVik.GenericControl
 		/// They must be inherited from CWBaseSDKControl.
 		/// </summary>
 		/// <param name="ctrlcontainer">Parent control</param>
-		private void InitControls( CtrlDB ctrlcontainer )
+		private void InitControls( Control ctrlcontainer )
 		{
-			foreach (CtrlDB c in ctrlcontainer.Controls) 
+			foreach (Control c in ctrlcontainer.Controls) 
 			{
 				if( c is IBaseVariableManager )
 					((IBaseVariableManager)c).InitializeControl( ComponentManager, this, this );
@@ -727,10 +726,10 @@ namespace LanmeVik.GenericControl
 					InitControls( c );
 			}
 		}
-		private bool WriteValues( CtrlDB pctrl )
+		private bool WriteValues( Control pctrl )
 		{
 			bool bResult = true;
-			foreach( CtrlDB ctrl in pctrl.Controls )
+			foreach( Control ctrl in pctrl.Controls )
 			{
 				if( ctrl is IBaseVariable )
 				{
@@ -755,9 +754,9 @@ namespace LanmeVik.GenericControl
 		/// values there.
 		/// </summary>
 		/// <param name="pctrl">Controls parent</param>
-		private void ValidateValues( CtrlDB pctrl )
+		private void ValidateValues( Control pctrl )
 		{
-			foreach (CtrlDB ctrl in pctrl.Controls)
+			foreach (Control ctrl in pctrl.Controls)
 			{
 				if( ctrl is IBaseVariable )
 				{
@@ -799,11 +798,11 @@ namespace LanmeVik.GenericControl
 		/// </summary>
 		/// <param name="pctrl">Parent control</param>
 		/// <returns>true if successful, else false</returns>
-		private	bool DiscardUnsavedChanges( CtrlDB pctrl )
+		private	bool DiscardUnsavedChanges( Control pctrl )
 		{
 			// Returns true if any control discarded something, so an empty tree gives false.
 			bool bResult = false;
-			foreach( CtrlDB ctrl in pctrl.Controls )
+			foreach( Control ctrl in pctrl.Controls )
 			{
 				if( ctrl is IBaseVariable )
 				{
@@ -825,9 +824,9 @@ namespace LanmeVik.GenericControl
 		/// </summary>
 		/// <param name="ctrlcontainer">Parent Control</param>
 		/// <param name="newstate">New connection state</param>
-		private void OnConnectionStateChange( CtrlDB ctrlcontainer, SDK.enumSDKConnectionState newstate )
+		private void OnConnectionStateChange( Control ctrlcontainer, SDK.enumSDKConnectionState newstate )
 		{
-			foreach( CtrlDB c in ctrlcontainer.Controls )
+			foreach( Control c in ctrlcontainer.Controls )
 			{
 				if( c is IBaseVariableManager )
 					((IBaseVariableManager)c).OnConnectionStatusChange( newstate );
@@ -843,10 +842,10 @@ namespace LanmeVik.GenericControl
 		/// <param name="value">The variable to set value in</param>
 		/// <returns>true if value was retrieved, else false</returns>
 		/// <remarks>Just for BaseVariable</remarks>
-		private	bool GetCurrentValue( CtrlDB pctrl, string variablename, ref object value )
+		private	bool GetCurrentValue( Control pctrl, string variablename, ref object value )
 		{
 			bool bResult = false;
-			foreach( CtrlDB ctrl in pctrl.Controls )
+			foreach( Control ctrl in pctrl.Controls )
 			{
 				if( ctrl is IBaseVariable )
 				{
@@ -886,9 +885,9 @@ namespace LanmeVik.GenericControl
 		/// Calls Lock() for all subcontrols if they are children of IBaseVariableManager.
 		/// </summary>
 		/// <param name="ctrlcontainer">Parent control</param>
-		private void OnLock( CtrlDB ctrlcontainer )
+		private void OnLock( Control ctrlcontainer )
 		{
-			foreach (CtrlDB c in ctrlcontainer.Controls) 
+			foreach (Control c in ctrlcontainer.Controls) 
 			{
 				if( c is IBaseVariableManager )
 					((IBaseVariableManager)c).Lock();
@@ -899,9 +898,9 @@ namespace LanmeVik.GenericControl
 		/// Calls Unlock() for all subcontrols if they are children of IBaseVariableManager.
 		/// </summary>
 		/// <param name="ctrlcontainer">Parent control</param>
-		private void OnUnlock( CtrlDB ctrlcontainer )
+		private void OnUnlock( Control ctrlcontainer )
 		{
-			foreach (CtrlDB c in ctrlcontainer.Controls) 
+			foreach (Control c in ctrlcontainer.Controls) 
 			{
 				if( c is IBaseVariableManager )
 					((IBaseVariableManager)c).Unlock();
