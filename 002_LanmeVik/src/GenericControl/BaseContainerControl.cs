@@ -366,9 +366,7 @@ namespace LanmeVik.GenericControl
 		/// that exceptions are raised while executing</returns>
 		public  bool CloseUI()
 		{ 
-			bool bResult = false;
-			bResult = JobManager.QueueJob( new Jobs.CJobDestroyModule( SDKManager, ModuleID, new CodeWrights.JobManager.delAsyncJobExecute( Jobs.CJobDestroyModule.DestroyModuleJobExecuter ) ) );
-			return bResult;
+			return JobManager.QueueJob( new Jobs.CJobDestroyModule( SDKManager, ModuleID, new CodeWrights.JobManager.delAsyncJobExecute( Jobs.CJobDestroyModule.DestroyModuleJobExecuter ) ) );
 		}
 		/// <summary>
 		/// Queues a job to start a method.
@@ -402,9 +400,7 @@ namespace LanmeVik.GenericControl
 		/// <remarks>Just for BaseVariable</remarks>
 		public  bool DiscardUnsavedChanges()
 		{
-			bool bResult = false;
-			bResult = DiscardUnsavedChanges( this );
-			return bResult;
+			return DiscardUnsavedChanges( this );
 		}
 		/// <summary>
 		/// Returns the current value of the passed variable
@@ -419,9 +415,7 @@ namespace LanmeVik.GenericControl
 		/// <remarks>Just for BaseVariable</remarks>
 		public bool GetCurrentValue( string variablename, ref object value )
 		{
-			bool bResult = false;
-			bResult = GetCurrentValue( this, variablename, ref value );
-			return bResult;
+			return GetCurrentValue( this, variablename, ref value );
 		}
 		/// <summary>
 		/// Validates the values of all variables in all subcontrols.
@@ -645,9 +639,7 @@ namespace LanmeVik.GenericControl
 		/// <remarks>Just for BaseVariable</remarks>
 		public bool WriteValues()
 		{
-			bool bResult = true;
-			bResult = WriteValues( this );
-			return bResult;
+			return WriteValues( this );
 		}
 		protected virtual void OnShowDisplay(string displayname)
 		{
