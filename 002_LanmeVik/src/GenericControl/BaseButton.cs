@@ -380,9 +380,7 @@ namespace LanmeVik.GenericControl
 		/// </summary>
 		public bool ValidateVariable()
 		{
-			bool retval = false;
-
-			return retval;
+			return false;
 		}
 
 		/// <summary>

@@ -531,8 +531,7 @@ namespace LanmeVik.GenericControl
 
 		public bool GetValue(ref object value) 
 		{
-			bool flag = false;
-			return flag;
+			return false;
 		}
 
 		public bool SetValue(object value) 

@@ -97,8 +97,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
         {
             return;
         }
-        int id = 0;
-        id = SDKComponentObserverDesc.GetNextId();
+        int id = SDKComponentObserverDesc.GetNextId();
         AddObserver(id, new CWSingleObserver(m_SDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[1] { enumSDKStdAttributeObserver.eCWSObserver_Value }));
     }
 

@@ -171,8 +171,7 @@ namespace LanmeVik.GenericControl
 			// through SetValue or a linked base object.
 			if (this.m_SDKVariable != "")
 			{
-				int id = 0;
-				id = SDKComponentObserverDesc.GetNextId();
+				int id = SDKComponentObserverDesc.GetNextId();
 				// Only status and validity are observed; the value itself is not needed to pick
 				// the icon.
 				this.AddObserver(id, new CWGenericSDKModule.CWSingleObserver(	this.m_UsedSDKAccessType, 
