@@ -450,7 +450,7 @@ namespace LanmeVik.GenericControl
 			{
 				// A button press always writes the constant 1, acting as a trigger, never a
 				// toggled value.
-				retval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKVariable,(int)1);
+				retval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKVariable,1);
 				m_Changed=false;
 			}			
 			else

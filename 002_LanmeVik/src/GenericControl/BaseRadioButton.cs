@@ -696,7 +696,7 @@ namespace LanmeVik.GenericControl
 			bool oReturn   = false;
 			if (Checked)
 			{
-				value     = (object) m_CheckValue;
+				value     = m_CheckValue;
 				oReturn   = true;
 			}
 			return oReturn;

@@ -399,7 +399,7 @@ namespace LanmeVik.GenericControl
 			switch(this.m_Value)
 			{
 				case SDKTYPELIBLib.enumSDKObserverStatusType.SDK_OC_CHANGED :
-					img = (Image)this.imglstStatusIcon.Images[1];
+					img = this.imglstStatusIcon.Images[1];
 				break;
 
 				default:
