@@ -159,10 +159,9 @@ namespace LanmeVik.GenericControl
 			this.m_DisplayManager = displaymanager;
 			this.m_VariableWriter = variablewriter;
 
-			// -1 is compared as an int because the enum is not known to name that value here; when
-			// no access type was set, the one of the parent container is used, so the parent must
-			// already be assigned when InitializeControl runs.
-			if((int)this.m_UsedSDKAccessType == -1)
+			// When no access type was set, the one of the parent container is used, so the parent
+			// must already be assigned when InitializeControl runs.
+			if(this.m_UsedSDKAccessType == SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
 				this.m_UsedSDKAccessType = LanmeVik.CToolFunctions.GetContainerAccessType(this.Parent);
 			}

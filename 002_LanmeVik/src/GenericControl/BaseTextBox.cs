@@ -178,7 +178,7 @@ namespace LanmeVik.GenericControl
 			this.m_VariableWriter = variablewriter;
 
 
-			if((int)this.m_UsedSDKAccessType == -1)
+			if(this.m_UsedSDKAccessType == SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
 				this.m_UsedSDKAccessType = LanmeVik.CToolFunctions.GetContainerAccessType(this.Parent);
 			}
