@@ -286,9 +286,9 @@ namespace LanmeVik.GenericControl
 				case enumSDKStdAttributeObserver.SDK_DDO_ACCESS :
 					if(m_UseHandling)
 					{
-						// Access value 1 makes the box read-only; any other value makes it
-						// writable, unless Lock is still in effect.
-						m_bReadonly = (Convert.ToInt32(newValue) == 1);
+						// The ReadOnly access value makes the box read-only; any other value makes
+						// it writable, unless Lock is still in effect.
+						m_bReadonly = (Convert.ToInt32(newValue) == (int)enumSDKHandlingType.ReadOnly);
 						UpdateLockStatus();
 					}
 				break;

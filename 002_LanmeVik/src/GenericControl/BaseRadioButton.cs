@@ -304,9 +304,9 @@ namespace LanmeVik.GenericControl
 				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverHandling:
 					if (m_UseHandling)
 					{
-						// A handling value of 1 makes the button read-only, and any other value
-						// makes it writable.
-						if ((int) newValue == 1)
+						// The ReadOnly handling value makes the button read-only, and any other
+						// value makes it writable.
+						if ((int) newValue == (int) enumSDKHandlingType.ReadOnly)
 						{
 							m_bReadonly = true;
 							updateLockStatus();

@@ -248,9 +248,9 @@ namespace LanmeVik.GenericControl
 					case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_ACCESS : 
 						if(this.m_UseHandling) 
 						{
-							// Access value 1 makes the box read-only; any other value makes it
-							// writable, unless Lock is still in effect.
-							if((int)newValue == 1)
+							// The ReadOnly access value makes the box read-only; any other value makes
+							// it writable, unless Lock is still in effect.
+							if((int)newValue == (int)SDKTYPELIBLib.enumSDKHandlingType.ReadOnly)
 							{
 								this.m_bReadonly = true;
 								this.UpdateLockStatus();
