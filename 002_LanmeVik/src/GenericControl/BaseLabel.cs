@@ -276,27 +276,27 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
             // The list is "data=label" entries separated by "|", e.g. "0=Off|1=On" gives data
             // {"0","1"} and labels {"Off","On"}. The first pass only counts entries so both arrays
             // can be sized exactly.
-            int num = 0;
-            string text = (string)newValue;
+            int count = 0;
+            string list = (string)newValue;
             // An empty or consumed string ends the loop; an empty list yields zero-length arrays,
             // so no value is translated.
-            while (text != "")
+            while (list != "")
             {
-                num++;
-                CToolFunctions.NextString(ref text, "|");
+                count++;
+                CToolFunctions.NextString(ref list, "|");
             }
-            m_ItemLabelList = new string[num];
-            m_ItemDataList = new string[num];
-            num = 0;
-            text = (string)newValue;
-            while (text != "")
+            m_ItemLabelList = new string[count];
+            m_ItemDataList = new string[count];
+            count = 0;
+            list = (string)newValue;
+            while (list != "")
             {
-                string text2 = CToolFunctions.NextString(ref text, "|");
+                string entry = CToolFunctions.NextString(ref list, "|");
                 // An entry without "=" is expected to leave its whole text as the data part and an
                 // empty label.
-                m_ItemDataList[num] = CToolFunctions.NextString(ref text2, "=");
-                m_ItemLabelList[num] = text2;
-                num++;
+                m_ItemDataList[count] = CToolFunctions.NextString(ref entry, "=");
+                m_ItemLabelList[count] = entry;
+                count++;
             }
             // The last raw value is shown again so it is translated with the new list; a value
             // that arrived before the list is corrected here.
@@ -330,9 +330,9 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
 
     private void AddObserver(int id, IXPComponent comp)
     {
-        string item = id.ToString();
-        m_SdkIdList.Add(item);
-        m_ComponentManager.AddComponent(item, comp);
+        string idstr = id.ToString();
+        m_SdkIdList.Add(idstr);
+        m_ComponentManager.AddComponent(idstr, comp);
     }
 
     private void SetText()
@@ -487,7 +487,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
 
     public bool SetValue(object value)
     {
-        // newValue must be non-null, as ToString is called on it.
+        // value must be non-null, as ToString is called on it.
         SetLabelValue(value.ToString());
         return true;
     }
