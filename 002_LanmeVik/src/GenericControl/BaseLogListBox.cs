@@ -119,25 +119,25 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
         }
         // The first character is the toggle and the rest is the message, e.g. "Aboot ok" gives
         // toggle "A" and message "boot ok"; an empty value gives an empty toggle and message.
-        string text = "";
-        string text2 = newValue.ToString();
-        if (text2.Length > 0)
+        string toggle = "";
+        string message = newValue.ToString();
+        if (message.Length > 0)
         {
-            text = text2.Substring(0, 1);
-            text2 = ((text2.Length <= 1) ? "" : text2.Substring(1));
+            toggle = message.Substring(0, 1);
+            message = ((message.Length <= 1) ? "" : message.Substring(1));
         }
         // Repeating the same toggle means the same message was delivered again, so it is not
         // appended twice.
-        if (m_ToggleString != text)
+        if (m_ToggleString != toggle)
         {
-            m_ToggleString = text;
+            m_ToggleString = toggle;
             // The first update only records the current toggle, so a message already present at
             // connect time is not logged; empty messages are never added.
-            if (!m_FirstCallFlag && text2 != "")
+            if (!m_FirstCallFlag && message != "")
             {
                 // Carriage returns are made visible, and the new entry is selected so the list
                 // scrolls to the latest message.
-                SelectedIndex = Items.Add(text2.Replace("\r", "<CR>"));
+                SelectedIndex = Items.Add(message.Replace("\r", "<CR>"));
             }
         }
         // The flag is cleared on the first value update even when the toggle did not change.
@@ -298,8 +298,8 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
 
     private void AddObserver(int id, IXPComponent comp)
     {
-        string item = id.ToString();
-        m_SdkIdList.Add(item);
-        m_ComponentManager.AddComponent(item, comp);
+        string idstr = id.ToString();
+        m_SdkIdList.Add(idstr);
+        m_ComponentManager.AddComponent(idstr, comp);
     }
 }
