@@ -253,9 +253,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
         {
             if (base.InvokeRequired)
             {
-                DoOnUpdateDelegate method = DoOnUpdate;
-                object[] args = new object[3] { iVariable, enObserver, newValue };
-                BeginInvoke(method, args);
+                BeginInvoke(new DoOnUpdateDelegate(DoOnUpdate), new object[3] { iVariable, enObserver, newValue });
             }
             else
             {
@@ -312,9 +310,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
         {
             if (base.InvokeRequired)
             {
-                DoOnUpdateLabelModuleDelegate method = DoOnUpdateLabelModule;
-                object[] args = new object[3] { iVariable, enObserver, newValue };
-                BeginInvoke(method, args);
+                BeginInvoke(new DoOnUpdateLabelModuleDelegate(DoOnUpdateLabelModule), new object[3] { iVariable, enObserver, newValue });
             }
             else
             {

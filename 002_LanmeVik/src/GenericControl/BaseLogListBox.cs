@@ -154,9 +154,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
         {
             if (base.InvokeRequired)
             {
-                DoOnUpdateDelegate method = DoOnUpdate;
-                object[] args = new object[3] { iVariable, enObserver, newValue };
-                BeginInvoke(method, args);
+                BeginInvoke(new DoOnUpdateDelegate(DoOnUpdate), new object[3] { iVariable, enObserver, newValue });
             }
             else
             {
