@@ -93,7 +93,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
         m_DisplayManager = displaymanager;
         m_VariableWriter = variablewriter;
         // Without a variable name the managers are stored but no observer is added.
-        if (!(m_SDKVariable != ""))
+        if (m_SDKVariable == "")
         {
             return;
         }
