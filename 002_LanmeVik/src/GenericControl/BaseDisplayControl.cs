@@ -78,7 +78,7 @@ namespace LanmeVik.GenericControl
 		// Writes all variable values to the target
 		public virtual bool WriteValues()
 		{
-			bool flag = true;
+			bool allWritten = true;
 
 			// Every direct child is written even after one fails, so a single failure does not
 			// block the rest. Returns true when there are no such children.
@@ -87,16 +87,16 @@ namespace LanmeVik.GenericControl
 				if (childCtrl is IBaseVariable)
 				{
 					if (!((IBaseVariable)childCtrl).WriteValue())
-						flag = false;
+						allWritten = false;
 				}
 			}
-			return flag;
+			return allWritten;
 		}
 	
 		// Restores the original value of the variable, thereby discarding all unsaved changes
 		public bool DiscardUsavedChanges()
 		{
-			bool flag = false;
+			bool discarded = false;
 
 			// Returns true if at least one direct child discarded something.
 			foreach (Control childCtrl in base.Controls)
@@ -104,16 +104,16 @@ namespace LanmeVik.GenericControl
 				if (childCtrl is IBaseVariable)
 				{
 					if (((IBaseVariable)childCtrl).DiscardUnsavedChanges())
-						flag = true;
+						discarded = true;
 				}
 			}
-			return flag;
+			return discarded;
 		}
 
 		public bool GetCurrentValue( string variablename, 
 			                         ref object value)
 		{
-			bool flag = false;
+			bool found = false;
 
 			// The first matching child whose GetValue succeeds wins. A matching child that fails
 			// does not stop the search.
@@ -125,13 +125,13 @@ namespace LanmeVik.GenericControl
 					{
 						if (((IBaseVariable)childCtrl).GetValue(ref value))
 						{
-							flag = true;
+							found = true;
 							break;	//Value found, no need to go on
 						}
 					}
 				}
 			}
-			return flag;
+			return found;
 		}
 
 		#endregion
