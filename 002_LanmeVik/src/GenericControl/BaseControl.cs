@@ -258,23 +258,23 @@ namespace LanmeVik.GenericControl
 								   string variablename, 
 								   object newvalue)
 		{
-			bool flag = false;
+			bool written = false;
 			// Returns false when no writer is found from the parent chain.
 			IBaseVariableWriter writer = CToolFunctions.GetVariableWriter( this.Parent);
 			if (writer != null)
 			{
-				flag = writer.WriteVariable(accesstype, displayname, variablename, newvalue);
+				written = writer.WriteVariable(accesstype, displayname, variablename, newvalue);
 			}
-			return flag;
+			return written;
 		}
 
 		/// <summary>
 		/// Only the flag is stored. The frame is recalculated when WM_NCCALCSIZE is next sent, for
 		/// example on resize.
 		/// </summary>
-		public void SetBorderVisible(bool flag)
+		public void SetBorderVisible(bool visible)
 		{
-			m_ShowBorder = flag;
+			m_ShowBorder = visible;
 		}
 
 		/// <summary>
