@@ -276,15 +276,15 @@ public class BaseParameterControl : BaseControl, IBaseVariable
         if (stateInfo != null)
         {
             // Width left after the state indicator is split 3:7 between caption and value, e.g.
-            // width 400 with a 24-pixel indicator gives num 37, caption 111 and value 259 wide.
+            // width 400 with a 24-pixel indicator gives tenth 37, caption 111 and value 259 wide.
             // Integer division can leave up to 9 pixels unused on the right.
-            int num = (Width - stateInfo.Width) / 10;
+            int tenth = (Width - stateInfo.Width) / 10;
             stateInfo.Height = Height;
             lblVarLabel.Height = Height;
             lblVarValue.Height = Height;
             lblVarLabel.Left = 0;
-            lblVarLabel.Width = 3 * num;
-            lblVarValue.Width = 7 * num;
+            lblVarLabel.Width = 3 * tenth;
+            lblVarValue.Width = 7 * tenth;
             // The order is caption, state indicator, value, placed left to right with no gaps.
             stateInfo.Left = lblVarLabel.Width;
             lblVarValue.Left = stateInfo.Left + stateInfo.Width;
