@@ -134,7 +134,7 @@ namespace LanmeVik.GenericControl
 													IBaseDisplayManager displaymanager, 
 													IBaseVariableWriter variablewriter)
 		{
-			bool			valueenumflag = true;
+			bool			attributeobserved = true;
 			m_ComponentManager = componentmanager;
 			m_DisplayManager = displaymanager;
 
@@ -165,7 +165,7 @@ namespace LanmeVik.GenericControl
 						break;
 
 					default:
-						valueenumflag = false;
+						attributeobserved = false;
 						attrtype = enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_UNKNOWN;
 						break;
 				}
@@ -177,7 +177,7 @@ namespace LanmeVik.GenericControl
 				// label-module observer. The Label caption observer below is still added.
 				if (!m_OnlyLabelObserver)
 				{
-					if (valueenumflag)
+					if (attributeobserved)
 					{
 						AddObserver( id,
 							new CWGenericSDKModule.CWSingleObserver( 
