@@ -35,8 +35,7 @@ namespace SELBERO.DTM.Cmds
 			// and false is returned. Extra bytes beyond 4 are ignored.
 			if(data.Length < 4)
 			{
-				byte[] newdata = new byte[4];
-				data = newdata;
+				data = new byte[4];
 			}
 			else
 			{

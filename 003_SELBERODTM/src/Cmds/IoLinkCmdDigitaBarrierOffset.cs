@@ -27,8 +27,7 @@ namespace SELBERO.DTM.Cmds
 			// A reply shorter than 2 bytes sets both offsets to 0 and returns false.
 			if(data.Length < 2)
 			{
-				byte[] newdata = new byte[2];
-				data = newdata;
+				data = new byte[2];
 			}
 			else
 			{

@@ -35,8 +35,7 @@ namespace SELBERO.DTM.Cmds
 			// beyond 5 are ignored.
 			if(data.Length < 5)
 			{
-				byte[] newdata = new byte[5];
-				data = newdata;
+				data = new byte[5];
 			}
 			else
 			{

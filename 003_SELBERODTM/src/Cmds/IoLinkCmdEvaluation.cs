@@ -42,8 +42,7 @@ namespace SELBERO.DTM.Cmds
 			// A reply shorter than 11 bytes sets all ten parameters to 0 and returns false.
 			if(data.Length < 11)
 			{
-				byte[] newdata = new byte[11];
-				data = newdata;
+				data = new byte[11];
 			}
 			else
 			{

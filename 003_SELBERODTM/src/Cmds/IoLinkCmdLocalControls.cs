@@ -27,8 +27,7 @@ namespace SELBERO.DTM.Cmds
 			// An empty reply sets the parameter to 0 and returns false.
 			if(data.Length < 1)
 			{
-				byte[] newdata = new byte[1];
-				data = newdata;
+				data = new byte[1];
 			}
 			else
 			{

@@ -34,8 +34,7 @@ namespace SELBERO.DTM.Cmds
 			// A reply shorter than 9 bytes sets all six parameters to 0 and returns false.
 			if(data.Length < 9)
 			{
-				byte[] newdata = new byte[9];
-				data = newdata;
+				data = new byte[9];
 			}
 			else
 			{

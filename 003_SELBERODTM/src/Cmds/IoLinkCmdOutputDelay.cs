@@ -30,8 +30,7 @@ namespace SELBERO.DTM.Cmds
 			// A reply shorter than 4 bytes sets all delays to 0 and returns false.
 			if(data.Length < 4)
 			{
-				byte[] newdata = new byte[4];
-				data = newdata;
+				data = new byte[4];
 			}
 			else
 			{

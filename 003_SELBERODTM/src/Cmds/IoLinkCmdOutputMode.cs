@@ -28,8 +28,7 @@ namespace SELBERO.DTM.Cmds
 			// A reply shorter than 3 bytes sets all modes to 0 and returns false.
 			if(data.Length < 3)
 			{
-				byte[] newdata = new byte[3];
-				data = newdata;
+				data = new byte[3];
 			}
 			else
 			{
