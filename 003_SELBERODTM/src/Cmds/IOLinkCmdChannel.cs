@@ -147,7 +147,7 @@ namespace SELBERO.DTM.Cmds {
 			DateTime     datetime=DateTime.Now;
 			int          tmp=0;
 			byte         b=0;
-			float        mA=0.0F;
+			float        outputvalue=0.0F;
 			string       datestr=datetime.ToString("yyyy")+"/"+datetime.ToString("MM")+"/"+datetime.ToString("dd")+" "+datetime.ToString("HH")+":"+datetime.ToString("mm")+":"+datetime.ToString("ss")+"."+datetime.ToString("fff");
 			bool         mlerr;
 			int          outputmode;
@@ -285,7 +285,7 @@ namespace SELBERO.DTM.Cmds {
 			if(genericdatatype!=null) {
 				// The low three bits give instance 0..7, stored as 1..8. Mode (bits 6-7) and
 				// category (bits 4-5) are each stored as 1..4.
-				genericdatatype.Value=((int) (data[10]&0x07)+1);
+				genericdatatype.Value=((data[10]&0x07)+1);
 			}
 			genericdatatype=Bo.GetObject(DATASET.DS_LOCAL,VarList[CVARIND_EVENTMODE]);
 			if(genericdatatype!=null) {
@@ -311,13 +311,13 @@ namespace SELBERO.DTM.Cmds {
 			switch(outputmode) {
 				case 0: //mA
 					// Scales a raw 0..16000 onto 4..20 mA, e.g. 8000 gives 4+16*0.5 = 12.00 mA.
-					mA=(float) (4+16*tmp/16000.0);
-					genericdatatype.Value=mA.ToString("0.00")+" mA";
+					outputvalue=(float) (4+16*tmp/16000.0);
+					genericdatatype.Value=outputvalue.ToString("0.00")+" mA";
 					break;
 				case 1: //V
 					// Scales a raw 0..16000 onto 0..10 V, e.g. 8000 gives 5.00 V.
-					mA=(float) (10*tmp/16000.0);
-					genericdatatype.Value=mA.ToString("0.00")+" V";
+					outputvalue=(float) (10*tmp/16000.0);
+					genericdatatype.Value=outputvalue.ToString("0.00")+" V";
 					break;
 				default: //None
 					genericdatatype.Value="-/-";
@@ -411,7 +411,7 @@ namespace SELBERO.DTM.Cmds {
 			if(genericdatatype!=null) {
 				// The offset and fixed temperature are signed bytes. 200 reads as -56, and
 				// GetCmdData turns -56 back into 200.
-				tmp=(int) data[1];
+				tmp=data[1];
 				if(tmp>127) {
 					tmp-=256;
 				}
@@ -419,7 +419,7 @@ namespace SELBERO.DTM.Cmds {
 			}
 			genericdatatype=this.Bo.GetObject(DATASET.DS_LOCAL,VarList[CVARIND_TEMPFIXED]);
 			if(genericdatatype!=null) {
-				tmp=(int) data[2];
+				tmp=data[2];
 				if(tmp>127) {
 					tmp-=256;
 				}
@@ -521,7 +521,7 @@ namespace SELBERO.DTM.Cmds {
 
 			genericdatatype=this.Bo.GetObject(DATASET.DS_LOCAL,VarList[CVARIND_TEMPOFFSET]);
 			if(genericdatatype!=null) {
-				tmp=(int) data[0];
+				tmp=data[0];
 				// The single byte is a signed offset, e.g. 0xFF gives -1.
 				if(tmp>127) {
 					tmp-=256;
@@ -573,7 +573,7 @@ namespace SELBERO.DTM.Cmds {
 
 			genericdatatype=this.Bo.GetObject(DATASET.DS_LOCAL,VarList[CVARIND_TEMPFIXED]);
 			if(genericdatatype!=null) {
-				tmp=(int) data[0];
+				tmp=data[0];
 				// The single byte is a signed fixed temperature, e.g. 0x80 gives -128.
 				if(tmp>127) {
 					tmp-=256;
