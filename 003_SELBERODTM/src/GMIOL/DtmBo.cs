@@ -403,117 +403,117 @@ namespace SELBERO.DTM.GMIOL
                 m_IOLinkDeviceId2 = DevDescription.IoLinkDeviceId2;
                 m_IOLinkDeviceId3 = DevDescription.IoLinkDeviceId3;
 
-                AddObjectInt(2, DevDescription.DeviceName, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(3, DevDescription.DevicePicture, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(4, DevDescription.ServicePicture, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(5, DevDescription.NumDigitalOutput, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(6, DevDescription.AnalogOutputType, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(7, DevDescription.MeasurementDistance, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(8, (DevDescription.NoEchoSwitchPoint ? 1 : 0), "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(9, (DevDescription.SwitchNegativ ? 1 : 0), "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(11, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(14, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(15, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(16, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(17, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(23, "UC-PROG1", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(24, "1.1.0.0", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(25, DtmConsts.CDEV_DATE.ToShortDateString(), "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(26, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDeviceName, DevDescription.DeviceName, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDevicePicture, DevDescription.DevicePicture, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarServicePicture, DevDescription.ServicePicture, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDeviceNumOutputDigital, DevDescription.NumDigitalOutput, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDeviceAnalogOutputType, DevDescription.AnalogOutputType, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDeviceMeasurementDistance, DevDescription.MeasurementDistance, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarNoEchoSwitchPoint, (DevDescription.NoEchoSwitchPoint ? 1 : 0), "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarSwitchNegativ, (DevDescription.SwitchNegativ ? 1 : 0), "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarSystemCmd, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.ButtonClose, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.ButtonApply, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.ButtonDiscard, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.ButtonDefault, 0, "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDeviceGroup, "UC-PROG1", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDtmVersion, "1.1.0.0", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarDtmBuildDate, DtmConsts.CDEV_DATE.ToShortDateString(), "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.MenuOverview, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
 
-                AddObjectInt(32, "EXAMPLE SENSORS GmbH", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(29, DevDescription.DeviceName, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(30, DevDescription.DeviceName, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDeviceTypeConnectedChanged), enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(31, GetLangString(VAR.LabelDeviceDescription.ToString(), ""), "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(33, DevDescription.DevicePartnumber, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(34, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(35, "", "", PERSISTENT.PERSISTENT, true, new ObjectChanged(OnTagChanged), false);
-                AddObjectInt(36, "", "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(37, "", "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(40, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
-                AddObjectInt(41, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
-                AddObjectInt(39, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnVendorIdChanged), enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(42, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDeviceIdChanged), enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(43, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
-                AddObjectInt(44, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
-                AddObjectInt(45, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDeviceValidate), enumReadOnlyHandling.ReadOnlyHand, false, false, null);
-                AddObjectInt(47, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(49, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(50, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnFunctionIdChanged), enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(46, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(52, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(48, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(51, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(55, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(56, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(57, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(58, 0, "ms", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(59, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(60, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(61, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(62, "", "", PERSISTENT.NON_PERSISTENT, true, null, false); //"Temperature"
-                AddObjectInt(63, 0, "°C", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnTemperatureChanged), enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(64, "-/-", "°C", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(65, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(66, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(67, 25, "°C", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(69, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
-                AddObjectInt(70, "", "", PERSISTENT.NON_PERSISTENT, true, null, false); //"Evaluation"
-                AddObjectInt(71, 0, "", PERSISTENT.PERSISTENT, true, new ObjectChanged(OnEvalutationMethodChanged), true);
-                AddObjectInt(72, 52, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(73, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(74, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(75, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(76, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(77, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(79, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(80, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(81, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(115, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(116, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, true, 2);
-                AddObjectInt(86, 0, "", PERSISTENT.PERSISTENT, false, null, true);
-                AddObjectInt(100, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarDeviceManufacturer, "EXAMPLE SENSORS GmbH", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarDeviceType, DevDescription.DeviceName, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarDeviceTypeConnected, DevDescription.DeviceName, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDeviceTypeConnectedChanged), enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarDeviceFunction, GetLangString(VAR.LabelDeviceDescription.ToString(), ""), "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarDevicePartNumber, DevDescription.DevicePartnumber, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarDeviceSerial, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarTag, "", "", PERSISTENT.PERSISTENT, true, new ObjectChanged(OnTagChanged), false);
+                AddObjectInt((int) VAR.VarUserCode1, "", "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarUserCode2, "", "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarVendorId1, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
+                AddObjectInt((int) VAR.VarVendorId2, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
+                AddObjectInt((int) VAR.VarVendorId, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnVendorIdChanged), enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarDeviceId, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDeviceIdChanged), enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarDeviceId1, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
+                AddObjectInt((int) VAR.VarDeviceId2, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, null);
+                AddObjectInt((int) VAR.VarDeviceId3, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDeviceValidate), enumReadOnlyHandling.ReadOnlyHand, false, false, null);
+                AddObjectInt((int) VAR.VarVendorIdText, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarDeviceIdText, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarFunctionId, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnFunctionIdChanged), enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarVendorIdHex, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarFunctionIdText, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarDeviceIdHex, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarFunctionIdHex, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.MenuMeasurement, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarBeamWidth, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarConstantBurstTime, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarSensorCycleTime, 0, "ms", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarBlindRange, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarRangeReduction, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarMeasurementMode, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.MenuTemperature, "", "", PERSISTENT.NON_PERSISTENT, true, null, false); //"Temperature"
+                AddObjectInt((int) VAR.VarTemperature, 0, "°C", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnTemperatureChanged), enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarDisplayTemperature, "-/-", "°C", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarTemperatureCompensation, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarTemperatureOffset, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarWorkingTemperature, 25, "°C", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.ButtonSetAmbientTemperature, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                AddObjectInt((int) VAR.MenuEvaluation, "", "", PERSISTENT.NON_PERSISTENT, true, null, false); //"Evaluation"
+                AddObjectInt((int) VAR.VarEvaluationMethod, 0, "", PERSISTENT.PERSISTENT, true, new ObjectChanged(OnEvalutationMethodChanged), true);
+                AddObjectInt((int) VAR.VarEvaluationMethod_M, 52, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarEvaluationMethod_P_W, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarEvaluationMethod_P_D, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarEvaluationMethod_P_C, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarEvaluationMethod_A_A, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarEvaluationMethod_A_S, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarNoEchoMode, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarNoEchoOnDelay, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarNoEchoOffDelay, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarOutputModeAnalog, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarOutputModeAnalogDevice, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, true, 2);
+                AddObjectInt((int) VAR.VarSwitchOutputMode1, 0, "", PERSISTENT.PERSISTENT, false, null, true);
+                AddObjectInt((int) VAR.VarSwitchOutputMode2, 0, "", PERSISTENT.PERSISTENT, true, null, true);
 
                 // Output 1 objects exist only for devices with at least one digital output. The
                 // print menus and read/write commands further down use the same conditions.
                 if (DevDescription.NumDigitalOutput > 0)
                 {
                     //Output1
-                    AddObjectInt(83, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                    AddObjectInt(84, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(85, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(87, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(88, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(89, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                    AddObjectInt(90, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                    AddObjectInt(91, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
-                    AddObjectInt(92, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                    AddObjectInt((int) VAR.MenuOutput1, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                    AddObjectInt((int) VAR.VarOutputFunction1, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputSignalPolarity1, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistance11, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistance21, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistanceDetermine11, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                    AddObjectInt((int) VAR.VarSwitchDistanceDetermine21, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                    AddObjectInt((int) VAR.ButtonSwitchDistanceDetermine11, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                    AddObjectInt((int) VAR.ButtonSwitchDistanceDetermine21, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
 
-                    AddObjectInt(93, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(95, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(96, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(109, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(110, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(94, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(108, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchHysteresisPercent1, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputOnDelay1, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputOffDelay1, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputOnDelay2, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputOffDelay2, 0, "cycles", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarBarrierOffset1, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarBarrierOffset2, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
                 }
 
                 // Output 2 objects need at least two digital outputs.
                 if (DevDescription.NumDigitalOutput > 1)
                 {
                     //Output2
-                    AddObjectInt(97, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                    AddObjectInt((int) VAR.MenuOutput2, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
 
-                    AddObjectInt(98, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(99, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(101, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(102, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(103, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                    AddObjectInt(104, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                    AddObjectInt(105, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
-                    AddObjectInt(106, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                    AddObjectInt((int) VAR.VarOutputFunction2, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputSignalPolarity2, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistance12, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistance22, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistanceDetermine12, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                    AddObjectInt((int) VAR.VarSwitchDistanceDetermine22, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                    AddObjectInt((int) VAR.ButtonSwitchDistanceDetermine12, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                    AddObjectInt((int) VAR.ButtonSwitchDistanceDetermine22, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
 
-                    AddObjectInt(107, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchHysteresisPercent2, 0, "%", PERSISTENT.PERSISTENT, true, null, true);
                 }
 
                 // An empty analog output type means the device has no analog output, so these
@@ -521,108 +521,108 @@ namespace SELBERO.DTM.GMIOL
                 if (DevDescription.AnalogOutputType != "")
                 {
                     //Analog
-                    AddObjectInt(111, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                    AddObjectInt((int) VAR.MenuOutputAnalog, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
 
-                    AddObjectInt(114, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(112, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(113, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputFunctionAnalog, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputAnalogHysteresis, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarOutputAnalogReplacementValues, 0, "", PERSISTENT.PERSISTENT, true, null, true);
 
-                    AddObjectInt(117, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
-                    AddObjectInt(118, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistance1Analog, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
+                    AddObjectInt((int) VAR.VarSwitchDistance2Analog, 0, "mm", PERSISTENT.PERSISTENT, true, null, true);
 
-                    AddObjectInt(119, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                    AddObjectInt(120, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                    AddObjectInt(121, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
-                    AddObjectInt(122, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                    AddObjectInt((int) VAR.VarSwitchDistanceDetermine1Analog, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                    AddObjectInt((int) VAR.VarSwitchDistanceDetermine2Analog, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                    AddObjectInt((int) VAR.ButtonSwitchDistanceDetermine1Analog, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
+                    AddObjectInt((int) VAR.ButtonSwitchDistanceDetermine2Analog, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false);
                 }
 
                 //Sync
-                AddObjectInt(123, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(124, 0, "", PERSISTENT.PERSISTENT, true, null, true);
-                AddObjectInt(125, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.MenuSynchronisation, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarSynchronisation, 0, "", PERSISTENT.PERSISTENT, true, null, true);
+                AddObjectInt((int) VAR.VarSynchronisationAmountOfDevices, 0, "", PERSISTENT.PERSISTENT, true, null, true);
 
                 //Error Behavior
-                AddObjectInt(126, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.MenuError, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
                 // The error-mode entries stay in the set, but their fifth argument follows the
                 // outputs the device has.
-                AddObjectInt(128, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(129, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(130, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(131, 0, "", PERSISTENT.PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, true);
-                AddObjectInt(132, 0, "", PERSISTENT.PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarFailureOutputReactionMode, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarFailureOutput1ErrorMode, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarFailureOutput2ErrorMode, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarFailureOutputAnalogErrorMode, 0, "", PERSISTENT.PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.VarFailureOutputOpenLoopDetection, 0, "", PERSISTENT.PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, true);
 
-                AddObjectInt(133, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(134, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
+                AddObjectInt((int) VAR.MenuProcessDataContent, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarAnalogData, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, true);
 
-                AddObjectInt(135, "", "", PERSISTENT.NON_PERSISTENT, DevDescription.TeachInputAvailable || DevDescription.InputKeysAvailable, null, false);
+                AddObjectInt((int) VAR.MenuUserInterface, "", "", PERSISTENT.NON_PERSISTENT, DevDescription.TeachInputAvailable || DevDescription.InputKeysAvailable, null, false);
 
-                AddObjectInt(137, 0, "", PERSISTENT.PERSISTENT, DevDescription.InputKeysAvailable, null, true);
-                AddObjectInt(138, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.InputKeysAvailable, null, false);
+                AddObjectInt((int) VAR.VarLocalControlsMode, 0, "", PERSISTENT.PERSISTENT, DevDescription.InputKeysAvailable, null, true);
+                AddObjectInt((int) VAR.VarLocalControlsModeCurrent, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.InputKeysAvailable, null, false);
 
-                AddObjectInt(141, "", "mm", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, "");
-                AddObjectInt(142, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDistanceChanged), enumReadOnlyHandling.ReadOnly, false, false, 0);
+                AddObjectInt((int) VAR.VarDistance, "", "mm", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, "");
+                AddObjectInt((int) VAR.VarDistanceInt, 0, "", PERSISTENT.NON_PERSISTENT, true, new ObjectChanged(OnDistanceChanged), enumReadOnlyHandling.ReadOnly, false, false, 0);
 
-                AddObjectInt(165, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(166, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(167, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarDistanceHex, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarDistanceBinary, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarDistanceValue, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
 
-                AddObjectInt(143, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, false, false, 0);
-                AddObjectInt(144, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnly, false, false, 0);
-                AddObjectInt(164, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarSwitch1, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, false, false, 0);
+                AddObjectInt((int) VAR.VarSwitch2, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnly, false, false, 0);
+                AddObjectInt((int) VAR.LabelQ2, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
 
-                AddObjectInt(145, "-/-", "", PERSISTENT.NON_PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, false, false, "-/-");
+                AddObjectInt((int) VAR.VarAnalogOut, "-/-", "", PERSISTENT.NON_PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, false, false, "-/-");
 
-                AddObjectInt(186, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.MenuTrend, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
 
-                AddObjectInt(187, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(188, 0, "", PERSISTENT.PERSISTENT, false, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(190, 0, "", PERSISTENT.PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(189, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(191, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(192, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(193, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(194, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(195, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(196, 0, "", PERSISTENT.PERSISTENT, false, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(197, 0, "", PERSISTENT.PERSISTENT, false, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(198, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
-                AddObjectInt(199, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
+                AddObjectInt((int) VAR.VarTrendAD, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendADR, 0, "", PERSISTENT.PERSISTENT, false, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendDAC, 0, "", PERSISTENT.PERSISTENT, DevDescription.AnalogOutputType != "", null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendEC, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendTEM, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendAMP, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendSS1, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 0, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendSS2, 0, "", PERSISTENT.PERSISTENT, DevDescription.NumDigitalOutput > 1, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendERR, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendIOUT, 0, "", PERSISTENT.PERSISTENT, false, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendUOUT, 0, "", PERSISTENT.PERSISTENT, false, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendCycleTime, 0, "", PERSISTENT.PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, null);
+                AddObjectInt((int) VAR.VarTrendData, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
 
-                AddObjectInt(149, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(150, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarFirmware, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarHardware, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
 
-                AddObjectInt(152, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(153, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(154, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(155, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(156, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarProtocolRevision, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarMinFrameCycleTime, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarProcessDataInput, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarProcessDataOutput, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarSIOSupport, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
 
-                AddObjectInt(158, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(159, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(160, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
-                AddObjectInt(161, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarLastEventCode, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarLastEventMode, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarLastEventCategory, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
+                AddObjectInt((int) VAR.VarLastEventInstance, "-/-", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, "-/-");
 
-                AddObjectInt(170, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(171, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(172, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(173, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.InputKeysAvailable, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
-                AddObjectInt(174, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.TeachInputAvailable, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarEchoReceived, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarResultValid, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarNoEchoError, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarDeviceError, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.InputKeysAvailable, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
+                AddObjectInt((int) VAR.VarParameterChanged, 0, "", PERSISTENT.NON_PERSISTENT, DevDescription.TeachInputAvailable, null, enumReadOnlyHandling.ReadOnlyHand, false, false, 0);
 
-                AddObjectInt(175, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
-                AddObjectInt(176, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                AddObjectInt(178, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                AddObjectInt(180, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                AddObjectInt(181, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                AddObjectInt(182, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                AddObjectInt(183, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
-                AddObjectInt(184, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
-                AddObjectInt(185, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, 0);
+                AddObjectInt((int) VAR.MenuService, "", "", PERSISTENT.NON_PERSISTENT, true, null, false);
+                AddObjectInt((int) VAR.VarLocatorIndication, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                AddObjectInt((int) VAR.ButtonFactorySettings, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                AddObjectInt((int) VAR.ButtonLocalControlsOverride, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                AddObjectInt((int) VAR.ButtonLocalControlsDisable, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                AddObjectInt((int) VAR.VarButton1State, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                AddObjectInt((int) VAR.VarButton2State, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyThis, false, false, 0);
+                AddObjectInt((int) VAR.VarAccessControl, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnlyHand, false);
+                AddObjectInt((int) VAR.VarLocalControlsModeService, 0, "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false, false, 0);
 
-                AddObjectInt(12, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
-                AddObjectInt(13, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
+                AddObjectInt((int) VAR.VarValidateVariable, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
+                AddObjectInt((int) VAR.VarLastValidationFail, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
                 // Objects 12 and 13 are passed as the validation variables. They are added just
                 // before this call so they already exist when it runs.
-                SetValidationVariables(12, 13);
+                SetValidationVariables((int) VAR.VarValidateVariable, (int) VAR.VarLastValidationFail);
 
                 //Helptext additional
                 PrintRootMenu mainhelp = new PrintRootMenu(this.Tracer, VAR.MenuParameter.ToString());
@@ -747,7 +747,7 @@ namespace SELBERO.DTM.GMIOL
 
                 //read write define
                 //01 NR Device Info
-                AddCmd(new IoLinkCmdIolinkInfo(this, 39, 42, 50, 153, 152, 154, 155, 156, 40, 41, 43, 44, 45), true, true);
+                AddCmd(new IoLinkCmdIolinkInfo(this, (int) VAR.VarVendorId, (int) VAR.VarDeviceId, (int) VAR.VarFunctionId, (int) VAR.VarMinFrameCycleTime, (int) VAR.VarProtocolRevision, (int) VAR.VarProcessDataInput, (int) VAR.VarProcessDataOutput, (int) VAR.VarSIOSupport, (int) VAR.VarVendorId1, (int) VAR.VarVendorId2, (int) VAR.VarDeviceId1, (int) VAR.VarDeviceId2, (int) VAR.VarDeviceId3), true, true);
 
                 //11 PD Input Device Type Connected (Info)
                 AddStringCmd(18, VAR.VarDeviceTypeConnected, true, true); //string
@@ -770,88 +770,88 @@ namespace SELBERO.DTM.GMIOL
 
                 //31 DC Device Parameter       
                 AddCmd(new IoLinkCmdMeasurement(this, 97,
-                                                56, //56 beam
-                                                57, //57 constant burst time
-                                                58, //58 sensor cycle time
-                                                61, //61 - ExtendedBlindZoneMeasurementMode
-                                                59, //59 - RangeReduction (blanking)
-                                                60 //60 - Measurement range
+                                                (int) VAR.VarBeamWidth, //beam
+                                                (int) VAR.VarConstantBurstTime, //constant burst time
+                                                (int) VAR.VarSensorCycleTime, //sensor cycle time
+                                                (int) VAR.VarMeasurementMode, //ExtendedBlindZoneMeasurementMode
+                                                (int) VAR.VarBlindRange, //RangeReduction (blanking)
+                                                (int) VAR.VarRangeReduction //Measurement range
                                                 ), true);
                 // The temperature command goes into the up/download list. The sub-index-2 command
                 // at the same index does not, so only explicit calls such as the
                 // ambient-temperature button use it.
-                AddCmd(new IoLinkCmdTemperature(this, 100, 65, 66, 67), true);
-                AddCmd(new IoLinkCmdTemperatureSub2(this, 100, 66), false);
-                AddCmd(new IoLinkCmdEvaluation(this, 98, 71, 72, 73, 74, 75, 77, 76, 79, 80, 81), true);
+                AddCmd(new IoLinkCmdTemperature(this, 100, (int) VAR.VarTemperatureCompensation, (int) VAR.VarTemperatureOffset, (int) VAR.VarWorkingTemperature), true);
+                AddCmd(new IoLinkCmdTemperatureSub2(this, 100, (int) VAR.VarTemperatureOffset), false);
+                AddCmd(new IoLinkCmdEvaluation(this, 98, (int) VAR.VarEvaluationMethod, (int) VAR.VarEvaluationMethod_M, (int) VAR.VarEvaluationMethod_P_W, (int) VAR.VarEvaluationMethod_P_D, (int) VAR.VarEvaluationMethod_P_C, (int) VAR.VarEvaluationMethod_A_S, (int) VAR.VarEvaluationMethod_A_A, (int) VAR.VarNoEchoMode, (int) VAR.VarNoEchoOnDelay, (int) VAR.VarNoEchoOffDelay), true);
 
                 //32 Switching output
-                AddCmd(new IoLinkCmdByte(this, 112, 3, 116), false, true);
-                AddCmd(new IoLinkCmdOutputMode(this, 112, 86, 100, 115), true);
+                AddCmd(new IoLinkCmdByte(this, 112, 3, (int) VAR.VarOutputModeAnalogDevice), false, true);
+                AddCmd(new IoLinkCmdOutputMode(this, 112, (int) VAR.VarSwitchOutputMode1, (int) VAR.VarSwitchOutputMode2, (int) VAR.VarOutputModeAnalog), true);
                 if (DevDescription.NumDigitalOutput > 0)
                 {
-                    AddCmd(new IoLinkCmdDigitaBarrierOffset(this, 64, 94, 108), true);
-                    AddCmd(new IoLinkCmdOutputDelay(this, 65, 95, 96, 109, 110), true);
-                    AddCmd(new IoLinkCmdDigitalOutputMode(this, 61, 84, 85, 93), true);
-                    AddCmd(new IoLinkCmdDigitalOutput(this, 60, 87, 88), true);
+                    AddCmd(new IoLinkCmdDigitaBarrierOffset(this, 64, (int) VAR.VarBarrierOffset1, (int) VAR.VarBarrierOffset2), true);
+                    AddCmd(new IoLinkCmdOutputDelay(this, 65, (int) VAR.VarOutputOnDelay1, (int) VAR.VarOutputOffDelay1, (int) VAR.VarOutputOnDelay2, (int) VAR.VarOutputOffDelay2), true);
+                    AddCmd(new IoLinkCmdDigitalOutputMode(this, 61, (int) VAR.VarOutputFunction1, (int) VAR.VarOutputSignalPolarity1, (int) VAR.VarSwitchHysteresisPercent1), true);
+                    AddCmd(new IoLinkCmdDigitalOutput(this, 60, (int) VAR.VarSwitchDistance11, (int) VAR.VarSwitchDistance21), true);
                 }
                 if (DevDescription.NumDigitalOutput > 1)
                 {
-                    AddCmd(new IoLinkCmdDigitalOutputMode(this, 63, 98, 99, 107), true);
-                    AddCmd(new IoLinkCmdDigitalOutput(this, 62, 101, 102), true);
+                    AddCmd(new IoLinkCmdDigitalOutputMode(this, 63, (int) VAR.VarOutputFunction2, (int) VAR.VarOutputSignalPolarity2, (int) VAR.VarSwitchHysteresisPercent2), true);
+                    AddCmd(new IoLinkCmdDigitalOutput(this, 62, (int) VAR.VarSwitchDistance12, (int) VAR.VarSwitchDistance22), true);
                 }
 
                 //33 Analog Output Parameter
                 if (DevDescription.AnalogOutputType != "")
                 {
-                    AddCmd(new IoLinkCmdDigitalOutput(this, 66, 117, 118), true);
-                    AddCmd(new IoLinkCmdAnalogOutputMode(this, 67, 114, 112, 113), true);
+                    AddCmd(new IoLinkCmdDigitalOutput(this, 66, (int) VAR.VarSwitchDistance1Analog, (int) VAR.VarSwitchDistance2Analog), true);
+                    AddCmd(new IoLinkCmdAnalogOutputMode(this, 67, (int) VAR.VarOutputFunctionAnalog, (int) VAR.VarOutputAnalogHysteresis, (int) VAR.VarOutputAnalogReplacementValues), true);
                 }
 
                 //46 Synchronisation
-                AddCmd(new IoLinkCmdSynchronisation(this, 101, 124, 125), true);
+                AddCmd(new IoLinkCmdSynchronisation(this, 101, (int) VAR.VarSynchronisation, (int) VAR.VarSynchronisationAmountOfDevices), true);
 
                 //47 Misc
-                AddCmd(new IoLinkCmdErrorMode(this, 102, 128, 129, 130, 131, 132), true);
+                AddCmd(new IoLinkCmdErrorMode(this, 102, (int) VAR.VarFailureOutputReactionMode, (int) VAR.VarFailureOutput1ErrorMode, (int) VAR.VarFailureOutput2ErrorMode, (int) VAR.VarFailureOutputAnalogErrorMode, (int) VAR.VarFailureOutputOpenLoopDetection), true);
 
                 //78 Process Control
-                AddCmd(new IoLinkCmdProcessControl(this, 99, 134), true); //ProcessControl_var
+                AddCmd(new IoLinkCmdProcessControl(this, 99, (int) VAR.VarAnalogData), true); //ProcessControl_var
 
                 //80 TeachIn/KeyLock
-                AddCmd(new IoLinkCmdLocalControls(this, 113, 138), true, true); //LocalControlsInput_var
+                AddCmd(new IoLinkCmdLocalControls(this, 113, (int) VAR.VarLocalControlsModeCurrent), true, true); //LocalControlsInput_var
 
                 //85 Process data Mode
-                AddCmd(new IoLinkCmdByte(this, 103, 184), false, true);
+                AddCmd(new IoLinkCmdByte(this, 103, (int) VAR.VarAccessControl), false, true);
 
                 //90 Memory
-                AddCmd(new IoLinkCmdByte(this, 2, 11), false); //System Command
+                AddCmd(new IoLinkCmdByte(this, 2, (int) VAR.VarSystemCmd), false); //System Command
 
-                AddCmd(new IoLinkCmdByte(this, 127, 176), false, true);
+                AddCmd(new IoLinkCmdByte(this, 127, (int) VAR.VarLocatorIndication), false, true);
 
                 // Process data command for the cyclic reader. It is not in the up/download list,
                 // so live values never go through parameter upload or download.
                 IoLinkBaseCmd cmdpd = new IoLinkCmdProcessData(this, 237,
                                                                DevDescription.MeasurementDistance,
-                                                               142, //Distance
-                                                               63, //Temperature
-                                                               143,
-                                                               144,
-                                                               199,
-                                               170,
-                                               171,
-                                               172,
-                                               173,
-                                               174,
-                                               182,
-                                               183,
-                                               161,
-                                               159,
-                                               160,
-                                               158,
-                                               138,
-                                               185,                                               
-                                               184,
-                                               116,
-                                               145
+                                                               (int) VAR.VarDistanceInt, //Distance
+                                                               (int) VAR.VarTemperature, //Temperature
+                                                               (int) VAR.VarSwitch1,
+                                                               (int) VAR.VarSwitch2,
+                                                               (int) VAR.VarTrendData,
+                                               (int) VAR.VarEchoReceived,
+                                               (int) VAR.VarResultValid,
+                                               (int) VAR.VarNoEchoError,
+                                               (int) VAR.VarDeviceError,
+                                               (int) VAR.VarParameterChanged,
+                                               (int) VAR.VarButton1State,
+                                               (int) VAR.VarButton2State,
+                                               (int) VAR.VarLastEventInstance,
+                                               (int) VAR.VarLastEventMode,
+                                               (int) VAR.VarLastEventCategory,
+                                               (int) VAR.VarLastEventCode,
+                                               (int) VAR.VarLocalControlsModeCurrent,
+                                               (int) VAR.VarLocalControlsModeService,                                               
+                                               (int) VAR.VarAccessControl,
+                                               (int) VAR.VarOutputModeAnalogDevice,
+                                               (int) VAR.VarAnalogOut
                                                );
                 AddCmd(cmdpd, false);
                 // The cyclic reader is bound to this one process-data command instance.
