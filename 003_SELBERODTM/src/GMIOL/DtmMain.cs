@@ -152,7 +152,7 @@ namespace SELBERO.DTM.GMIOL
                 CWBaseDefinitions.FunctionInfo FktGrp = null;
 
                 //menu parameter
-                FuncInfo.AddStandardFunction(CWBaseDefinitions.APPLIDS.APPLICATION_LINK, "", "", 100, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED, CWBaseDefinitions.FEATURE.FEATURE_ENABLED, "", "", 
+                FuncInfo.AddStandardFunction(CWBaseDefinitions.APPLIDS.APPLICATION_LINK, "", "", (int)FKTS.FKT_PARAMETERS, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED, CWBaseDefinitions.FEATURE.FEATURE_ENABLED, "", "", 
                                                                CWBaseDefinitions.DATASET.DS_ACTIVE, "BririNor.ConfigurationControl");
 
                 //menu Group
@@ -169,10 +169,10 @@ namespace SELBERO.DTM.GMIOL
                 FuncInfo.AddStandardFunction(CWBaseDefinitions.APPLIDS.APPLICATION_DIAGNOSIS, "", "", 140, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
                                                                   CWBaseDefinitions.FEATURE.FEATURE_HIDDEN, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE, "BririNor.DiagnosisControl");
                 //menu help
-                FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuHelp.ToString(), "#Help...#"), "", "", 190, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
+                FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuHelp.ToString(), "#Help...#"), "", "", (int)FKTS.FKT_SHOW_HELP, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
                                                                     CWBaseDefinitions.FEATURE.FEATURE_ENABLED, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE);
                 //menu export dtm data
-                FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuExport.ToString(), "#Export#"), "", "", 200, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
+                FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuExport.ToString(), "#Export#"), "", "", (int)FKTS.FKT_EXPORT_DTMDATA, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
                                                                 CWBaseDefinitions.FEATURE.FEATURE_ENABLED, "", "", CWBaseDefinitions.DATASET.DS_ACTIVE);
                 //menu service
                 FuncInfo.AddUserFunction(((BaseBo)BOModule).GetLangString(VAR.MenuService.ToString(), "#Service#"), "", "", 150, CWBaseDefinitions.STATUS.ACCESS_AUTHORIZED,
@@ -411,7 +411,7 @@ namespace SELBERO.DTM.GMIOL
                     if (printdoc != null)
                     {
                         //generate XML
-                        strXMLFDTDocumentation = printdoc.GetPrintXml((CWBaseDTM)this);
+                        strXMLFDTDocumentation = printdoc.GetPrintXml(this);
                         // An empty XML string counts as failure.
                         retVal = (strXMLFDTDocumentation != "");
                     }
