@@ -895,7 +895,7 @@ namespace SELBERO.DTM.GMIOL
             bret = base.WriteGUIValue(enDataSet, ObjectId, Value);
             if (bret)
             {
-                int znd = 0;
+                int distance = 0;
                 CWGenericDataType gdt = null;
                 bool ConfirmDataChanged = false;
                 DtmSetAmbientTemperature dsat;
@@ -919,28 +919,28 @@ namespace SELBERO.DTM.GMIOL
                         // value available" is shown.
                         if (gdt.Validity)
                         {
-                            znd = gdt.Int;
-                            if (znd > 0)
+                            distance = gdt.Int;
+                            if (distance > 0)
                             {
                                 switch ((VAR) ObjectId)
                                 {
                                     case VAR.ButtonSwitchDistanceDetermine11:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine11).Value = znd;
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine11).Value = distance;
                                         break;
                                     case VAR.ButtonSwitchDistanceDetermine21:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine21).Value = znd;
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine21).Value = distance;
                                         break;
                                     case VAR.ButtonSwitchDistanceDetermine12:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine12).Value = znd;
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine12).Value = distance;
                                         break;
                                     case VAR.ButtonSwitchDistanceDetermine22:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine22).Value = znd;
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine22).Value = distance;
                                         break;
                                     case VAR.ButtonSwitchDistanceDetermine1Analog:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine1Analog).Value = znd;
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine1Analog).Value = distance;
                                         break;
                                     case VAR.ButtonSwitchDistanceDetermine2Analog:
-                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine2Analog).Value = znd;
+                                        GetObject(DATASET.DATASET_VISU, (int) VAR.VarSwitchDistanceDetermine2Analog).Value = distance;
                                         break;
                                 }
                                 // Set only when a switch point was actually stored, which
