@@ -62,7 +62,7 @@ namespace SELBERO.DTM.UI.Controls
             this.ledEmitter.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccReadOnly;
             this.ledEmitter.BackColor = System.Drawing.SystemColors.Control;
             this.ledEmitter.DrawBorder = true;
-            this.ledEmitter.FixColor = 0;
+            this.ledEmitter.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
             this.ledEmitter.GradientFill = true;
             this.ledEmitter.GrayTransparent = true;
             this.ledEmitter.LabelUsage = LanmeVik.enumSDKLabelUsage.sdkUseStandard;
@@ -80,7 +80,7 @@ namespace SELBERO.DTM.UI.Controls
             this.ledMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccReadOnly;
             this.ledMark.BackColor = System.Drawing.SystemColors.Control;
             this.ledMark.DrawBorder = true;
-            this.ledMark.FixColor = 0;
+            this.ledMark.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
             this.ledMark.GradientFill = true;
             this.ledMark.GrayTransparent = false;
             this.ledMark.LabelUsage = LanmeVik.enumSDKLabelUsage.sdkUseStandard;
@@ -98,7 +98,7 @@ namespace SELBERO.DTM.UI.Controls
             this.ledConnect.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccReadOnly;
             this.ledConnect.BackColor = System.Drawing.SystemColors.Control;
             this.ledConnect.DrawBorder = true;
-            this.ledConnect.FixColor = 0;
+            this.ledConnect.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
             this.ledConnect.GradientFill = true;
             this.ledConnect.GrayTransparent = false;
             this.ledConnect.LabelUsage = LanmeVik.enumSDKLabelUsage.sdkUseStandard;

@@ -85,7 +85,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlSwitch1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.ctrlSwitch1.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlSwitch1.DrawBorder = true;
-			this.ctrlSwitch1.FixColor = 0;
+			this.ctrlSwitch1.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlSwitch1.GradientFill = true;
 			this.ctrlSwitch1.GrayTransparent = false;
 			this.ctrlSwitch1.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
@@ -104,7 +104,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlSwitch2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.ctrlSwitch2.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlSwitch2.DrawBorder = true;
-			this.ctrlSwitch2.FixColor = 0;
+			this.ctrlSwitch2.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlSwitch2.GradientFill = true;
 			this.ctrlSwitch2.GrayTransparent = false;
 			this.ctrlSwitch2.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
