@@ -30,25 +30,25 @@ namespace SELBERO.DTM.GMIOL
                 //initialize
                 CWGenericDataType obj = null;
                 JobShowSetAmbientTemperatureWindow oJob = job as JobShowSetAmbientTemperatureWindow;
-                int iAmbTemp = 0;
-                int iHandle = 0;
+                int iTemperatureOffset = 0;
+                int iTemperature = 0;
 
                 rtn = true;
 
-                // The handle value comes from the module temperature control parameter and is
+                // The temperature comes from the module temperature control parameter and is
                 // passed to the dialog.
                 obj = oJob.Dtm.BOModule.GetObject(CWBaseDefinitions.DATASET.DS_ACTIVE, (int)PAR.ParamModuleTemperatureControl);
-                iHandle = obj.Int;
+                iTemperature = obj.Int;
                 obj = oJob.Dtm.BOModule.GetObject(CWBaseDefinitions.DATASET.DS_ACTIVE, (int)PAR.ParameterCurrentAmbientValue);
-                iAmbTemp = obj.Int;
+                iTemperatureOffset = obj.Int;
 
                 // The value is written back and sent to the device only when the dialog reports
                 // confirmation.
-                if (frmSetAmbientTemperature.ShowDialog(iHandle, ref iAmbTemp, oJob.Dtm)) 
+                if (frmSetAmbientTemperature.ShowDialog(iTemperature, ref iTemperatureOffset, oJob.Dtm)) 
                 {
                     // obj still refers to the ambient value parameter read just above, which the
                     // write transaction then sends.
-                    obj.Value = iAmbTemp;
+                    obj.Value = iTemperatureOffset;
                     oJob.Dtm.CommModule.TransactionRequest(oJob.Cmd.GetWriteTransaction(oJob.Dtm.CommModule.CommunicationReference), (DtmBo)oJob.Dtm.BOModule);
                 }
             }
