@@ -620,7 +620,7 @@ namespace SELBERO.DTM.GMIOL
 
                 AddObjectInt((int) VAR.VarValidateVariable, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
                 AddObjectInt((int) VAR.VarLastValidationFail, "", "", PERSISTENT.NON_PERSISTENT, true, null, enumReadOnlyHandling.ReadOnly, false);
-                // Objects 12 and 13 are passed as the validation variables. They are added just
+                // These two objects are passed as the validation variables. They are added just
                 // before this call so they already exist when it runs.
                 SetValidationVariables((int) VAR.VarValidateVariable, (int) VAR.VarLastValidationFail);
 
