@@ -80,7 +80,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblHeadline
 			// 
 			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
-			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold)), System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
 			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelName;
 			this.lblHeadline.Location = new System.Drawing.Point(12, 12);
@@ -125,7 +125,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblLocalControls
 			// 
 			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
-			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold)), System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
 			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelName;
 			this.lblLocalControls.Location = new System.Drawing.Point(12, 44);
