@@ -1057,7 +1057,7 @@ namespace SELBERO.DTM.UI.Display
 			if (curve!="")
 			{
 				int p=0;
-				double i=trendData.MakeTimeValue(((short)timeofdata.Year),((short)timeofdata.Month),((short)timeofdata.Day),((short)timeofdata.Hour),((short)timeofdata.Minute),((short)timeofdata.Second),((short)timeofdata.Millisecond));
+				double x=trendData.MakeTimeValue(((short)timeofdata.Year),((short)timeofdata.Month),((short)timeofdata.Day),((short)timeofdata.Hour),((short)timeofdata.Minute),((short)timeofdata.Second),((short)timeofdata.Millisecond));
 				double y;
 				//
 				switch(chart)
@@ -1076,10 +1076,10 @@ namespace SELBERO.DTM.UI.Display
 					break;
 				}
 				// The X value must be added before its Y value, one point at a time.
-				trendData.AddXData(chart, ref i,1);
+				trendData.AddXData(chart, ref x,1);
 				trendData.AddYData(chart, ref y, ref p,true,1);
 				//
-				iRet=i;
+				iRet=x;
 			}
 			return (iRet);
 		}
