@@ -8,35 +8,18 @@ namespace LanmeVik
 	public delegate void DelegateOnChanged(object sender, bool changed);
 
 	/// <summary>
-	/// When a control writes its edited value. Each mode has one member; the other spellings
-	/// are the same mode.
+	/// When a control writes its edited value.
 	/// </summary>
 	public enum enumWriteValueMode
 	{
 		/// <summary>Take the mode of the container.</summary>
 		UseContainerSetting = 0,
-		wvmUnknown = UseContainerSetting,
 		/// <summary>Write as soon as the value is edited.</summary>
 		AutoWrite = 1,
-		wvmCurrentValue = AutoWrite,
-		VALUE_NONE = AutoWrite,
-		enumWriteValueManual = AutoWrite,
-		Immediately = AutoWrite,
-		WM_LEAVE = AutoWrite,
-		sdkOnChange = AutoWrite,
-		enumWriteValueMode_NORMAL = AutoWrite,
-		enumWriteValueMode_None = AutoWrite,
-		cmOnlyOnKeyChangedEvent = AutoWrite,
-		NormalWriteMode = AutoWrite,
-		WRITEMODE_ENDLESSENTER = AutoWrite,
-		OnChange = AutoWrite,
-		Toggle = AutoWrite,
 		/// <summary>Write when Enter is pressed.</summary>
 		EnterKeyTrigger = 2,
 		/// <summary>Keep the edit pending until the container writes all values.</summary>
 		ExplicitTrigger = 3,
-		UseNotifyPropertyChanged = ExplicitTrigger,
-		swmExplicitWrite = ExplicitTrigger,
 	}
 
 	/// <summary>Whether a control may be edited.</summary>

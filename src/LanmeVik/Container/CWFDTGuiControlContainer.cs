@@ -50,7 +50,7 @@ namespace LanmeVik.Container
         private int m_LastErrorSDKVariableId = 0;
 
         //variable-write-value
-        private enumWriteValueMode m_DefaultWriteValueMode = enumWriteValueMode.wvmCurrentValue;
+        private enumWriteValueMode m_DefaultWriteValueMode = enumWriteValueMode.AutoWrite;
 
         //data-observer callback
         private LanmeVik.Classes.ObserverCallbackHelper m_ObserverCallbackHelper = null;
@@ -456,7 +456,7 @@ namespace LanmeVik.Container
             set
             {
                 // wvmUnknown is ignored, so the previous mode stays.
-                if (value != enumWriteValueMode.wvmUnknown)
+                if (value != enumWriteValueMode.UseContainerSetting)
                     m_DefaultWriteValueMode = value;
             }
         }

@@ -87,7 +87,7 @@ namespace SELBERO.DTM.UI.Container
 			InitializeComponent();
 
 			BackColor = DtmConsts.CCOLOR_DEFBACKCOLOR;
-            DefaultWriteValueMode = LanmeVik.enumWriteValueMode.UseNotifyPropertyChanged;
+            DefaultWriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 
 			ctrlDisplayAbout.SetDisplayName(VAR.MenuAbout.ToString());
             ctrlDisplayAbout.VariableHeadline = VAR.LabelDisplayInformation.ToString();

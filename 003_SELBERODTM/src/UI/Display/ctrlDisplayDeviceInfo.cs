@@ -204,7 +204,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblMenuSensorInformation.Text = "#MenuSensorInformation#";
             this.lblMenuSensorInformation.UseValidity = true;
             this.lblMenuSensorInformation.VariableName = "";
-            this.lblMenuSensorInformation.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblMenuSensorInformation.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblCVendor
             // 
@@ -221,7 +221,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCVendor.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCVendor.UseValidity = true;
             this.lblCVendor.VariableName = "";
-            this.lblCVendor.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCVendor.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtVendor
             // 
@@ -274,7 +274,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDeviceType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCDeviceType.UseValidity = true;
             this.lblCDeviceType.VariableName = "";
-            this.lblCDeviceType.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCDeviceType.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtDeviceFunctions
             // 
@@ -309,7 +309,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDeviceFunctions.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCDeviceFunctions.UseValidity = true;
             this.lblCDeviceFunctions.VariableName = "";
-            this.lblCDeviceFunctions.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCDeviceFunctions.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtOrderNumber
             // 
@@ -344,7 +344,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCOrderNumber.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCOrderNumber.UseValidity = true;
             this.lblCOrderNumber.VariableName = "";
-            this.lblCOrderNumber.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCOrderNumber.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // groupBox1
             // 
@@ -372,7 +372,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblMenuUserSpecificInfo.Text = "#MenuUserSpecificInfo#";
             this.lblMenuUserSpecificInfo.UseValidity = true;
             this.lblMenuUserSpecificInfo.VariableName = "";
-            this.lblMenuUserSpecificInfo.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblMenuUserSpecificInfo.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtTag
             // 
@@ -406,7 +406,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCTag.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCTag.UseValidity = true;
             this.lblCTag.VariableName = "";
-            this.lblCTag.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCTag.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtUserCode2
             // 
@@ -441,7 +441,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCUserCode2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCUserCode2.UseValidity = true;
             this.lblCUserCode2.VariableName = "";
-            this.lblCUserCode2.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCUserCode2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtUserCode1
             // 
@@ -476,7 +476,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCUserCode1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCUserCode1.UseValidity = true;
             this.lblCUserCode1.VariableName = "";
-            this.lblCUserCode1.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCUserCode1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtSerialNumber
             // 
@@ -511,7 +511,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCSerialNumber.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCSerialNumber.UseValidity = true;
             this.lblCSerialNumber.VariableName = "";
-            this.lblCSerialNumber.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCSerialNumber.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblMenuIOLinkDeviceInfo
             // 
@@ -527,7 +527,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblMenuIOLinkDeviceInfo.Text = "#MenuIOLinkDeviceInfo#";
             this.lblMenuIOLinkDeviceInfo.UseValidity = true;
             this.lblMenuIOLinkDeviceInfo.VariableName = "";
-            this.lblMenuIOLinkDeviceInfo.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblMenuIOLinkDeviceInfo.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblCDecimal
             // 
@@ -545,7 +545,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDecimal.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblCDecimal.UseValidity = true;
             this.lblCDecimal.VariableName = "";
-            this.lblCDecimal.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCDecimal.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtFunctionIDHex
             // 
@@ -617,7 +617,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCHexdecimal.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblCHexdecimal.UseValidity = true;
             this.lblCHexdecimal.VariableName = "";
-            this.lblCHexdecimal.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCHexdecimal.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblCVendorID
             // 
@@ -634,7 +634,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCVendorID.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCVendorID.UseValidity = true;
             this.lblCVendorID.VariableName = "";
-            this.lblCVendorID.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCVendorID.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtVendorIDHex
             // 
@@ -669,7 +669,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDeviceID.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCDeviceID.UseValidity = true;
             this.lblCDeviceID.VariableName = "";
-            this.lblCDeviceID.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCDeviceID.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtFunctionID
             // 
@@ -704,7 +704,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCFunctionID.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCFunctionID.UseValidity = true;
             this.lblCFunctionID.VariableName = "";
-            this.lblCFunctionID.WriteValueMode = LanmeVik.enumWriteValueMode.NormalWriteMode;
+            this.lblCFunctionID.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // txtDeviceID
             // 

@@ -235,7 +235,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblDeviceRevision.Text = "#DeviceRevision#";
 			this.lblDeviceRevision.UseValidity = true;
 			this.lblDeviceRevision.VariableName = "";
-			this.lblDeviceRevision.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblDeviceRevision.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCFirmware
 			// 
@@ -252,7 +252,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCFirmware.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCFirmware.UseValidity = true;
 			this.lblCFirmware.VariableName = "";
-			this.lblCFirmware.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCFirmware.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtFirmware
 			// 
@@ -268,7 +268,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtFirmware.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtFirmware.UseValidity = true;
 			this.txtFirmware.VariableName = "";
-			this.txtFirmware.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtFirmware.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtHardware
 			// 
@@ -284,7 +284,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtHardware.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtHardware.UseValidity = true;
 			this.txtHardware.VariableName = "";
-			this.txtHardware.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtHardware.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCHardware
 			// 
@@ -301,7 +301,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCHardware.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCHardware.UseValidity = true;
 			this.lblCHardware.VariableName = "";
-			this.lblCHardware.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCHardware.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// groupBox1
 			// 
@@ -326,7 +326,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProcessData.Text = "#ProcessData#";
 			this.lblProcessData.UseValidity = true;
 			this.lblProcessData.VariableName = "";
-			this.lblProcessData.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblProcessData.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblStatus
 			// 
@@ -342,7 +342,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblStatus.Text = "#Status#";
 			this.lblStatus.UseValidity = true;
 			this.lblStatus.VariableName = "";
-			this.lblStatus.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblStatus.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// groupBox2
 			// 
@@ -370,7 +370,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputQ2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblOutputQ2.UseValidity = true;
 			this.lblOutputQ2.VariableName = "";
-			this.lblOutputQ2.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblOutputQ2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblOutputQ1
 			// 
@@ -387,7 +387,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputQ1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblOutputQ1.UseValidity = true;
 			this.lblOutputQ1.VariableName = "";
-			this.lblOutputQ1.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblOutputQ1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCDeviceErrorActive
 			// 
@@ -404,7 +404,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCDeviceErrorActive.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCDeviceErrorActive.UseValidity = true;
 			this.lblCDeviceErrorActive.VariableName = "";
-			this.lblCDeviceErrorActive.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCDeviceErrorActive.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCNoEchoErrorActive
 			// 
@@ -421,7 +421,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoErrorActive.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCNoEchoErrorActive.UseValidity = true;
 			this.lblCNoEchoErrorActive.VariableName = "";
-			this.lblCNoEchoErrorActive.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCNoEchoErrorActive.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCResultValid
 			// 
@@ -438,7 +438,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCResultValid.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCResultValid.UseValidity = true;
 			this.lblCResultValid.VariableName = "";
-			this.lblCResultValid.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCResultValid.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEchoReceived
 			// 
@@ -455,7 +455,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEchoReceived.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEchoReceived.UseValidity = true;
 			this.lblCEchoReceived.VariableName = "";
-			this.lblCEchoReceived.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCEchoReceived.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCParameterChanged
 			// 
@@ -472,7 +472,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCParameterChanged.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCParameterChanged.UseValidity = true;
 			this.lblCParameterChanged.VariableName = "";
-			this.lblCParameterChanged.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblCParameterChanged.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlLEDEchoReceived
 			// 
@@ -607,7 +607,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblIOLink.Text = "#IO-Link Communication Parameter#";
 			this.lblIOLink.UseValidity = true;
 			this.lblIOLink.VariableName = "";
-			this.lblIOLink.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblIOLink.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtMinFrameCycleTime
 			// 
@@ -623,7 +623,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtMinFrameCycleTime.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtMinFrameCycleTime.UseValidity = true;
 			this.txtMinFrameCycleTime.VariableName = "";
-			this.txtMinFrameCycleTime.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtMinFrameCycleTime.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtProtocolRevision
 			// 
@@ -639,7 +639,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtProtocolRevision.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtProtocolRevision.UseValidity = true;
 			this.txtProtocolRevision.VariableName = "";
-			this.txtProtocolRevision.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtProtocolRevision.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblMinFrameCycleTime
 			// 
@@ -656,7 +656,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblMinFrameCycleTime.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblMinFrameCycleTime.UseValidity = true;
 			this.lblMinFrameCycleTime.VariableName = "";
-			this.lblMinFrameCycleTime.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblMinFrameCycleTime.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblProtocolRevision
 			// 
@@ -673,7 +673,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProtocolRevision.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblProtocolRevision.UseValidity = true;
 			this.lblProtocolRevision.VariableName = "";
-			this.lblProtocolRevision.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblProtocolRevision.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtProcessDataOutput
 			// 
@@ -690,7 +690,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtProcessDataOutput.UseValidity = true;
 			this.txtProcessDataOutput.VariableName = "";
 			this.txtProcessDataOutput.Visible = false;
-			this.txtProcessDataOutput.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtProcessDataOutput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtProcessDataInput
 			// 
@@ -706,7 +706,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtProcessDataInput.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtProcessDataInput.UseValidity = true;
 			this.txtProcessDataInput.VariableName = "";
-			this.txtProcessDataInput.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtProcessDataInput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblProcessDataOutput
 			// 
@@ -724,7 +724,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProcessDataOutput.UseValidity = true;
 			this.lblProcessDataOutput.VariableName = "";
 			this.lblProcessDataOutput.Visible = false;
-			this.lblProcessDataOutput.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblProcessDataOutput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblProcessDataInput
 			// 
@@ -741,7 +741,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProcessDataInput.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblProcessDataInput.UseValidity = true;
 			this.lblProcessDataInput.VariableName = "";
-			this.lblProcessDataInput.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblProcessDataInput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtSIOSupport
 			// 
@@ -758,7 +758,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtSIOSupport.UseValidity = true;
 			this.txtSIOSupport.VariableName = "";
 			this.txtSIOSupport.Visible = false;
-			this.txtSIOSupport.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtSIOSupport.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSIOSupport
 			// 
@@ -776,7 +776,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSIOSupport.UseValidity = true;
 			this.lblSIOSupport.VariableName = "";
 			this.lblSIOSupport.Visible = false;
-			this.lblSIOSupport.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblSIOSupport.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtEventInstance
 			// 
@@ -792,7 +792,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventInstance.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtEventInstance.UseValidity = true;
 			this.txtEventInstance.VariableName = "";
-			this.txtEventInstance.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtEventInstance.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtEventCategory
 			// 
@@ -808,7 +808,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventCategory.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtEventCategory.UseValidity = true;
 			this.txtEventCategory.VariableName = "";
-			this.txtEventCategory.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtEventCategory.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblEventInstance
 			// 
@@ -825,7 +825,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventInstance.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblEventInstance.UseValidity = true;
 			this.lblEventInstance.VariableName = "";
-			this.lblEventInstance.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblEventInstance.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblEventCategory
 			// 
@@ -842,7 +842,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventCategory.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblEventCategory.UseValidity = true;
 			this.lblEventCategory.VariableName = "";
-			this.lblEventCategory.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblEventCategory.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtEventMode
 			// 
@@ -858,7 +858,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventMode.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtEventMode.UseValidity = true;
 			this.txtEventMode.VariableName = "";
-			this.txtEventMode.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtEventMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtEventCode
 			// 
@@ -874,7 +874,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventCode.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtEventCode.UseValidity = true;
 			this.txtEventCode.VariableName = "";
-			this.txtEventCode.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtEventCode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblEventMode
 			// 
@@ -891,7 +891,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblEventMode.UseValidity = true;
 			this.lblEventMode.VariableName = "";
-			this.lblEventMode.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblEventMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblEventCode
 			// 
@@ -908,7 +908,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventCode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblEventCode.UseValidity = true;
 			this.lblEventCode.VariableName = "";
-			this.lblEventCode.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblEventCode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblLastEvent
 			// 
@@ -924,7 +924,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLastEvent.Text = "#LastEvent#";
 			this.lblLastEvent.UseValidity = true;
 			this.lblLastEvent.VariableName = "";
-			this.lblLastEvent.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblLastEvent.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtDistanceValue
 			// 
@@ -940,7 +940,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtDistanceValue.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtDistanceValue.UseValidity = true;
 			this.txtDistanceValue.VariableName = "";
-			this.txtDistanceValue.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtDistanceValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblDistanceValue
 			// 
@@ -957,7 +957,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblDistanceValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblDistanceValue.UseValidity = true;
 			this.lblDistanceValue.VariableName = "";
-			this.lblDistanceValue.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblDistanceValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtBinaryValue
 			// 
@@ -973,7 +973,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtBinaryValue.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtBinaryValue.UseValidity = true;
 			this.txtBinaryValue.VariableName = "";
-			this.txtBinaryValue.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtBinaryValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtHexValue
 			// 
@@ -989,7 +989,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtHexValue.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtHexValue.UseValidity = true;
 			this.txtHexValue.VariableName = "";
-			this.txtHexValue.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.txtHexValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblBinaryValue
 			// 
@@ -1006,7 +1006,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblBinaryValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblBinaryValue.UseValidity = true;
 			this.lblBinaryValue.VariableName = "";
-			this.lblBinaryValue.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblBinaryValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblHexValue
 			// 
@@ -1023,7 +1023,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHexValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblHexValue.UseValidity = true;
 			this.lblHexValue.VariableName = "";
-			this.lblHexValue.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblHexValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblOutputState
 			// 
@@ -1040,7 +1040,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputState.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblOutputState.UseValidity = true;
 			this.lblOutputState.VariableName = "";
-			this.lblOutputState.WriteValueMode = LanmeVik.enumWriteValueMode.OnChange;
+			this.lblOutputState.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayDiagnosis
 			// 

@@ -132,7 +132,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadline.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadline.UseValidity = true;
 			this.lblHeadline.VariableName = "";
-			this.lblHeadline.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
+			this.lblHeadline.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSwitch2
 			// 
@@ -150,7 +150,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitch2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblSwitch2.UseValidity = true;
 			this.lblSwitch2.VariableName = "";
-			this.lblSwitch2.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
+			this.lblSwitch2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSwitch1
 			// 
@@ -168,7 +168,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitch1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblSwitch1.UseValidity = true;
 			this.lblSwitch1.VariableName = "";
-			this.lblSwitch1.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
+			this.lblSwitch1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCAnalogValue
 			// 
@@ -186,7 +186,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCAnalogValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCAnalogValue.UseValidity = true;
 			this.lblCAnalogValue.VariableName = "";
-			this.lblCAnalogValue.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
+			this.lblCAnalogValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblAnalogValue
 			// 
@@ -204,7 +204,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblAnalogValue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblAnalogValue.UseValidity = true;
 			this.lblAnalogValue.VariableName = "";
-			this.lblAnalogValue.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
+			this.lblAnalogValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblErrorValue
 			// 
@@ -223,7 +223,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblErrorValue.UseValidity = true;
 			this.lblErrorValue.VariableName = "";
 			this.lblErrorValue.Visible = false;
-			this.lblErrorValue.WriteValueMode = LanmeVik.enumWriteValueMode.sdkOnChange;
+			this.lblErrorValue.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayDistance
 			// 

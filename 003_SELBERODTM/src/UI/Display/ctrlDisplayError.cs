@@ -118,7 +118,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblHeadlineFailureOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblHeadlineFailureOutput.UseValidity = true;
             this.lblHeadlineFailureOutput.VariableName = "";
-            this.lblHeadlineFailureOutput.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblHeadlineFailureOutput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblCOutput2ErrorState
             // 
@@ -134,7 +134,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCOutput2ErrorState.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCOutput2ErrorState.UseValidity = true;
             this.lblCOutput2ErrorState.VariableName = "";
-            this.lblCOutput2ErrorState.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblCOutput2ErrorState.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // cmbOutput2ErrorState
             // 
@@ -176,7 +176,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCOutputAnalogErrorState.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCOutputAnalogErrorState.UseValidity = true;
             this.lblCOutputAnalogErrorState.VariableName = "";
-            this.lblCOutputAnalogErrorState.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblCOutputAnalogErrorState.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // cmbOutput1ErrorState
             // 
@@ -205,7 +205,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCOutput1ErrorState.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCOutput1ErrorState.UseValidity = true;
             this.lblCOutput1ErrorState.VariableName = "";
-            this.lblCOutput1ErrorState.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblCOutput1ErrorState.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblHeadlineError
             // 
@@ -222,7 +222,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblHeadlineError.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblHeadlineError.UseValidity = true;
             this.lblHeadlineError.VariableName = "";
-            this.lblHeadlineError.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblHeadlineError.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // cmbReactionMode
             // 
@@ -250,7 +250,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCReactionMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblCReactionMode.UseValidity = true;
             this.lblCReactionMode.VariableName = "";
-            this.lblCReactionMode.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblCReactionMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // lblOpenLoopDetection
             // 
@@ -266,7 +266,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblOpenLoopDetection.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblOpenLoopDetection.UseValidity = true;
             this.lblOpenLoopDetection.VariableName = "";
-            this.lblOpenLoopDetection.WriteValueMode = LanmeVik.enumWriteValueMode.WM_LEAVE;
+            this.lblOpenLoopDetection.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
             // 
             // cmbOpenLoopDetection
             // 

@@ -218,7 +218,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineEvaluation.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineEvaluation.UseValidity = true;
 			this.lblHeadlineEvaluation.VariableName = "";
-			this.lblHeadlineEvaluation.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblHeadlineEvaluation.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbEvaluationMethod
 			// 
@@ -247,7 +247,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod.UseValidity = true;
 			this.lblCEvaluationMethod.VariableName = "";
-			this.lblCEvaluationMethod.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCNoEchoMode
 			// 
@@ -263,7 +263,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCNoEchoMode.UseValidity = true;
 			this.lblCNoEchoMode.VariableName = "";
-			this.lblCNoEchoMode.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCNoEchoMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtNoEchoOnDelay
 			// 
@@ -295,7 +295,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoOnDelay.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCNoEchoOnDelay.UseValidity = true;
 			this.lblCNoEchoOnDelay.VariableName = "";
-			this.lblCNoEchoOnDelay.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCNoEchoOnDelay.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtNoEchoOffDelay
 			// 
@@ -327,7 +327,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoOffDelay.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCNoEchoOffDelay.UseValidity = true;
 			this.lblCNoEchoOffDelay.VariableName = "";
-			this.lblCNoEchoOffDelay.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCNoEchoOffDelay.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCNoEchoOnDelayUnit
 			// 
@@ -343,7 +343,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoOnDelayUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCNoEchoOnDelayUnit.UseValidity = true;
 			this.lblCNoEchoOnDelayUnit.VariableName = "";
-			this.lblCNoEchoOnDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCNoEchoOnDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCNoEchoOffDelayUnit
 			// 
@@ -359,7 +359,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoOffDelayUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCNoEchoOffDelayUnit.UseValidity = true;
 			this.lblCNoEchoOffDelayUnit.VariableName = "";
-			this.lblCNoEchoOffDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCNoEchoOffDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// groupBox1
 			// 
@@ -399,7 +399,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineNoEchoBehavior.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineNoEchoBehavior.UseValidity = true;
 			this.lblHeadlineNoEchoBehavior.VariableName = "";
-			this.lblHeadlineNoEchoBehavior.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblHeadlineNoEchoBehavior.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// panelEvalutionMethod2
 			// 
@@ -431,7 +431,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_P_CUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCEvaluationMethod_P_CUnit.UseValidity = true;
 			this.lblCEvaluationMethod_P_CUnit.VariableName = "";
-			this.lblCEvaluationMethod_P_CUnit.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_P_CUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEvaluationMethod_P_WUnit
 			// 
@@ -447,7 +447,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_P_WUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCEvaluationMethod_P_WUnit.UseValidity = true;
 			this.lblCEvaluationMethod_P_WUnit.VariableName = "";
-			this.lblCEvaluationMethod_P_WUnit.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_P_WUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEvaluationMethod_P_DUnit
 			// 
@@ -463,7 +463,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_P_DUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCEvaluationMethod_P_DUnit.UseValidity = true;
 			this.lblCEvaluationMethod_P_DUnit.VariableName = "";
-			this.lblCEvaluationMethod_P_DUnit.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_P_DUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtEvaluationMethod_P_W
 			// 
@@ -527,7 +527,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_P_C.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod_P_C.UseValidity = true;
 			this.lblCEvaluationMethod_P_C.VariableName = "";
-			this.lblCEvaluationMethod_P_C.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_P_C.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEvaluationMethod_P_D
 			// 
@@ -543,7 +543,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_P_D.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod_P_D.UseValidity = true;
 			this.lblCEvaluationMethod_P_D.VariableName = "";
-			this.lblCEvaluationMethod_P_D.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_P_D.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEvaluationMethod_P_W
 			// 
@@ -559,7 +559,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_P_W.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod_P_W.UseValidity = true;
 			this.lblCEvaluationMethod_P_W.VariableName = "";
-			this.lblCEvaluationMethod_P_W.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_P_W.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// panelEvalutionMethod1
 			// 
@@ -596,7 +596,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_M.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod_M.UseValidity = true;
 			this.lblCEvaluationMethod_M.VariableName = "";
-			this.lblCEvaluationMethod_M.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_M.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// panelEvalutionMethod0
 			// 
@@ -654,7 +654,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_A_S.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod_A_S.UseValidity = true;
 			this.lblCEvaluationMethod_A_S.VariableName = "";
-			this.lblCEvaluationMethod_A_S.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_A_S.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEvaluationMethod_A_A
 			// 
@@ -670,7 +670,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEvaluationMethod_A_A.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCEvaluationMethod_A_A.UseValidity = true;
 			this.lblCEvaluationMethod_A_A.VariableName = "";
-			this.lblCEvaluationMethod_A_A.WriteValueMode = LanmeVik.enumWriteValueMode.cmOnlyOnKeyChangedEvent;
+			this.lblCEvaluationMethod_A_A.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayEvaluation
 			// 

@@ -183,7 +183,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineMeasurement.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineMeasurement.UseValidity = true;
 			this.lblHeadlineMeasurement.VariableName = "";
-			this.lblHeadlineMeasurement.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblHeadlineMeasurement.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbBeamWidth
 			// 
@@ -215,7 +215,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCBeamWidth.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCBeamWidth.UseValidity = true;
 			this.lblCBeamWidth.VariableName = "";
-			this.lblCBeamWidth.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCBeamWidth.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtRangeReduction
 			// 
@@ -247,7 +247,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCRangeReduction.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCRangeReduction.UseValidity = true;
 			this.lblCRangeReduction.VariableName = "";
-			this.lblCRangeReduction.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCRangeReduction.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCRangeReductionUnit
 			// 
@@ -263,7 +263,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCRangeReductionUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCRangeReductionUnit.UseValidity = true;
 			this.lblCRangeReductionUnit.VariableName = "";
-			this.lblCRangeReductionUnit.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCRangeReductionUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtBlindRange
 			// 
@@ -295,7 +295,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCBlindRange.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCBlindRange.UseValidity = true;
 			this.lblCBlindRange.VariableName = "";
-			this.lblCBlindRange.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCBlindRange.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCBlindRangeUnit
 			// 
@@ -311,7 +311,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCBlindRangeUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCBlindRangeUnit.UseValidity = true;
 			this.lblCBlindRangeUnit.VariableName = "";
-			this.lblCBlindRangeUnit.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCBlindRangeUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtSensorCycleTime
 			// 
@@ -343,7 +343,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSensorCycleTime.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSensorCycleTime.UseValidity = true;
 			this.lblCSensorCycleTime.VariableName = "";
-			this.lblCSensorCycleTime.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCSensorCycleTime.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCSensorCycleTimeUnit
 			// 
@@ -359,7 +359,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSensorCycleTimeUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCSensorCycleTimeUnit.UseValidity = true;
 			this.lblCSensorCycleTimeUnit.VariableName = "";
-			this.lblCSensorCycleTimeUnit.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCSensorCycleTimeUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 
 			// 
 			// cmbConstantBurstTime
@@ -393,7 +393,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCConstantBurstTime.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCConstantBurstTime.UseValidity = true;
 			this.lblCConstantBurstTime.VariableName = "";
-			this.lblCConstantBurstTime.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCConstantBurstTime.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbMeasurementMode
 			// 
@@ -426,7 +426,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCMeasurementMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCMeasurementMode.UseValidity = true;
 			this.lblCMeasurementMode.VariableName = "";
-			this.lblCMeasurementMode.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_NORMAL;
+			this.lblCMeasurementMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayMeasurement
 			// 

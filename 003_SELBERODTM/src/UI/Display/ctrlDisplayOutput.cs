@@ -176,7 +176,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSwitchPoint2.UseValidity = true;
 			this.lblCSwitchPoint2.VariableName = "";
-			this.lblCSwitchPoint2.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCSwitchPoint2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSwitchPoint2Unit
 			// 
@@ -193,7 +193,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint2Unit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblSwitchPoint2Unit.UseValidity = true;
 			this.lblSwitchPoint2Unit.VariableName = "";
-			this.lblSwitchPoint2Unit.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblSwitchPoint2Unit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCSwitchPoint1
 			// 
@@ -210,7 +210,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSwitchPoint1.UseValidity = true;
 			this.lblCSwitchPoint1.VariableName = "";
-			this.lblCSwitchPoint1.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCSwitchPoint1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSwitchPoint1Unit
 			// 
@@ -227,7 +227,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint1Unit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblSwitchPoint1Unit.UseValidity = true;
 			this.lblSwitchPoint1Unit.VariableName = "";
-			this.lblSwitchPoint1Unit.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblSwitchPoint1Unit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtSwitchPoint1
 			// 
@@ -314,7 +314,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCOutputFunction.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCOutputFunction.UseValidity = true;
 			this.lblCOutputFunction.VariableName = "";
-			this.lblCOutputFunction.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCOutputFunction.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblHeadlineOutput
 			// 
@@ -331,7 +331,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineOutput.UseValidity = true;
 			this.lblHeadlineOutput.VariableName = "";
-			this.lblHeadlineOutput.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblHeadlineOutput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbSwitchingType
 			// 
@@ -359,7 +359,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchingType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSwitchingType.UseValidity = true;
 			this.lblCSwitchingType.VariableName = "";
-			this.lblCSwitchingType.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCSwitchingType.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCHysteresis1
 			// 
@@ -375,7 +375,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCHysteresis1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCHysteresis1.UseValidity = true;
 			this.lblCHysteresis1.VariableName = "";
-			this.lblCHysteresis1.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCHysteresis1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtHysteresisPercent1
 			// 
@@ -423,7 +423,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCBarrierOffset.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCBarrierOffset.UseValidity = true;
 			this.lblCBarrierOffset.VariableName = "";
-			this.lblCBarrierOffset.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCBarrierOffset.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblBarrierOffsetUnit
 			// 
@@ -439,7 +439,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblBarrierOffsetUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblBarrierOffsetUnit.UseValidity = true;
 			this.lblBarrierOffsetUnit.VariableName = "";
-			this.lblBarrierOffsetUnit.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblBarrierOffsetUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtOutputOffDelay
 			// 
@@ -487,7 +487,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCOutputOffDelay.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCOutputOffDelay.UseValidity = true;
 			this.lblCOutputOffDelay.VariableName = "";
-			this.lblCOutputOffDelay.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCOutputOffDelay.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblOutputOffDelayUnit
 			// 
@@ -503,7 +503,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputOffDelayUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblOutputOffDelayUnit.UseValidity = true;
 			this.lblOutputOffDelayUnit.VariableName = "";
-			this.lblOutputOffDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblOutputOffDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCOutputOnDelay
 			// 
@@ -519,7 +519,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCOutputOnDelay.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCOutputOnDelay.UseValidity = true;
 			this.lblCOutputOnDelay.VariableName = "";
-			this.lblCOutputOnDelay.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCOutputOnDelay.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblOutputOnDelayUnit
 			// 
@@ -535,7 +535,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputOnDelayUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblOutputOnDelayUnit.UseValidity = true;
 			this.lblOutputOnDelayUnit.VariableName = "";
-			this.lblOutputOnDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblOutputOnDelayUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlModeHysteresis
 			// 
@@ -562,7 +562,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHysteresis1Unit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHysteresis1Unit.UseValidity = true;
 			this.lblHysteresis1Unit.VariableName = "";
-			this.lblHysteresis1Unit.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblHysteresis1Unit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbSignalPolarity
 			// 
@@ -591,7 +591,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSignalPolarity.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSignalPolarity.UseValidity = true;
 			this.lblCSignalPolarity.VariableName = "";
-			this.lblCSignalPolarity.WriteValueMode = LanmeVik.enumWriteValueMode.WRITEMODE_ENDLESSENTER;
+			this.lblCSignalPolarity.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrllModeDeactivated
 			// 

@@ -188,7 +188,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSwitchPoint2.UseValidity = true;
 			this.lblCSwitchPoint2.VariableName = "";
-			this.lblCSwitchPoint2.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblCSwitchPoint2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSwitchPoint2Unit
 			// 
@@ -205,7 +205,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint2Unit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblSwitchPoint2Unit.UseValidity = true;
 			this.lblSwitchPoint2Unit.VariableName = "";
-			this.lblSwitchPoint2Unit.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblSwitchPoint2Unit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCSwitchPoint1
 			// 
@@ -222,7 +222,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSwitchPoint1.UseValidity = true;
 			this.lblCSwitchPoint1.VariableName = "";
-			this.lblCSwitchPoint1.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblCSwitchPoint1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblSwitchPoint1Unit
 			// 
@@ -239,7 +239,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint1Unit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblSwitchPoint1Unit.UseValidity = true;
 			this.lblSwitchPoint1Unit.VariableName = "";
-			this.lblSwitchPoint1Unit.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblSwitchPoint1Unit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtSwitchPoint1
 			// 
@@ -306,7 +306,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCOutputFunction.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCOutputFunction.UseValidity = true;
 			this.lblCOutputFunction.VariableName = "";
-			this.lblCOutputFunction.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblCOutputFunction.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblHeadlineOutput
 			// 
@@ -323,7 +323,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineOutput.UseValidity = true;
 			this.lblHeadlineOutput.VariableName = "";
-			this.lblHeadlineOutput.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblHeadlineOutput.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbOutputMode
 			// 
@@ -351,7 +351,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblOutputMode.UseValidity = true;
 			this.lblOutputMode.VariableName = "";
-			this.lblOutputMode.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueMode_None;
+			this.lblOutputMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayOutputAnalog
 			// 

@@ -85,7 +85,7 @@ namespace SELBERO.DTM.UI.Display
       this.lblMenu.Text = "#MenuService#";
       this.lblMenu.UseValidity = true;
       this.lblMenu.VariableName = "";
-      this.lblMenu.WriteValueMode = LanmeVik.enumWriteValueMode.VALUE_NONE;
+      this.lblMenu.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
       // 
       // cmbAnalogData
       // 
@@ -113,7 +113,7 @@ namespace SELBERO.DTM.UI.Display
       this.lblAnalogData.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
       this.lblAnalogData.UseValidity = true;
       this.lblAnalogData.VariableName = "";
-      this.lblAnalogData.WriteValueMode = LanmeVik.enumWriteValueMode.VALUE_NONE;
+      this.lblAnalogData.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
       // 
       // ctrlDisplayProcessDataContent
       // 

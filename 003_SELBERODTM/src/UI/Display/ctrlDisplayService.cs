@@ -55,7 +55,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCLocatorIndication.VariableName = VAR.VarLocatorIndication.ToString();
 			this.cmbLocatorIndication.VariableName = VAR.VarLocatorIndication.ToString();
 			// The selection is written only by an explicit write, not on every change.
-			this.cmbLocatorIndication.WriteValueMode = enumWriteValueMode.swmExplicitWrite;
+			this.cmbLocatorIndication.WriteValueMode = enumWriteValueMode.ExplicitTrigger;
 			this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.swmInformationAndValues;
 
 			this.lblCFactorySettings.VariableName = VAR.LabelFactorySettings.ToString();
@@ -121,7 +121,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblMenuService.Text = "#MenuService#";
 			this.lblMenuService.UseValidity = true;
 			this.lblMenuService.VariableName = "";
-			this.lblMenuService.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblMenuService.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// cmbLocatorIndication
 			// 
@@ -149,7 +149,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCLocatorIndication.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCLocatorIndication.UseValidity = true;
 			this.lblCLocatorIndication.VariableName = "";
-			this.lblCLocatorIndication.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblCLocatorIndication.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// btFactorySettings
 			// 
@@ -180,7 +180,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCFactorySettings.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCFactorySettings.UseValidity = true;
 			this.lblCFactorySettings.VariableName = "";
-			this.lblCFactorySettings.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblCFactorySettings.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// lblLocalControls
 			// 
@@ -197,7 +197,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControls.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblLocalControls.UseValidity = true;
 			this.lblLocalControls.VariableName = "";
-			this.lblLocalControls.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblLocalControls.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// lblLocalControlsMode
 			// 
@@ -213,7 +213,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControlsMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblLocalControlsMode.UseValidity = true;
 			this.lblLocalControlsMode.VariableName = "";
-			this.lblLocalControlsMode.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblLocalControlsMode.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// txtButton2State
 			// 
@@ -229,7 +229,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtButton2State.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtButton2State.UseValidity = true;
 			this.txtButton2State.VariableName = "";
-			this.txtButton2State.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.txtButton2State.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// txtButton1State
 			// 
@@ -245,7 +245,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtButton1State.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtButton1State.UseValidity = true;
 			this.txtButton1State.VariableName = "";
-			this.txtButton1State.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.txtButton1State.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// lblButton2State
 			// 
@@ -262,7 +262,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblButton2State.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblButton2State.UseValidity = true;
 			this.lblButton2State.VariableName = "";
-			this.lblButton2State.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblButton2State.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// lblButton1State
 			// 
@@ -279,7 +279,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblButton1State.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblButton1State.UseValidity = true;
 			this.lblButton1State.VariableName = "";
-			this.lblButton1State.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblButton1State.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// txtLocalControlsMode
 			// 
@@ -295,7 +295,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtLocalControlsMode.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.txtLocalControlsMode.UseValidity = true;
 			this.txtLocalControlsMode.VariableName = "";
-			this.txtLocalControlsMode.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.txtLocalControlsMode.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// lblLocalControlsOverride
 			// 
@@ -311,7 +311,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControlsOverride.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblLocalControlsOverride.UseValidity = true;
 			this.lblLocalControlsOverride.VariableName = "";
-			this.lblLocalControlsOverride.WriteValueMode = LanmeVik.enumWriteValueMode.swmExplicitWrite;
+			this.lblLocalControlsOverride.WriteValueMode = LanmeVik.enumWriteValueMode.ExplicitTrigger;
 			// 
 			// btLocalControlsOverride
 			// 

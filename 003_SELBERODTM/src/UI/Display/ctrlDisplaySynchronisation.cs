@@ -80,7 +80,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineSynchronisation.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineSynchronisation.UseValidity = true;
 			this.lblHeadlineSynchronisation.VariableName = "";
-			this.lblHeadlineSynchronisation.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblHeadlineSynchronisation.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtSynchronisationAmount
 			// 
@@ -112,7 +112,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSynchronisationAmount.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSynchronisationAmount.UseValidity = true;
 			this.lblCSynchronisationAmount.VariableName = "";
-			this.lblCSynchronisationAmount.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCSynchronisationAmount.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbSynchronisation
 			// 
@@ -141,7 +141,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSynchronisation.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCSynchronisation.UseValidity = true;
 			this.lblCSynchronisation.VariableName = "";
-			this.lblCSynchronisation.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCSynchronisation.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplaySynchronisation
 			// 

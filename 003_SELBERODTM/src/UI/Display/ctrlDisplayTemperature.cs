@@ -106,7 +106,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineTemperature.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadlineTemperature.UseValidity = true;
 			this.lblHeadlineTemperature.VariableName = "";
-			this.lblHeadlineTemperature.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblHeadlineTemperature.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtTemperature
 			// 
@@ -138,7 +138,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCTemperature.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCTemperature.UseValidity = true;
 			this.lblCTemperature.VariableName = "";
-			this.lblCTemperature.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCTemperature.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCTemperatureUnit
 			// 
@@ -154,7 +154,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCTemperatureUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCTemperatureUnit.UseValidity = true;
 			this.lblCTemperatureUnit.VariableName = "";
-			this.lblCTemperatureUnit.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCTemperatureUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbTemperatureCompensation
 			// 
@@ -183,7 +183,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCTemperatureCompensation.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCTemperatureCompensation.UseValidity = true;
 			this.lblCTemperatureCompensation.VariableName = "";
-			this.lblCTemperatureCompensation.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCTemperatureCompensation.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// txtWorkingTemperature
 			// 
@@ -215,7 +215,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCWorkingTemperature.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCWorkingTemperature.UseValidity = true;
 			this.lblCWorkingTemperature.VariableName = "";
-			this.lblCWorkingTemperature.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCWorkingTemperature.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCWorkingTemperatureUnit
 			// 
@@ -231,7 +231,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCWorkingTemperatureUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCWorkingTemperatureUnit.UseValidity = true;
 			this.lblCWorkingTemperatureUnit.VariableName = "";
-			this.lblCWorkingTemperatureUnit.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblCWorkingTemperatureUnit.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// btUpdateAmbientTemperature
 			// 
@@ -261,7 +261,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblWorkingTemperatureDescription.Text = "#WorkingTemperatureDescription#";
 			this.lblWorkingTemperatureDescription.UseValidity = true;
 			this.lblWorkingTemperatureDescription.VariableName = "";
-			this.lblWorkingTemperatureDescription.WriteValueMode = LanmeVik.enumWriteValueMode.Immediately;
+			this.lblWorkingTemperatureDescription.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayTemperature
 			// 

@@ -132,18 +132,18 @@ namespace SELBERO.DTM.UI.Display
 			chkTrendIOUT.VariableName = VAR.VarTrendIOUT.ToString();
 			chkTrendUOUT.VariableName = VAR.VarTrendUOUT.ToString();
 
-			chkTrendAD.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendADR.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendEC.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendDAC.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendTEM.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendAMP.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendSS1.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendSS2.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendERR.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendIOUT.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			chkTrendUOUT.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
-			cmbMeasureCyle.WriteValueMode =LanmeVik.enumWriteValueMode.Toggle; 
+			chkTrendAD.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendADR.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendEC.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendDAC.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendTEM.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendAMP.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendSS1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendSS2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendERR.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendIOUT.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			chkTrendUOUT.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
+			cmbMeasureCyle.WriteValueMode =LanmeVik.enumWriteValueMode.AutoWrite; 
 			//
 			m_TrendCol = new ArrayList();
 			m_TrendCol.Add(chkTrendAD);
@@ -268,7 +268,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendDAC.Text = "PD";
 			this.chkTrendDAC.UseValidity = true;
 			this.chkTrendDAC.VariableName = "";
-			this.chkTrendDAC.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendDAC.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// chkTrendUOUT
 			// 
@@ -284,7 +284,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendUOUT.Text = "U-OUT";
 			this.chkTrendUOUT.UseValidity = true;
 			this.chkTrendUOUT.VariableName = "";
-			this.chkTrendUOUT.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendUOUT.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			this.chkTrendUOUT.VisibleChanged += new System.EventHandler(this.chkTrend_VisibleChanged);
 			// 
 			// chkTrendIOUT
@@ -301,7 +301,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendIOUT.Text = "I-OUT";
 			this.chkTrendIOUT.UseValidity = true;
 			this.chkTrendIOUT.VariableName = "";
-			this.chkTrendIOUT.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendIOUT.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			this.chkTrendIOUT.VisibleChanged += new System.EventHandler(this.chkTrend_VisibleChanged);
 			// 
 			// chkTrendERR
@@ -333,7 +333,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendAMP.Text = "AMP";
 			this.chkTrendAMP.UseValidity = true;
 			this.chkTrendAMP.VariableName = "";
-			this.chkTrendAMP.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendAMP.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// pnlTopLeft
 			// 
@@ -419,7 +419,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendSS2.Text = "SS2";
 			this.chkTrendSS2.UseValidity = true;
 			this.chkTrendSS2.VariableName = "";
-			this.chkTrendSS2.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendSS2.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			this.chkTrendSS2.VisibleChanged += new System.EventHandler(this.chkTrend_VisibleChanged);
 			// 
 			// chkTrendSS1
@@ -436,7 +436,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendSS1.Text = "SS1";
 			this.chkTrendSS1.UseValidity = true;
 			this.chkTrendSS1.VariableName = "";
-			this.chkTrendSS1.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendSS1.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			this.chkTrendSS1.VisibleChanged += new System.EventHandler(this.chkTrend_VisibleChanged);
 			// 
 			// chkTrendTEM
@@ -453,7 +453,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendTEM.Text = "TEM";
 			this.chkTrendTEM.UseValidity = true;
 			this.chkTrendTEM.VariableName = "";
-			this.chkTrendTEM.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendTEM.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// chkTrendEC
 			// 
@@ -469,7 +469,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendEC.Text = "EC";
 			this.chkTrendEC.UseValidity = true;
 			this.chkTrendEC.VariableName = "";
-			this.chkTrendEC.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendEC.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// chkTrendADR
 			// 
@@ -485,7 +485,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendADR.Text = "ADR";
 			this.chkTrendADR.UseValidity = true;
 			this.chkTrendADR.VariableName = "";
-			this.chkTrendADR.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.chkTrendADR.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// chkTrendAD
 			// 
@@ -517,7 +517,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCMeasureCyle.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblCMeasureCyle.UseValidity = true;
 			this.lblCMeasureCyle.VariableName = "";
-			this.lblCMeasureCyle.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.lblCMeasureCyle.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbMeasureCyle
 			// 
@@ -534,7 +534,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbMeasureCyle.Size = new System.Drawing.Size(96, 21);
 			this.cmbMeasureCyle.TabIndex = 11;
 			this.cmbMeasureCyle.TabStop = false;
-			this.cmbMeasureCyle.WriteValueMode = LanmeVik.enumWriteValueMode.Toggle;
+			this.cmbMeasureCyle.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayTrend
 			// 

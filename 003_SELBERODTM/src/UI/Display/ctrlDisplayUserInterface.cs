@@ -92,7 +92,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadline.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblHeadline.UseValidity = true;
 			this.lblHeadline.VariableName = "";
-			this.lblHeadline.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueManual;
+			this.lblHeadline.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbLocalControlsMode
 			// 
@@ -120,7 +120,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControlsMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblLocalControlsMode.UseValidity = true;
 			this.lblLocalControlsMode.VariableName = "";
-			this.lblLocalControlsMode.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueManual;
+			this.lblLocalControlsMode.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// lblLocalControls
 			// 
@@ -137,7 +137,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControls.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblLocalControls.UseValidity = true;
 			this.lblLocalControls.VariableName = "";
-			this.lblLocalControls.WriteValueMode = LanmeVik.enumWriteValueMode.enumWriteValueManual;
+			this.lblLocalControls.WriteValueMode = LanmeVik.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlDisplayUserInterface
 			// 
