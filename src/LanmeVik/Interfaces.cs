@@ -26,11 +26,7 @@ namespace LanmeVik
 	public enum enumHandling
 	{
 		ReadWrite = 0,
-		HandlingNormal = ReadWrite,
-		cmNone = ReadWrite,
 		ReadOnly = 1,
-		HandlingDisabled = ReadOnly,
-		cmReadOnlyModal = ReadOnly,
 	}
 
 	/// <summary>Where a control shows the label text of its variable.</summary>

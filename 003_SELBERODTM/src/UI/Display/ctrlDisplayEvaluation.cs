@@ -123,7 +123,7 @@ namespace SELBERO.DTM.UI.Display
 			// cmbNoEchoMode raises ValueChanged with an index above 0.
 			// cmbNoEchoMode_SelectedIndexChanged is the only other place that sets it.
 			txtNoEchoOnDelay.UseHandling = false;
-			txtNoEchoOnDelay.Handling = LanmeVik.enumHandling.cmReadOnlyModal;
+			txtNoEchoOnDelay.Handling = LanmeVik.enumHandling.ReadOnly;
 			txtNoEchoOnDelay.ValidationVariableName = VAR.VarValidateVariable.ToString();
 			txtNoEchoOnDelay.OnChanged += new LanmeVik.DelegateOnChanged(OnVarChanged);
 			lblCNoEchoOnDelayUnit.VariableName = VAR.VarNoEchoOnDelay.ToString();
@@ -131,7 +131,7 @@ namespace SELBERO.DTM.UI.Display
 			txtNoEchoOffDelay.VariableName = VAR.VarNoEchoOffDelay.ToString();
 			txtNoEchoOffDelay.ValidCharacters = SELBERO.DTM.General.GeneralConsts.CVALIDINTCHARS;
 			txtNoEchoOffDelay.UseHandling = false;
-			txtNoEchoOffDelay.Handling = LanmeVik.enumHandling.cmReadOnlyModal;
+			txtNoEchoOffDelay.Handling = LanmeVik.enumHandling.ReadOnly;
 			txtNoEchoOffDelay.ValidationVariableName = VAR.VarValidateVariable.ToString();
 			txtNoEchoOffDelay.OnChanged += new LanmeVik.DelegateOnChanged(OnVarChanged);
 			lblCNoEchoOffDelayUnit.VariableName = VAR.VarNoEchoOffDelay.ToString();
@@ -749,7 +749,7 @@ namespace SELBERO.DTM.UI.Display
 		{			
 			// SelectedIndex above 0 makes both delay boxes editable. Index 0 and -1 (nothing
 			// selected) keep them read-only, so a missing selection never unlocks them.
-			LanmeVik.enumHandling HandlingMode = ( cmbNoEchoMode.SelectedIndex ) > 0 ? LanmeVik.enumHandling.cmNone : LanmeVik.enumHandling.cmReadOnlyModal;
+			LanmeVik.enumHandling HandlingMode = ( cmbNoEchoMode.SelectedIndex ) > 0 ? LanmeVik.enumHandling.ReadWrite : LanmeVik.enumHandling.ReadOnly;
 			// Both delays always get the same handling, so one is never editable while the other
 			// is locked.
 			txtNoEchoOffDelay.Handling				= HandlingMode;

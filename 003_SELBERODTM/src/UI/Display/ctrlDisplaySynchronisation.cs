@@ -34,7 +34,7 @@ namespace SELBERO.DTM.UI.Display
 			// Handling is driven by the combo handler instead, so the box starts disabled until
 			// entry 1 or 2 is selected.
 			txtSynchronisationAmount.UseHandling = false;
-			txtSynchronisationAmount.Handling = enumHandling.HandlingDisabled;			
+			txtSynchronisationAmount.Handling = enumHandling.ReadOnly;			
 			txtSynchronisationAmount.ValidationVariableName = VAR.VarValidateVariable.ToString();
 			// Both controls report changes through the same base handler.
 			txtSynchronisationAmount.OnChanged += OnVarChanged;
@@ -164,14 +164,14 @@ namespace SELBERO.DTM.UI.Display
 		/// </summary>
 		private void cmbSynchronisation_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			enumHandling syncAmountHandling = enumHandling.HandlingDisabled;
+			enumHandling syncAmountHandling = enumHandling.ReadOnly;
 			// Only entries 1 and 2 enable the amount box; every other index, including -1 with
 			// nothing selected, leaves it disabled.
 			switch(cmbSynchronisation.SelectedIndex)
 			{
 				case 1:
 				case 2:
-					syncAmountHandling = enumHandling.HandlingNormal;
+					syncAmountHandling = enumHandling.ReadWrite;
 					break;
 			}
 			txtSynchronisationAmount.Handling = syncAmountHandling;

@@ -293,7 +293,7 @@ namespace SELBERO.DTM.UI.Display
 			// Only index 0 unlocks the working temperature; any other entry, or -1 with nothing
 			// selected, disables it.
 			txtWorkingTemperature.Handling = cmbTemperatureCompensation.SelectedIndex == 0 ?
-				enumHandling.HandlingNormal : enumHandling.HandlingDisabled;
+				enumHandling.ReadWrite : enumHandling.ReadOnly;
 		}
 	}
 }
