@@ -34,23 +34,8 @@ namespace LanmeVik
 	{
 		/// <summary>As the control's text.</summary>
 		Text = 0,
-		LABELUSAGE_0 = Text,
-		enumSDKLabelName = Text,
-		FunctionLabel = Text,
-		LABELUSAGE_VARIABLE = Text,
-		USE_DEFAULT_PRESENTATION = Text,
-		enumSDKLabelUsage_USE_FOR_VARIABLE = Text,
-		enumSDKLabelUsage_Variable = Text,
-		sluTitle = Text,
-		cmWriteOnly = Text,
-		Display = Text,
-		SDKLABELUSAGE_MAINLABEL = Text,
-		Design = Text,
-		Get = Text,
-		sdkUseStandard = Text,
 		/// <summary>As the control's tooltip.</summary>
 		Tooltip = 1,
-		Set = Tooltip,
 		/// <summary>As text and tooltip.</summary>
 		TextAndTooltip = 2,
 	}

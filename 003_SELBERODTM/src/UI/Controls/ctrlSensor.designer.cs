@@ -65,7 +65,7 @@ namespace SELBERO.DTM.UI.Controls
             this.ledEmitter.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
             this.ledEmitter.GradientFill = true;
             this.ledEmitter.GrayTransparent = true;
-            this.ledEmitter.LabelUsage = LanmeVik.enumSDKLabelUsage.sdkUseStandard;
+            this.ledEmitter.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.ledEmitter.Location = new System.Drawing.Point(14, 32);
             this.ledEmitter.Name = "ledEmitter";
             this.ledEmitter.Rectangular = false;
@@ -83,7 +83,7 @@ namespace SELBERO.DTM.UI.Controls
             this.ledMark.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
             this.ledMark.GradientFill = true;
             this.ledMark.GrayTransparent = false;
-            this.ledMark.LabelUsage = LanmeVik.enumSDKLabelUsage.sdkUseStandard;
+            this.ledMark.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.ledMark.Location = new System.Drawing.Point(11, 0);
             this.ledMark.Name = "ledMark";
             this.ledMark.Rectangular = true;
@@ -101,7 +101,7 @@ namespace SELBERO.DTM.UI.Controls
             this.ledConnect.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
             this.ledConnect.GradientFill = true;
             this.ledConnect.GrayTransparent = false;
-            this.ledConnect.LabelUsage = LanmeVik.enumSDKLabelUsage.sdkUseStandard;
+            this.ledConnect.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.ledConnect.Location = new System.Drawing.Point(24, 0);
             this.ledConnect.Name = "ledConnect";
             this.ledConnect.Rectangular = true;

@@ -195,7 +195,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblMenuSensorInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblMenuSensorInformation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuSensorInformation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblMenuSensorInformation.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblMenuSensorInformation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblMenuSensorInformation.Location = new System.Drawing.Point(12, 12);
             this.lblMenuSensorInformation.Name = "lblMenuSensorInformation";
             this.lblMenuSensorInformation.Size = new System.Drawing.Size(344, 23);
@@ -211,7 +211,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCVendor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCVendor.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCVendor.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCVendor.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCVendor.Location = new System.Drawing.Point(36, 44);
             this.lblCVendor.Name = "lblCVendor";
             this.lblCVendor.Size = new System.Drawing.Size(136, 20);
@@ -226,7 +226,7 @@ namespace SELBERO.DTM.UI.Display
             // txtVendor
             // 
             this.txtVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtVendor.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtVendor.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtVendor.Location = new System.Drawing.Point(176, 44);
             this.txtVendor.MaxLength = 32;
             this.txtVendor.Name = "txtVendor";
@@ -244,7 +244,7 @@ namespace SELBERO.DTM.UI.Display
             // txtDeviceType
             // 
             this.txtDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtDeviceType.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtDeviceType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceType.Location = new System.Drawing.Point(176, 68);
             this.txtDeviceType.MaxLength = 32;
             this.txtDeviceType.Name = "txtDeviceType";
@@ -264,7 +264,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCDeviceType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDeviceType.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCDeviceType.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCDeviceType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCDeviceType.Location = new System.Drawing.Point(36, 68);
             this.lblCDeviceType.Name = "lblCDeviceType";
             this.lblCDeviceType.Size = new System.Drawing.Size(136, 20);
@@ -279,7 +279,7 @@ namespace SELBERO.DTM.UI.Display
             // txtDeviceFunctions
             // 
             this.txtDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtDeviceFunctions.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtDeviceFunctions.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceFunctions.Location = new System.Drawing.Point(176, 92);
             this.txtDeviceFunctions.MaxLength = 32;
             this.txtDeviceFunctions.Name = "txtDeviceFunctions";
@@ -299,7 +299,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCDeviceFunctions.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDeviceFunctions.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCDeviceFunctions.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCDeviceFunctions.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCDeviceFunctions.Location = new System.Drawing.Point(36, 92);
             this.lblCDeviceFunctions.Name = "lblCDeviceFunctions";
             this.lblCDeviceFunctions.Size = new System.Drawing.Size(136, 20);
@@ -314,7 +314,7 @@ namespace SELBERO.DTM.UI.Display
             // txtOrderNumber
             // 
             this.txtOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtOrderNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtOrderNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtOrderNumber.Location = new System.Drawing.Point(176, 116);
             this.txtOrderNumber.MaxLength = 32;
             this.txtOrderNumber.Name = "txtOrderNumber";
@@ -334,7 +334,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCOrderNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCOrderNumber.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCOrderNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCOrderNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOrderNumber.Location = new System.Drawing.Point(36, 116);
             this.lblCOrderNumber.Name = "lblCOrderNumber";
             this.lblCOrderNumber.Size = new System.Drawing.Size(136, 20);
@@ -363,7 +363,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblMenuUserSpecificInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblMenuUserSpecificInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuUserSpecificInfo.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblMenuUserSpecificInfo.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblMenuUserSpecificInfo.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblMenuUserSpecificInfo.Location = new System.Drawing.Point(12, 336);
             this.lblMenuUserSpecificInfo.Name = "lblMenuUserSpecificInfo";
             this.lblMenuUserSpecificInfo.Size = new System.Drawing.Size(344, 23);
@@ -377,7 +377,7 @@ namespace SELBERO.DTM.UI.Display
             // txtTag
             // 
             this.txtTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtTag.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtTag.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtTag.Location = new System.Drawing.Point(176, 372);
             this.txtTag.MaxLength = 32;
             this.txtTag.Name = "txtTag";
@@ -396,7 +396,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCTag.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCTag.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCTag.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCTag.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCTag.Location = new System.Drawing.Point(36, 372);
             this.lblCTag.Name = "lblCTag";
             this.lblCTag.Size = new System.Drawing.Size(136, 20);
@@ -412,7 +412,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.txtUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.txtUserCode2.BackColor = System.Drawing.SystemColors.Window;
-            this.txtUserCode2.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtUserCode2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtUserCode2.Location = new System.Drawing.Point(176, 420);
             this.txtUserCode2.MaxLength = 5;
             this.txtUserCode2.Name = "txtUserCode2";
@@ -431,7 +431,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCUserCode2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCUserCode2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCUserCode2.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCUserCode2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCUserCode2.Location = new System.Drawing.Point(36, 420);
             this.lblCUserCode2.Name = "lblCUserCode2";
             this.lblCUserCode2.Size = new System.Drawing.Size(136, 20);
@@ -447,7 +447,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.txtUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.txtUserCode1.BackColor = System.Drawing.SystemColors.Window;
-            this.txtUserCode1.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtUserCode1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtUserCode1.Location = new System.Drawing.Point(176, 396);
             this.txtUserCode1.MaxLength = 10;
             this.txtUserCode1.Name = "txtUserCode1";
@@ -466,7 +466,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCUserCode1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCUserCode1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCUserCode1.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCUserCode1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCUserCode1.Location = new System.Drawing.Point(36, 396);
             this.lblCUserCode1.Name = "lblCUserCode1";
             this.lblCUserCode1.Size = new System.Drawing.Size(136, 20);
@@ -481,7 +481,7 @@ namespace SELBERO.DTM.UI.Display
             // txtSerialNumber
             // 
             this.txtSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtSerialNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtSerialNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtSerialNumber.Location = new System.Drawing.Point(176, 140);
             this.txtSerialNumber.MaxLength = 32;
             this.txtSerialNumber.Name = "txtSerialNumber";
@@ -501,7 +501,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCSerialNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCSerialNumber.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCSerialNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCSerialNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCSerialNumber.Location = new System.Drawing.Point(36, 140);
             this.lblCSerialNumber.Name = "lblCSerialNumber";
             this.lblCSerialNumber.Size = new System.Drawing.Size(136, 20);
@@ -518,7 +518,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblMenuIOLinkDeviceInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblMenuIOLinkDeviceInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuIOLinkDeviceInfo.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblMenuIOLinkDeviceInfo.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblMenuIOLinkDeviceInfo.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblMenuIOLinkDeviceInfo.Location = new System.Drawing.Point(12, 184);
             this.lblMenuIOLinkDeviceInfo.Name = "lblMenuIOLinkDeviceInfo";
             this.lblMenuIOLinkDeviceInfo.Size = new System.Drawing.Size(412, 28);
@@ -535,7 +535,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDecimal.BackColor = System.Drawing.Color.Transparent;
             this.lblCDecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDecimal.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCDecimal.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCDecimal.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCDecimal.Location = new System.Drawing.Point(176, 216);
             this.lblCDecimal.Name = "lblCDecimal";
             this.lblCDecimal.Size = new System.Drawing.Size(120, 20);
@@ -550,7 +550,7 @@ namespace SELBERO.DTM.UI.Display
             // txtFunctionIDHex
             // 
             this.txtFunctionIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtFunctionIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtFunctionIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtFunctionIDHex.Location = new System.Drawing.Point(300, 292);
             this.txtFunctionIDHex.MaxLength = 32;
             this.txtFunctionIDHex.Name = "txtFunctionIDHex";
@@ -568,7 +568,7 @@ namespace SELBERO.DTM.UI.Display
             // txtDeviceIDHex
             // 
             this.txtDeviceIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtDeviceIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtDeviceIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceIDHex.Location = new System.Drawing.Point(300, 268);
             this.txtDeviceIDHex.MaxLength = 32;
             this.txtDeviceIDHex.Name = "txtDeviceIDHex";
@@ -586,7 +586,7 @@ namespace SELBERO.DTM.UI.Display
             // txtVendorID
             // 
             this.txtVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtVendorID.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtVendorID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtVendorID.Location = new System.Drawing.Point(176, 244);
             this.txtVendorID.MaxLength = 32;
             this.txtVendorID.Name = "txtVendorID";
@@ -607,7 +607,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCHexdecimal.BackColor = System.Drawing.Color.Transparent;
             this.lblCHexdecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCHexdecimal.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCHexdecimal.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCHexdecimal.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCHexdecimal.Location = new System.Drawing.Point(304, 216);
             this.lblCHexdecimal.Name = "lblCHexdecimal";
             this.lblCHexdecimal.Size = new System.Drawing.Size(116, 20);
@@ -624,7 +624,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCVendorID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCVendorID.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCVendorID.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCVendorID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCVendorID.Location = new System.Drawing.Point(36, 244);
             this.lblCVendorID.Name = "lblCVendorID";
             this.lblCVendorID.Size = new System.Drawing.Size(136, 20);
@@ -639,7 +639,7 @@ namespace SELBERO.DTM.UI.Display
             // txtVendorIDHex
             // 
             this.txtVendorIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtVendorIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtVendorIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtVendorIDHex.Location = new System.Drawing.Point(300, 244);
             this.txtVendorIDHex.MaxLength = 32;
             this.txtVendorIDHex.Name = "txtVendorIDHex";
@@ -659,7 +659,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCDeviceID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDeviceID.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCDeviceID.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCDeviceID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCDeviceID.Location = new System.Drawing.Point(36, 268);
             this.lblCDeviceID.Name = "lblCDeviceID";
             this.lblCDeviceID.Size = new System.Drawing.Size(136, 20);
@@ -674,7 +674,7 @@ namespace SELBERO.DTM.UI.Display
             // txtFunctionID
             // 
             this.txtFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtFunctionID.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtFunctionID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtFunctionID.Location = new System.Drawing.Point(176, 292);
             this.txtFunctionID.MaxLength = 32;
             this.txtFunctionID.Name = "txtFunctionID";
@@ -694,7 +694,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblCFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
             this.lblCFunctionID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCFunctionID.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
-            this.lblCFunctionID.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.lblCFunctionID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCFunctionID.Location = new System.Drawing.Point(36, 292);
             this.lblCFunctionID.Name = "lblCFunctionID";
             this.lblCFunctionID.Size = new System.Drawing.Size(136, 20);
@@ -709,7 +709,7 @@ namespace SELBERO.DTM.UI.Display
             // txtDeviceID
             // 
             this.txtDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
-            this.txtDeviceID.LabelUsage = LanmeVik.enumSDKLabelUsage.Display;
+            this.txtDeviceID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceID.Location = new System.Drawing.Point(176, 268);
             this.txtDeviceID.MaxLength = 32;
             this.txtDeviceID.Name = "txtDeviceID";

@@ -226,7 +226,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblDeviceRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblDeviceRevision.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblDeviceRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblDeviceRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblDeviceRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblDeviceRevision.Location = new System.Drawing.Point(12, 12);
 			this.lblDeviceRevision.Name = "lblDeviceRevision";
 			this.lblDeviceRevision.Size = new System.Drawing.Size(344, 23);
@@ -242,7 +242,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCFirmware.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCFirmware.Location = new System.Drawing.Point(0, 36);
 			this.lblCFirmware.Name = "lblCFirmware";
 			this.lblCFirmware.Size = new System.Drawing.Size(172, 20);
@@ -259,7 +259,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtFirmware.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtFirmware.Location = new System.Drawing.Point(176, 36);
 			this.txtFirmware.Name = "txtFirmware";
 			this.txtFirmware.Size = new System.Drawing.Size(176, 20);
@@ -275,7 +275,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtHardware.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtHardware.Location = new System.Drawing.Point(176, 60);
 			this.txtHardware.Name = "txtHardware";
 			this.txtHardware.Size = new System.Drawing.Size(176, 20);
@@ -291,7 +291,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCHardware.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCHardware.Location = new System.Drawing.Point(0, 60);
 			this.lblCHardware.Name = "lblCHardware";
 			this.lblCHardware.Size = new System.Drawing.Size(172, 20);
@@ -317,7 +317,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProcessData.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProcessData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblProcessData.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblProcessData.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProcessData.Location = new System.Drawing.Point(404, 12);
 			this.lblProcessData.Name = "lblProcessData";
 			this.lblProcessData.Size = new System.Drawing.Size(344, 23);
@@ -333,7 +333,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblStatus.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblStatus.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblStatus.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblStatus.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblStatus.Location = new System.Drawing.Point(404, 168);
 			this.lblStatus.Name = "lblStatus";
 			this.lblStatus.Size = new System.Drawing.Size(344, 23);
@@ -360,7 +360,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputQ2.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblOutputQ2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOutputQ2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblOutputQ2.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblOutputQ2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputQ2.Location = new System.Drawing.Point(672, 108);
 			this.lblOutputQ2.Name = "lblOutputQ2";
 			this.lblOutputQ2.Size = new System.Drawing.Size(36, 20);
@@ -377,7 +377,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputQ1.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblOutputQ1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOutputQ1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblOutputQ1.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblOutputQ1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputQ1.Location = new System.Drawing.Point(568, 108);
 			this.lblOutputQ1.Name = "lblOutputQ1";
 			this.lblOutputQ1.Size = new System.Drawing.Size(36, 20);
@@ -394,7 +394,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCDeviceErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCDeviceErrorActive.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCDeviceErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCDeviceErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCDeviceErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCDeviceErrorActive.Location = new System.Drawing.Point(476, 268);
 			this.lblCDeviceErrorActive.Name = "lblCDeviceErrorActive";
 			this.lblCDeviceErrorActive.Size = new System.Drawing.Size(172, 20);
@@ -411,7 +411,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCNoEchoErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCNoEchoErrorActive.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCNoEchoErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCNoEchoErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCNoEchoErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoErrorActive.Location = new System.Drawing.Point(476, 244);
 			this.lblCNoEchoErrorActive.Name = "lblCNoEchoErrorActive";
 			this.lblCNoEchoErrorActive.Size = new System.Drawing.Size(172, 20);
@@ -428,7 +428,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCResultValid.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCResultValid.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCResultValid.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCResultValid.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCResultValid.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCResultValid.Location = new System.Drawing.Point(476, 220);
 			this.lblCResultValid.Name = "lblCResultValid";
 			this.lblCResultValid.Size = new System.Drawing.Size(172, 20);
@@ -445,7 +445,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCEchoReceived.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCEchoReceived.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCEchoReceived.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCEchoReceived.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCEchoReceived.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEchoReceived.Location = new System.Drawing.Point(476, 196);
 			this.lblCEchoReceived.Name = "lblCEchoReceived";
 			this.lblCEchoReceived.Size = new System.Drawing.Size(172, 20);
@@ -462,7 +462,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCParameterChanged.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCParameterChanged.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCParameterChanged.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblCParameterChanged.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblCParameterChanged.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCParameterChanged.Location = new System.Drawing.Point(476, 292);
 			this.lblCParameterChanged.Name = "lblCParameterChanged";
 			this.lblCParameterChanged.Size = new System.Drawing.Size(172, 20);
@@ -482,7 +482,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDEchoReceived.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDEchoReceived.GradientFill = true;
 			this.ctrlLEDEchoReceived.GrayTransparent = false;
-			this.ctrlLEDEchoReceived.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDEchoReceived.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDEchoReceived.Location = new System.Drawing.Point(652, 200);
 			this.ctrlLEDEchoReceived.Name = "ctrlLEDEchoReceived";
 			this.ctrlLEDEchoReceived.Rectangular = false;
@@ -499,7 +499,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDResultValid.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDResultValid.GradientFill = true;
 			this.ctrlLEDResultValid.GrayTransparent = false;
-			this.ctrlLEDResultValid.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDResultValid.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDResultValid.Location = new System.Drawing.Point(652, 224);
 			this.ctrlLEDResultValid.Name = "ctrlLEDResultValid";
 			this.ctrlLEDResultValid.Rectangular = false;
@@ -516,7 +516,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDNoEchoErrorActive.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDNoEchoErrorActive.GradientFill = true;
 			this.ctrlLEDNoEchoErrorActive.GrayTransparent = false;
-			this.ctrlLEDNoEchoErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDNoEchoErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDNoEchoErrorActive.Location = new System.Drawing.Point(652, 248);
 			this.ctrlLEDNoEchoErrorActive.Name = "ctrlLEDNoEchoErrorActive";
 			this.ctrlLEDNoEchoErrorActive.Rectangular = false;
@@ -533,7 +533,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDDeviceErrorActive.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDDeviceErrorActive.GradientFill = true;
 			this.ctrlLEDDeviceErrorActive.GrayTransparent = false;
-			this.ctrlLEDDeviceErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDDeviceErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDDeviceErrorActive.Location = new System.Drawing.Point(652, 272);
 			this.ctrlLEDDeviceErrorActive.Name = "ctrlLEDDeviceErrorActive";
 			this.ctrlLEDDeviceErrorActive.Rectangular = false;
@@ -550,7 +550,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDParameterChanged.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDParameterChanged.GradientFill = true;
 			this.ctrlLEDParameterChanged.GrayTransparent = false;
-			this.ctrlLEDParameterChanged.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDParameterChanged.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDParameterChanged.Location = new System.Drawing.Point(652, 296);
 			this.ctrlLEDParameterChanged.Name = "ctrlLEDParameterChanged";
 			this.ctrlLEDParameterChanged.Rectangular = false;
@@ -567,7 +567,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDQ1.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDQ1.GradientFill = true;
 			this.ctrlLEDQ1.GrayTransparent = false;
-			this.ctrlLEDQ1.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDQ1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDQ1.Location = new System.Drawing.Point(608, 112);
 			this.ctrlLEDQ1.Name = "ctrlLEDQ1";
 			this.ctrlLEDQ1.Rectangular = false;
@@ -584,7 +584,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlLEDQ2.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlLEDQ2.GradientFill = true;
 			this.ctrlLEDQ2.GrayTransparent = false;
-			this.ctrlLEDQ2.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.ctrlLEDQ2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlLEDQ2.Location = new System.Drawing.Point(712, 112);
 			this.ctrlLEDQ2.Name = "ctrlLEDQ2";
 			this.ctrlLEDQ2.Rectangular = false;
@@ -598,7 +598,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblIOLink.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblIOLink.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblIOLink.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblIOLink.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblIOLink.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblIOLink.Location = new System.Drawing.Point(12, 96);
 			this.lblIOLink.Name = "lblIOLink";
 			this.lblIOLink.Size = new System.Drawing.Size(364, 23);
@@ -614,7 +614,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtMinFrameCycleTime.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtMinFrameCycleTime.Location = new System.Drawing.Point(176, 148);
 			this.txtMinFrameCycleTime.Name = "txtMinFrameCycleTime";
 			this.txtMinFrameCycleTime.Size = new System.Drawing.Size(176, 20);
@@ -630,7 +630,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtProtocolRevision.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtProtocolRevision.Location = new System.Drawing.Point(176, 124);
 			this.txtProtocolRevision.Name = "txtProtocolRevision";
 			this.txtProtocolRevision.Size = new System.Drawing.Size(176, 20);
@@ -646,7 +646,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblMinFrameCycleTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblMinFrameCycleTime.Location = new System.Drawing.Point(0, 148);
 			this.lblMinFrameCycleTime.Name = "lblMinFrameCycleTime";
 			this.lblMinFrameCycleTime.Size = new System.Drawing.Size(172, 20);
@@ -663,7 +663,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProtocolRevision.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProtocolRevision.Location = new System.Drawing.Point(0, 124);
 			this.lblProtocolRevision.Name = "lblProtocolRevision";
 			this.lblProtocolRevision.Size = new System.Drawing.Size(172, 20);
@@ -680,7 +680,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtProcessDataOutput.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtProcessDataOutput.Location = new System.Drawing.Point(564, 316);
 			this.txtProcessDataOutput.Name = "txtProcessDataOutput";
 			this.txtProcessDataOutput.Size = new System.Drawing.Size(176, 20);
@@ -697,7 +697,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtProcessDataInput.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtProcessDataInput.Location = new System.Drawing.Point(176, 172);
 			this.txtProcessDataInput.Name = "txtProcessDataInput";
 			this.txtProcessDataInput.Size = new System.Drawing.Size(176, 20);
@@ -713,7 +713,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProcessDataOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProcessDataOutput.Location = new System.Drawing.Point(388, 316);
 			this.lblProcessDataOutput.Name = "lblProcessDataOutput";
 			this.lblProcessDataOutput.Size = new System.Drawing.Size(172, 20);
@@ -731,7 +731,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProcessDataInput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProcessDataInput.Location = new System.Drawing.Point(0, 172);
 			this.lblProcessDataInput.Name = "lblProcessDataInput";
 			this.lblProcessDataInput.Size = new System.Drawing.Size(172, 20);
@@ -748,7 +748,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtSIOSupport.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSIOSupport.Location = new System.Drawing.Point(564, 340);
 			this.txtSIOSupport.Name = "txtSIOSupport";
 			this.txtSIOSupport.Size = new System.Drawing.Size(176, 20);
@@ -765,7 +765,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblSIOSupport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSIOSupport.Location = new System.Drawing.Point(388, 340);
 			this.lblSIOSupport.Name = "lblSIOSupport";
 			this.lblSIOSupport.Size = new System.Drawing.Size(172, 20);
@@ -783,7 +783,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventInstance.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Timing;
-			this.txtEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventInstance.Location = new System.Drawing.Point(176, 300);
 			this.txtEventInstance.Name = "txtEventInstance";
 			this.txtEventInstance.Size = new System.Drawing.Size(176, 20);
@@ -799,7 +799,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventCategory.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Timing;
-			this.txtEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventCategory.Location = new System.Drawing.Point(176, 276);
 			this.txtEventCategory.Name = "txtEventCategory";
 			this.txtEventCategory.Size = new System.Drawing.Size(176, 20);
@@ -815,7 +815,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventInstance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventInstance.Location = new System.Drawing.Point(0, 300);
 			this.lblEventInstance.Name = "lblEventInstance";
 			this.lblEventInstance.Size = new System.Drawing.Size(172, 20);
@@ -832,7 +832,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventCategory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventCategory.Location = new System.Drawing.Point(0, 276);
 			this.lblEventCategory.Name = "lblEventCategory";
 			this.lblEventCategory.Size = new System.Drawing.Size(172, 20);
@@ -849,7 +849,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Timing;
-			this.txtEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventMode.Location = new System.Drawing.Point(176, 252);
 			this.txtEventMode.Name = "txtEventMode";
 			this.txtEventMode.Size = new System.Drawing.Size(176, 20);
@@ -865,7 +865,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventCode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventCode.Location = new System.Drawing.Point(176, 228);
 			this.txtEventCode.Name = "txtEventCode";
 			this.txtEventCode.Size = new System.Drawing.Size(176, 20);
@@ -881,7 +881,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventMode.Location = new System.Drawing.Point(0, 252);
 			this.lblEventMode.Name = "lblEventMode";
 			this.lblEventMode.Size = new System.Drawing.Size(172, 20);
@@ -898,7 +898,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventCode.Location = new System.Drawing.Point(0, 228);
 			this.lblEventCode.Name = "lblEventCode";
 			this.lblEventCode.Size = new System.Drawing.Size(172, 20);
@@ -915,7 +915,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLastEvent.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblLastEvent.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLastEvent.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblLastEvent.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblLastEvent.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLastEvent.Location = new System.Drawing.Point(12, 200);
 			this.lblLastEvent.Name = "lblLastEvent";
 			this.lblLastEvent.Size = new System.Drawing.Size(364, 23);
@@ -931,7 +931,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtDistanceValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtDistanceValue.Location = new System.Drawing.Point(568, 84);
 			this.txtDistanceValue.Name = "txtDistanceValue";
 			this.txtDistanceValue.Size = new System.Drawing.Size(176, 20);
@@ -947,7 +947,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblDistanceValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblDistanceValue.Location = new System.Drawing.Point(392, 84);
 			this.lblDistanceValue.Name = "lblDistanceValue";
 			this.lblDistanceValue.Size = new System.Drawing.Size(172, 20);
@@ -964,7 +964,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtBinaryValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtBinaryValue.Location = new System.Drawing.Point(568, 60);
 			this.txtBinaryValue.Name = "txtBinaryValue";
 			this.txtBinaryValue.Size = new System.Drawing.Size(176, 20);
@@ -980,7 +980,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtHexValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
-			this.txtHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.txtHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtHexValue.Location = new System.Drawing.Point(568, 36);
 			this.txtHexValue.Name = "txtHexValue";
 			this.txtHexValue.Size = new System.Drawing.Size(176, 20);
@@ -996,7 +996,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblBinaryValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblBinaryValue.Location = new System.Drawing.Point(392, 60);
 			this.lblBinaryValue.Name = "lblBinaryValue";
 			this.lblBinaryValue.Size = new System.Drawing.Size(172, 20);
@@ -1013,7 +1013,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblHexValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHexValue.Location = new System.Drawing.Point(392, 36);
 			this.lblHexValue.Name = "lblHexValue";
 			this.lblHexValue.Size = new System.Drawing.Size(172, 20);
@@ -1030,7 +1030,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblOutputState.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblOutputState.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOutputState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
-			this.lblOutputState.LabelUsage = LanmeVik.enumSDKLabelUsage.Design;
+			this.lblOutputState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputState.Location = new System.Drawing.Point(392, 108);
 			this.lblOutputState.Name = "lblOutputState";
 			this.lblOutputState.Size = new System.Drawing.Size(172, 20);

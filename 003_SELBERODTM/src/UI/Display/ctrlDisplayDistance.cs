@@ -88,7 +88,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlSwitch1.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlSwitch1.GradientFill = true;
 			this.ctrlSwitch1.GrayTransparent = false;
-			this.ctrlSwitch1.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.ctrlSwitch1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlSwitch1.Location = new System.Drawing.Point(176, 212);
 			this.ctrlSwitch1.Name = "ctrlSwitch1";
 			this.ctrlSwitch1.Rectangular = false;
@@ -107,7 +107,7 @@ namespace SELBERO.DTM.UI.Display
 			this.ctrlSwitch2.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
 			this.ctrlSwitch2.GradientFill = true;
 			this.ctrlSwitch2.GrayTransparent = false;
-			this.ctrlSwitch2.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.ctrlSwitch2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.ctrlSwitch2.Location = new System.Drawing.Point(176, 240);
 			this.ctrlSwitch2.Name = "ctrlSwitch2";
 			this.ctrlSwitch2.Rectangular = false;
@@ -122,7 +122,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
-			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadline.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadline.Name = "lblHeadline";
 			this.lblHeadline.Size = new System.Drawing.Size(252, 24);
@@ -140,7 +140,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitch2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblSwitch2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitch2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
-			this.lblSwitch2.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.lblSwitch2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitch2.Location = new System.Drawing.Point(8, 240);
 			this.lblSwitch2.Name = "lblSwitch2";
 			this.lblSwitch2.Size = new System.Drawing.Size(164, 20);
@@ -158,7 +158,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitch1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblSwitch1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitch1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
-			this.lblSwitch1.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.lblSwitch1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitch1.Location = new System.Drawing.Point(8, 210);
 			this.lblSwitch1.Name = "lblSwitch1";
 			this.lblSwitch1.Size = new System.Drawing.Size(164, 24);
@@ -176,7 +176,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCAnalogValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblCAnalogValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
-			this.lblCAnalogValue.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.lblCAnalogValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCAnalogValue.Location = new System.Drawing.Point(8, 264);
 			this.lblCAnalogValue.Name = "lblCAnalogValue";
 			this.lblCAnalogValue.Size = new System.Drawing.Size(164, 20);
@@ -194,7 +194,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblAnalogValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblAnalogValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
-			this.lblAnalogValue.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.lblAnalogValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblAnalogValue.Location = new System.Drawing.Point(176, 264);
 			this.lblAnalogValue.Name = "lblAnalogValue";
 			this.lblAnalogValue.Size = new System.Drawing.Size(136, 20);
@@ -212,7 +212,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblErrorValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblErrorValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblErrorValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
-			this.lblErrorValue.LabelUsage = LanmeVik.enumSDKLabelUsage.USE_DEFAULT_PRESENTATION;
+			this.lblErrorValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblErrorValue.Location = new System.Drawing.Point(316, 6);
 			this.lblErrorValue.Name = "lblErrorValue";
 			this.lblErrorValue.Size = new System.Drawing.Size(136, 24);

@@ -108,7 +108,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblHeadlineFailureOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblHeadlineFailureOutput.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblHeadlineFailureOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblHeadlineFailureOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblHeadlineFailureOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblHeadlineFailureOutput.Location = new System.Drawing.Point(12, 48);
             this.lblHeadlineFailureOutput.Name = "lblHeadlineFailureOutput";
             this.lblHeadlineFailureOutput.Size = new System.Drawing.Size(644, 24);
@@ -124,7 +124,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblCOutput2ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblCOutput2ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblCOutput2ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblCOutput2ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutput2ErrorState.Location = new System.Drawing.Point(4, 122);
             this.lblCOutput2ErrorState.Name = "lblCOutput2ErrorState";
             this.lblCOutput2ErrorState.Size = new System.Drawing.Size(160, 24);
@@ -166,7 +166,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblCOutputAnalogErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblCOutputAnalogErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblCOutputAnalogErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblCOutputAnalogErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutputAnalogErrorState.Location = new System.Drawing.Point(4, 146);
             this.lblCOutputAnalogErrorState.Name = "lblCOutputAnalogErrorState";
             this.lblCOutputAnalogErrorState.Size = new System.Drawing.Size(160, 24);
@@ -195,7 +195,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblCOutput1ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblCOutput1ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblCOutput1ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblCOutput1ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutput1ErrorState.Location = new System.Drawing.Point(4, 98);
             this.lblCOutput1ErrorState.Name = "lblCOutput1ErrorState";
             this.lblCOutput1ErrorState.Size = new System.Drawing.Size(160, 24);
@@ -212,7 +212,7 @@ namespace SELBERO.DTM.UI.Display
             this.lblHeadlineError.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblHeadlineError.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblHeadlineError.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblHeadlineError.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblHeadlineError.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblHeadlineError.Location = new System.Drawing.Point(12, 12);
             this.lblHeadlineError.Name = "lblHeadlineError";
             this.lblHeadlineError.Size = new System.Drawing.Size(648, 24);
@@ -240,7 +240,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblCReactionMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblCReactionMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblCReactionMode.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblCReactionMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCReactionMode.Location = new System.Drawing.Point(4, 74);
             this.lblCReactionMode.Name = "lblCReactionMode";
             this.lblCReactionMode.Size = new System.Drawing.Size(160, 24);
@@ -256,7 +256,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblOpenLoopDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblOpenLoopDetection.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
-            this.lblOpenLoopDetection.LabelUsage = LanmeVik.enumSDKLabelUsage.LABELUSAGE_VARIABLE;
+            this.lblOpenLoopDetection.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblOpenLoopDetection.Location = new System.Drawing.Point(4, 196);
             this.lblOpenLoopDetection.Name = "lblOpenLoopDetection";
             this.lblOpenLoopDetection.Size = new System.Drawing.Size(160, 24);

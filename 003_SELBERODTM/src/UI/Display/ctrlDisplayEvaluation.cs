@@ -208,7 +208,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblHeadlineEvaluation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineEvaluation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblHeadlineEvaluation.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblHeadlineEvaluation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineEvaluation.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineEvaluation.Name = "lblHeadlineEvaluation";
 			this.lblHeadlineEvaluation.Size = new System.Drawing.Size(524, 24);
@@ -237,7 +237,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod.Location = new System.Drawing.Point(12, 44);
 			this.lblCEvaluationMethod.Name = "lblCEvaluationMethod";
 			this.lblCEvaluationMethod.Size = new System.Drawing.Size(152, 20);
@@ -253,7 +253,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCNoEchoMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCNoEchoMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCNoEchoMode.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCNoEchoMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoMode.Location = new System.Drawing.Point(0, 158);
 			this.lblCNoEchoMode.Name = "lblCNoEchoMode";
 			this.lblCNoEchoMode.Size = new System.Drawing.Size(164, 26);
@@ -268,7 +268,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtNoEchoOnDelay
 			// 
 			this.txtNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.txtNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.txtNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtNoEchoOnDelay.Location = new System.Drawing.Point(168, 188);
 			this.txtNoEchoOnDelay.MaxLength = 4;
 			this.txtNoEchoOnDelay.Name = "txtNoEchoOnDelay";
@@ -285,7 +285,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCNoEchoOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOnDelay.Location = new System.Drawing.Point(0, 185);
 			this.lblCNoEchoOnDelay.Name = "lblCNoEchoOnDelay";
 			this.lblCNoEchoOnDelay.Size = new System.Drawing.Size(164, 28);
@@ -300,7 +300,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtNoEchoOffDelay
 			// 
 			this.txtNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.txtNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.txtNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtNoEchoOffDelay.Location = new System.Drawing.Point(168, 214);
 			this.txtNoEchoOffDelay.MaxLength = 4;
 			this.txtNoEchoOffDelay.Name = "txtNoEchoOffDelay";
@@ -317,7 +317,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCNoEchoOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOffDelay.Location = new System.Drawing.Point(0, 213);
 			this.lblCNoEchoOffDelay.Name = "lblCNoEchoOffDelay";
 			this.lblCNoEchoOffDelay.Size = new System.Drawing.Size(164, 28);
@@ -333,7 +333,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCNoEchoOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCNoEchoOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
-			this.lblCNoEchoOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCNoEchoOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOnDelayUnit.Location = new System.Drawing.Point(236, 188);
 			this.lblCNoEchoOnDelayUnit.Name = "lblCNoEchoOnDelayUnit";
 			this.lblCNoEchoOnDelayUnit.Size = new System.Drawing.Size(56, 20);
@@ -349,7 +349,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCNoEchoOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCNoEchoOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
-			this.lblCNoEchoOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCNoEchoOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOffDelayUnit.Location = new System.Drawing.Point(236, 214);
 			this.lblCNoEchoOffDelayUnit.Name = "lblCNoEchoOffDelayUnit";
 			this.lblCNoEchoOffDelayUnit.Size = new System.Drawing.Size(56, 20);
@@ -389,7 +389,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineNoEchoBehavior.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblHeadlineNoEchoBehavior.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineNoEchoBehavior.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblHeadlineNoEchoBehavior.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblHeadlineNoEchoBehavior.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineNoEchoBehavior.Location = new System.Drawing.Point(12, 132);
 			this.lblHeadlineNoEchoBehavior.Name = "lblHeadlineNoEchoBehavior";
 			this.lblHeadlineNoEchoBehavior.Size = new System.Drawing.Size(528, 24);
@@ -421,7 +421,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_P_CUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_P_CUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
-			this.lblCEvaluationMethod_P_CUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_P_CUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_CUnit.Location = new System.Drawing.Point(188, 52);
 			this.lblCEvaluationMethod_P_CUnit.Name = "lblCEvaluationMethod_P_CUnit";
 			this.lblCEvaluationMethod_P_CUnit.Size = new System.Drawing.Size(30, 20);
@@ -437,7 +437,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_P_WUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_P_WUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
-			this.lblCEvaluationMethod_P_WUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_P_WUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_WUnit.Location = new System.Drawing.Point(188, 4);
 			this.lblCEvaluationMethod_P_WUnit.Name = "lblCEvaluationMethod_P_WUnit";
 			this.lblCEvaluationMethod_P_WUnit.Size = new System.Drawing.Size(30, 20);
@@ -453,7 +453,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_P_DUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_P_DUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
-			this.lblCEvaluationMethod_P_DUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_P_DUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_DUnit.Location = new System.Drawing.Point(188, 28);
 			this.lblCEvaluationMethod_P_DUnit.Name = "lblCEvaluationMethod_P_DUnit";
 			this.lblCEvaluationMethod_P_DUnit.Size = new System.Drawing.Size(30, 20);
@@ -468,7 +468,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtEvaluationMethod_P_W
 			// 
 			this.txtEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.txtEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.txtEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEvaluationMethod_P_W.Location = new System.Drawing.Point(124, 4);
 			this.txtEvaluationMethod_P_W.MaxLength = 4;
 			this.txtEvaluationMethod_P_W.Name = "txtEvaluationMethod_P_W";
@@ -484,7 +484,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtEvaluationMethod_P_D
 			// 
 			this.txtEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.txtEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.txtEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEvaluationMethod_P_D.Location = new System.Drawing.Point(124, 28);
 			this.txtEvaluationMethod_P_D.MaxLength = 3;
 			this.txtEvaluationMethod_P_D.Name = "txtEvaluationMethod_P_D";
@@ -500,7 +500,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtEvaluationMethod_P_C
 			// 
 			this.txtEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.txtEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.txtEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEvaluationMethod_P_C.Location = new System.Drawing.Point(124, 52);
 			this.txtEvaluationMethod_P_C.MaxLength = 3;
 			this.txtEvaluationMethod_P_C.Name = "txtEvaluationMethod_P_C";
@@ -517,7 +517,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_P_C.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_C.Location = new System.Drawing.Point(4, 52);
 			this.lblCEvaluationMethod_P_C.Name = "lblCEvaluationMethod_P_C";
 			this.lblCEvaluationMethod_P_C.Size = new System.Drawing.Size(116, 20);
@@ -533,7 +533,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_P_D.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_D.Location = new System.Drawing.Point(4, 28);
 			this.lblCEvaluationMethod_P_D.Name = "lblCEvaluationMethod_P_D";
 			this.lblCEvaluationMethod_P_D.Size = new System.Drawing.Size(116, 20);
@@ -549,7 +549,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_P_W.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_W.Location = new System.Drawing.Point(4, 4);
 			this.lblCEvaluationMethod_P_W.Name = "lblCEvaluationMethod_P_W";
 			this.lblCEvaluationMethod_P_W.Size = new System.Drawing.Size(116, 20);
@@ -586,7 +586,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_M.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_M.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod_M.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_M.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_M.Location = new System.Drawing.Point(4, 8);
 			this.lblCEvaluationMethod_M.Name = "lblCEvaluationMethod_M";
 			this.lblCEvaluationMethod_M.Size = new System.Drawing.Size(116, 28);
@@ -644,7 +644,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_A_S.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_A_S.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod_A_S.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_A_S.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_A_S.Location = new System.Drawing.Point(4, 28);
 			this.lblCEvaluationMethod_A_S.Name = "lblCEvaluationMethod_A_S";
 			this.lblCEvaluationMethod_A_S.Size = new System.Drawing.Size(116, 20);
@@ -660,7 +660,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEvaluationMethod_A_A.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblCEvaluationMethod_A_A.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
-			this.lblCEvaluationMethod_A_A.LabelUsage = LanmeVik.enumSDKLabelUsage.cmWriteOnly;
+			this.lblCEvaluationMethod_A_A.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_A_A.Location = new System.Drawing.Point(4, 4);
 			this.lblCEvaluationMethod_A_A.Name = "lblCEvaluationMethod_A_A";
 			this.lblCEvaluationMethod_A_A.Size = new System.Drawing.Size(116, 20);

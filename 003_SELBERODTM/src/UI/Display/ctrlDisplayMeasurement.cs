@@ -173,7 +173,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblHeadlineMeasurement.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineMeasurement.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblHeadlineMeasurement.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblHeadlineMeasurement.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineMeasurement.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineMeasurement.Name = "lblHeadlineMeasurement";
 			this.lblHeadlineMeasurement.Size = new System.Drawing.Size(252, 24);
@@ -190,7 +190,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.cmbBeamWidth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBeamWidth.ItemVariable = "";
-			this.cmbBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.cmbBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.cmbBeamWidth.Location = new System.Drawing.Point(172, 40);
 			this.cmbBeamWidth.Name = "cmbBeamWidth";
 			this.cmbBeamWidth.ReadOnlyBackColor = System.Drawing.Color.Empty;
@@ -205,7 +205,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCBeamWidth.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblCBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBeamWidth.Location = new System.Drawing.Point(12, 40);
 			this.lblCBeamWidth.Name = "lblCBeamWidth";
 			this.lblCBeamWidth.Size = new System.Drawing.Size(156, 20);
@@ -220,7 +220,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtRangeReduction
 			// 
 			this.txtRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.txtRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.txtRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtRangeReduction.Location = new System.Drawing.Point(172, 136);
 			this.txtRangeReduction.MaxLength = 5;
 			this.txtRangeReduction.Name = "txtRangeReduction";
@@ -237,7 +237,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCRangeReduction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblCRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCRangeReduction.Location = new System.Drawing.Point(12, 136);
 			this.lblCRangeReduction.Name = "lblCRangeReduction";
 			this.lblCRangeReduction.Size = new System.Drawing.Size(156, 20);
@@ -253,7 +253,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCRangeReductionUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCRangeReductionUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VARIABLE_UNIT;
-			this.lblCRangeReductionUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCRangeReductionUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCRangeReductionUnit.Location = new System.Drawing.Point(240, 136);
 			this.lblCRangeReductionUnit.Name = "lblCRangeReductionUnit";
 			this.lblCRangeReductionUnit.Size = new System.Drawing.Size(30, 20);
@@ -268,7 +268,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtBlindRange
 			// 
 			this.txtBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.txtBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.txtBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtBlindRange.Location = new System.Drawing.Point(172, 112);
 			this.txtBlindRange.MaxLength = 5;
 			this.txtBlindRange.Name = "txtBlindRange";
@@ -285,7 +285,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCBlindRange.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblCBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBlindRange.Location = new System.Drawing.Point(12, 112);
 			this.lblCBlindRange.Name = "lblCBlindRange";
 			this.lblCBlindRange.Size = new System.Drawing.Size(156, 20);
@@ -301,7 +301,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCBlindRangeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCBlindRangeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VARIABLE_UNIT;
-			this.lblCBlindRangeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCBlindRangeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBlindRangeUnit.Location = new System.Drawing.Point(240, 112);
 			this.lblCBlindRangeUnit.Name = "lblCBlindRangeUnit";
 			this.lblCBlindRangeUnit.Size = new System.Drawing.Size(30, 20);
@@ -316,7 +316,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtSensorCycleTime
 			// 
 			this.txtSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.txtSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.txtSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSensorCycleTime.Location = new System.Drawing.Point(172, 88);
 			this.txtSensorCycleTime.MaxLength = 5;
 			this.txtSensorCycleTime.Name = "txtSensorCycleTime";
@@ -333,7 +333,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCSensorCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblCSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSensorCycleTime.Location = new System.Drawing.Point(12, 88);
 			this.lblCSensorCycleTime.Name = "lblCSensorCycleTime";
 			this.lblCSensorCycleTime.Size = new System.Drawing.Size(156, 20);
@@ -349,7 +349,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSensorCycleTimeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCSensorCycleTimeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VARIABLE_UNIT;
-			this.lblCSensorCycleTimeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCSensorCycleTimeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSensorCycleTimeUnit.Location = new System.Drawing.Point(240, 88);
 			this.lblCSensorCycleTimeUnit.Name = "lblCSensorCycleTimeUnit";
 			this.lblCSensorCycleTimeUnit.Size = new System.Drawing.Size(30, 20);
@@ -368,7 +368,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbConstantBurstTime.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbConstantBurstTime.ItemHeight = 13;
 			this.cmbConstantBurstTime.ItemVariable = "";
-			this.cmbConstantBurstTime.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.cmbConstantBurstTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.cmbConstantBurstTime.Location = new System.Drawing.Point(172, 64);
 			this.cmbConstantBurstTime.Name = "cmbConstantBurstTime";
 			this.cmbConstantBurstTime.ReadOnlyBackColor = System.Drawing.Color.Empty;
@@ -383,7 +383,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCConstantBurstTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCConstantBurstTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblCConstantBurstTime.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCConstantBurstTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCConstantBurstTime.Location = new System.Drawing.Point(12, 64);
 			this.lblCConstantBurstTime.Name = "lblCConstantBurstTime";
 			this.lblCConstantBurstTime.Size = new System.Drawing.Size(156, 20);
@@ -401,7 +401,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbMeasurementMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbMeasurementMode.ItemHeight = 13;
 			this.cmbMeasurementMode.ItemVariable = "";
-			this.cmbMeasurementMode.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.cmbMeasurementMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.cmbMeasurementMode.Location = new System.Drawing.Point(172, 160);
 			this.cmbMeasurementMode.Name = "cmbMeasurementMode";
 			this.cmbMeasurementMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
@@ -416,7 +416,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCMeasurementMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblCMeasurementMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
-			this.lblCMeasurementMode.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_USE_FOR_VARIABLE;
+			this.lblCMeasurementMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCMeasurementMode.Location = new System.Drawing.Point(12, 160);
 			this.lblCMeasurementMode.Name = "lblCMeasurementMode";
 			this.lblCMeasurementMode.Size = new System.Drawing.Size(156, 20);

@@ -134,7 +134,7 @@ namespace SELBERO.DTM.UI.Display
 			// btSwitchPoint2
 			// 
 			this.btSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint2.Location = new System.Drawing.Point(288, 152);
 			this.btSwitchPoint2.Name = "btSwitchPoint2";
 			this.btSwitchPoint2.Size = new System.Drawing.Size(80, 22);
@@ -149,7 +149,7 @@ namespace SELBERO.DTM.UI.Display
 			// btSwitchPoint1
 			// 
 			this.btSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint1.Location = new System.Drawing.Point(288, 128);
 			this.btSwitchPoint1.Name = "btSwitchPoint1";
 			this.btSwitchPoint1.Size = new System.Drawing.Size(80, 22);
@@ -166,7 +166,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCSwitchPoint2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint2.Location = new System.Drawing.Point(12, 152);
 			this.lblCSwitchPoint2.Name = "lblCSwitchPoint2";
 			this.lblCSwitchPoint2.Size = new System.Drawing.Size(152, 20);
@@ -183,7 +183,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblSwitchPoint2Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint2Unit.Location = new System.Drawing.Point(244, 152);
 			this.lblSwitchPoint2Unit.Name = "lblSwitchPoint2Unit";
 			this.lblSwitchPoint2Unit.Size = new System.Drawing.Size(44, 20);
@@ -200,7 +200,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCSwitchPoint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint1.Location = new System.Drawing.Point(12, 128);
 			this.lblCSwitchPoint1.Name = "lblCSwitchPoint1";
 			this.lblCSwitchPoint1.Size = new System.Drawing.Size(152, 20);
@@ -217,7 +217,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblSwitchPoint1Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint1Unit.Location = new System.Drawing.Point(244, 128);
 			this.lblSwitchPoint1Unit.Name = "lblSwitchPoint1Unit";
 			this.lblSwitchPoint1Unit.Size = new System.Drawing.Size(44, 20);
@@ -233,7 +233,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.txtSwitchPoint1.BackColor = System.Drawing.SystemColors.Window;
-			this.txtSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.txtSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint1.Location = new System.Drawing.Point(168, 128);
 			this.txtSwitchPoint1.MaxLength = 5;
 			this.txtSwitchPoint1.Name = "txtSwitchPoint1";
@@ -273,7 +273,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.txtSwitchPoint2.BackColor = System.Drawing.SystemColors.Window;
-			this.txtSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.txtSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint2.Location = new System.Drawing.Point(168, 152);
 			this.txtSwitchPoint2.MaxLength = 5;
 			this.txtSwitchPoint2.Name = "txtSwitchPoint2";
@@ -304,7 +304,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputFunction.Location = new System.Drawing.Point(12, 44);
 			this.lblCOutputFunction.Name = "lblCOutputFunction";
 			this.lblCOutputFunction.Size = new System.Drawing.Size(152, 20);
@@ -321,7 +321,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblHeadlineOutput.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineOutput.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineOutput.Name = "lblHeadlineOutput";
 			this.lblHeadlineOutput.Size = new System.Drawing.Size(252, 24);
@@ -349,7 +349,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSwitchingType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCSwitchingType.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCSwitchingType.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCSwitchingType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchingType.Location = new System.Drawing.Point(12, 100);
 			this.lblCSwitchingType.Name = "lblCSwitchingType";
 			this.lblCSwitchingType.Size = new System.Drawing.Size(152, 20);
@@ -365,7 +365,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCHysteresis1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCHysteresis1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCHysteresis1.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCHysteresis1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCHysteresis1.Location = new System.Drawing.Point(8, 176);
 			this.lblCHysteresis1.Name = "lblCHysteresis1";
 			this.lblCHysteresis1.Size = new System.Drawing.Size(156, 20);
@@ -380,7 +380,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtHysteresisPercent1
 			// 
 			this.txtHysteresisPercent1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.txtHysteresisPercent1.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.txtHysteresisPercent1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtHysteresisPercent1.Location = new System.Drawing.Point(168, 176);
 			this.txtHysteresisPercent1.MaxLength = 3;
 			this.txtHysteresisPercent1.Name = "txtHysteresisPercent1";
@@ -396,7 +396,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtBarrierOffset
 			// 
 			this.txtBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.txtBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.txtBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtBarrierOffset.Location = new System.Drawing.Point(168, 200);
 			this.txtBarrierOffset.MaxLength = 3;
 			this.txtBarrierOffset.Name = "txtBarrierOffset";
@@ -413,7 +413,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCBarrierOffset.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBarrierOffset.Location = new System.Drawing.Point(12, 200);
 			this.lblCBarrierOffset.Name = "lblCBarrierOffset";
 			this.lblCBarrierOffset.Size = new System.Drawing.Size(152, 20);
@@ -429,7 +429,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblBarrierOffsetUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblBarrierOffsetUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblBarrierOffsetUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblBarrierOffsetUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblBarrierOffsetUnit.Location = new System.Drawing.Point(244, 200);
 			this.lblBarrierOffsetUnit.Name = "lblBarrierOffsetUnit";
 			this.lblBarrierOffsetUnit.Size = new System.Drawing.Size(44, 20);
@@ -444,7 +444,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtOutputOffDelay
 			// 
 			this.txtOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.txtOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.txtOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtOutputOffDelay.Location = new System.Drawing.Point(520, 224);
 			this.txtOutputOffDelay.MaxLength = 3;
 			this.txtOutputOffDelay.Name = "txtOutputOffDelay";
@@ -460,7 +460,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtOutputOnDelay
 			// 
 			this.txtOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.txtOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.txtOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtOutputOnDelay.Location = new System.Drawing.Point(168, 224);
 			this.txtOutputOnDelay.MaxLength = 3;
 			this.txtOutputOnDelay.Name = "txtOutputOnDelay";
@@ -477,7 +477,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCOutputOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputOffDelay.Location = new System.Drawing.Point(376, 224);
 			this.lblCOutputOffDelay.Name = "lblCOutputOffDelay";
 			this.lblCOutputOffDelay.Size = new System.Drawing.Size(140, 20);
@@ -493,7 +493,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblOutputOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblOutputOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblOutputOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblOutputOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputOffDelayUnit.Location = new System.Drawing.Point(584, 224);
 			this.lblOutputOffDelayUnit.Name = "lblOutputOffDelayUnit";
 			this.lblOutputOffDelayUnit.Size = new System.Drawing.Size(44, 20);
@@ -509,7 +509,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCOutputOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputOnDelay.Location = new System.Drawing.Point(12, 224);
 			this.lblCOutputOnDelay.Name = "lblCOutputOnDelay";
 			this.lblCOutputOnDelay.Size = new System.Drawing.Size(152, 20);
@@ -525,7 +525,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblOutputOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblOutputOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblOutputOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblOutputOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputOnDelayUnit.Location = new System.Drawing.Point(244, 224);
 			this.lblOutputOnDelayUnit.Name = "lblOutputOnDelayUnit";
 			this.lblOutputOnDelayUnit.Size = new System.Drawing.Size(44, 20);
@@ -552,7 +552,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHysteresis1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblHysteresis1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblHysteresis1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblHysteresis1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHysteresis1Unit.Location = new System.Drawing.Point(244, 176);
 			this.lblHysteresis1Unit.Name = "lblHysteresis1Unit";
 			this.lblHysteresis1Unit.Size = new System.Drawing.Size(44, 20);
@@ -581,7 +581,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSignalPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCSignalPolarity.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
-			this.lblCSignalPolarity.LabelUsage = LanmeVik.enumSDKLabelUsage.SDKLABELUSAGE_MAINLABEL;
+			this.lblCSignalPolarity.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSignalPolarity.Location = new System.Drawing.Point(12, 72);
 			this.lblCSignalPolarity.Name = "lblCSignalPolarity";
 			this.lblCSignalPolarity.Size = new System.Drawing.Size(152, 20);

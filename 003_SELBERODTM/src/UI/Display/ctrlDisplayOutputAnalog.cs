@@ -146,7 +146,7 @@ namespace SELBERO.DTM.UI.Display
 			// btSwitchPoint2
 			// 
 			this.btSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
-			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint2.Location = new System.Drawing.Point(288, 136);
 			this.btSwitchPoint2.Name = "btSwitchPoint2";
 			this.btSwitchPoint2.Size = new System.Drawing.Size(80, 22);
@@ -161,7 +161,7 @@ namespace SELBERO.DTM.UI.Display
 			// btSwitchPoint1
 			// 
 			this.btSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
-			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint1.Location = new System.Drawing.Point(288, 112);
 			this.btSwitchPoint1.Name = "btSwitchPoint1";
 			this.btSwitchPoint1.Size = new System.Drawing.Size(80, 22);
@@ -178,7 +178,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblCSwitchPoint2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint2.Location = new System.Drawing.Point(12, 136);
 			this.lblCSwitchPoint2.Name = "lblCSwitchPoint2";
 			this.lblCSwitchPoint2.Size = new System.Drawing.Size(152, 20);
@@ -195,7 +195,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblSwitchPoint2Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint2Unit.Location = new System.Drawing.Point(244, 136);
 			this.lblSwitchPoint2Unit.Name = "lblSwitchPoint2Unit";
 			this.lblSwitchPoint2Unit.Size = new System.Drawing.Size(44, 20);
@@ -212,7 +212,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblCSwitchPoint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint1.Location = new System.Drawing.Point(12, 112);
 			this.lblCSwitchPoint1.Name = "lblCSwitchPoint1";
 			this.lblCSwitchPoint1.Size = new System.Drawing.Size(152, 20);
@@ -229,7 +229,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblSwitchPoint1Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint1Unit.Location = new System.Drawing.Point(244, 112);
 			this.lblSwitchPoint1Unit.Name = "lblSwitchPoint1Unit";
 			this.lblSwitchPoint1Unit.Size = new System.Drawing.Size(44, 20);
@@ -245,7 +245,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.txtSwitchPoint1.BackColor = System.Drawing.SystemColors.Window;
-			this.txtSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.txtSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint1.Location = new System.Drawing.Point(168, 112);
 			this.txtSwitchPoint1.MaxLength = 6;
 			this.txtSwitchPoint1.Name = "txtSwitchPoint1";
@@ -264,7 +264,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.txtSwitchPoint2.BackColor = System.Drawing.SystemColors.Window;
-			this.txtSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.txtSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint2.Location = new System.Drawing.Point(168, 136);
 			this.txtSwitchPoint2.MaxLength = 6;
 			this.txtSwitchPoint2.Name = "txtSwitchPoint2";
@@ -296,7 +296,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputFunction.Location = new System.Drawing.Point(12, 44);
 			this.lblCOutputFunction.Name = "lblCOutputFunction";
 			this.lblCOutputFunction.Size = new System.Drawing.Size(152, 20);
@@ -313,7 +313,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblHeadlineOutput.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineOutput.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineOutput.Name = "lblHeadlineOutput";
 			this.lblHeadlineOutput.Size = new System.Drawing.Size(252, 24);
@@ -341,7 +341,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblOutputMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblOutputMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
-			this.lblOutputMode.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelUsage_Variable;
+			this.lblOutputMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputMode.Location = new System.Drawing.Point(12, 72);
 			this.lblOutputMode.Name = "lblOutputMode";
 			this.lblOutputMode.Size = new System.Drawing.Size(152, 20);

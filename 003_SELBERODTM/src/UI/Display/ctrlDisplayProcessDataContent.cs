@@ -76,7 +76,7 @@ namespace SELBERO.DTM.UI.Display
       this.lblMenu.AccessType = enumSDKAccessType.ACCESSTYPE_WRITE_ONLY;
       this.lblMenu.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((Byte)(0)));
       this.lblMenu.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.STD;
-      this.lblMenu.LabelUsage = enumSDKLabelUsage.LABELUSAGE_0;
+      this.lblMenu.LabelUsage = enumSDKLabelUsage.Text;
       this.lblMenu.Location = new System.Drawing.Point(8, 8);
       this.lblMenu.Name = "lblMenu";
       this.lblMenu.Size = new System.Drawing.Size(296, 23);
@@ -103,7 +103,7 @@ namespace SELBERO.DTM.UI.Display
       // 
       this.lblAnalogData.AccessType = enumSDKAccessType.ACCESSTYPE_WRITE_ONLY;
       this.lblAnalogData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.STD;
-      this.lblAnalogData.LabelUsage = enumSDKLabelUsage.LABELUSAGE_0;
+      this.lblAnalogData.LabelUsage = enumSDKLabelUsage.Text;
       this.lblAnalogData.Location = new System.Drawing.Point(20, 40);
       this.lblAnalogData.Name = "lblAnalogData";
       this.lblAnalogData.Size = new System.Drawing.Size(152, 20);

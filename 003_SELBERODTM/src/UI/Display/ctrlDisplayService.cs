@@ -112,7 +112,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblMenuService.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblMenuService.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblMenuService.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblMenuService.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblMenuService.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblMenuService.Location = new System.Drawing.Point(8, 8);
 			this.lblMenuService.Name = "lblMenuService";
 			this.lblMenuService.Size = new System.Drawing.Size(296, 23);
@@ -139,7 +139,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblCLocatorIndication.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblCLocatorIndication.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblCLocatorIndication.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCLocatorIndication.Location = new System.Drawing.Point(20, 48);
 			this.lblCLocatorIndication.Name = "lblCLocatorIndication";
 			this.lblCLocatorIndication.Size = new System.Drawing.Size(152, 20);
@@ -154,7 +154,7 @@ namespace SELBERO.DTM.UI.Display
 			// btFactorySettings
 			// 
 			this.btFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
-			this.btFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.btFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btFactorySettings.Location = new System.Drawing.Point(176, 88);
 			this.btFactorySettings.Name = "btFactorySettings";
 			this.btFactorySettings.Size = new System.Drawing.Size(132, 22);
@@ -170,7 +170,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblCFactorySettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCFactorySettings.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblCFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblCFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCFactorySettings.Location = new System.Drawing.Point(20, 88);
 			this.lblCFactorySettings.Name = "lblCFactorySettings";
 			this.lblCFactorySettings.Size = new System.Drawing.Size(152, 20);
@@ -187,7 +187,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControls.Location = new System.Drawing.Point(8, 124);
 			this.lblLocalControls.Name = "lblLocalControls";
 			this.lblLocalControls.Size = new System.Drawing.Size(400, 24);
@@ -203,7 +203,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsMode.Location = new System.Drawing.Point(8, 152);
 			this.lblLocalControlsMode.Name = "lblLocalControlsMode";
 			this.lblLocalControlsMode.Size = new System.Drawing.Size(164, 20);
@@ -220,7 +220,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.txtButton2State.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltValue;
-			this.txtButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.txtButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtButton2State.Location = new System.Drawing.Point(176, 248);
 			this.txtButton2State.Name = "txtButton2State";
 			this.txtButton2State.Size = new System.Drawing.Size(132, 20);
@@ -236,7 +236,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.txtButton1State.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltValue;
-			this.txtButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.txtButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtButton1State.Location = new System.Drawing.Point(176, 224);
 			this.txtButton1State.Name = "txtButton1State";
 			this.txtButton1State.Size = new System.Drawing.Size(132, 20);
@@ -252,7 +252,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblButton2State.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblButton2State.Location = new System.Drawing.Point(8, 248);
 			this.lblButton2State.Name = "lblButton2State";
 			this.lblButton2State.Size = new System.Drawing.Size(164, 20);
@@ -269,7 +269,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblButton1State.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblButton1State.Location = new System.Drawing.Point(8, 224);
 			this.lblButton1State.Name = "lblButton1State";
 			this.lblButton1State.Size = new System.Drawing.Size(164, 20);
@@ -286,7 +286,7 @@ namespace SELBERO.DTM.UI.Display
 			this.txtLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.txtLocalControlsMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltValue;
-			this.txtLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.txtLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtLocalControlsMode.Location = new System.Drawing.Point(176, 152);
 			this.txtLocalControlsMode.Name = "txtLocalControlsMode";
 			this.txtLocalControlsMode.Size = new System.Drawing.Size(224, 20);
@@ -301,7 +301,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblLocalControlsOverride.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
-			this.lblLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.lblLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsOverride.Location = new System.Drawing.Point(8, 180);
 			this.lblLocalControlsOverride.Name = "lblLocalControlsOverride";
 			this.lblLocalControlsOverride.Size = new System.Drawing.Size(164, 20);
@@ -316,7 +316,7 @@ namespace SELBERO.DTM.UI.Display
 			// btLocalControlsOverride
 			// 
 			this.btLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
-			this.btLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.btLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btLocalControlsOverride.Location = new System.Drawing.Point(176, 180);
 			this.btLocalControlsOverride.Name = "btLocalControlsOverride";
 			this.btLocalControlsOverride.Size = new System.Drawing.Size(132, 22);
@@ -338,7 +338,7 @@ namespace SELBERO.DTM.UI.Display
 			// btLocalControlsDisable
 			// 
 			this.btLocalControlsDisable.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
-			this.btLocalControlsDisable.LabelUsage = LanmeVik.enumSDKLabelUsage.sluTitle;
+			this.btLocalControlsDisable.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btLocalControlsDisable.Location = new System.Drawing.Point(176, 180);
 			this.btLocalControlsDisable.Name = "btLocalControlsDisable";
 			this.btLocalControlsDisable.Size = new System.Drawing.Size(132, 22);

@@ -70,7 +70,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblHeadlineSynchronisation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblHeadlineSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblHeadlineSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineSynchronisation.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineSynchronisation.Name = "lblHeadlineSynchronisation";
 			this.lblHeadlineSynchronisation.Size = new System.Drawing.Size(252, 24);
@@ -85,7 +85,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtSynchronisationAmount
 			// 
 			this.txtSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.txtSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.txtSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSynchronisationAmount.Location = new System.Drawing.Point(168, 76);
 			this.txtSynchronisationAmount.MaxLength = 2;
 			this.txtSynchronisationAmount.Name = "txtSynchronisationAmount";
@@ -102,7 +102,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCSynchronisationAmount.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblCSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSynchronisationAmount.Location = new System.Drawing.Point(4, 66);
 			this.lblCSynchronisationAmount.Name = "lblCSynchronisationAmount";
 			this.lblCSynchronisationAmount.Size = new System.Drawing.Size(160, 40);
@@ -131,7 +131,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblCSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSynchronisation.Location = new System.Drawing.Point(0, 44);
 			this.lblCSynchronisation.Name = "lblCSynchronisation";
 			this.lblCSynchronisation.Size = new System.Drawing.Size(164, 20);

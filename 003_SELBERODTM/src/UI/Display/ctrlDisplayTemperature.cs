@@ -96,7 +96,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadlineTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblHeadlineTemperature.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblHeadlineTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblHeadlineTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineTemperature.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineTemperature.Name = "lblHeadlineTemperature";
 			this.lblHeadlineTemperature.Size = new System.Drawing.Size(252, 24);
@@ -111,7 +111,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtTemperature
 			// 
 			this.txtTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.txtTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.txtTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtTemperature.Location = new System.Drawing.Point(172, 48);
 			this.txtTemperature.MaxLength = 10;
 			this.txtTemperature.Name = "txtTemperature";
@@ -128,7 +128,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblCTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperature.Location = new System.Drawing.Point(0, 48);
 			this.lblCTemperature.Name = "lblCTemperature";
 			this.lblCTemperature.Size = new System.Drawing.Size(168, 20);
@@ -144,7 +144,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.UnitLabel;
-			this.lblCTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperatureUnit.Location = new System.Drawing.Point(240, 48);
 			this.lblCTemperatureUnit.Name = "lblCTemperatureUnit";
 			this.lblCTemperatureUnit.Size = new System.Drawing.Size(30, 20);
@@ -173,7 +173,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCTemperatureCompensation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCTemperatureCompensation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblCTemperatureCompensation.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCTemperatureCompensation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperatureCompensation.Location = new System.Drawing.Point(0, 72);
 			this.lblCTemperatureCompensation.Name = "lblCTemperatureCompensation";
 			this.lblCTemperatureCompensation.Size = new System.Drawing.Size(168, 20);
@@ -188,7 +188,7 @@ namespace SELBERO.DTM.UI.Display
 			// txtWorkingTemperature
 			// 
 			this.txtWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.txtWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.txtWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtWorkingTemperature.Location = new System.Drawing.Point(172, 100);
 			this.txtWorkingTemperature.MaxLength = 10;
 			this.txtWorkingTemperature.Name = "txtWorkingTemperature";
@@ -205,7 +205,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCWorkingTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblCWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCWorkingTemperature.Location = new System.Drawing.Point(-4, 100);
 			this.lblCWorkingTemperature.Name = "lblCWorkingTemperature";
 			this.lblCWorkingTemperature.Size = new System.Drawing.Size(172, 20);
@@ -221,7 +221,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCWorkingTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblCWorkingTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.UnitLabel;
-			this.lblCWorkingTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblCWorkingTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCWorkingTemperatureUnit.Location = new System.Drawing.Point(240, 100);
 			this.lblCWorkingTemperatureUnit.Name = "lblCWorkingTemperatureUnit";
 			this.lblCWorkingTemperatureUnit.Size = new System.Drawing.Size(30, 20);
@@ -236,7 +236,7 @@ namespace SELBERO.DTM.UI.Display
 			// btUpdateAmbientTemperature
 			// 
 			this.btUpdateAmbientTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.btUpdateAmbientTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.btUpdateAmbientTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btUpdateAmbientTemperature.Location = new System.Drawing.Point(276, 48);
 			this.btUpdateAmbientTemperature.Name = "btUpdateAmbientTemperature";
 			this.btUpdateAmbientTemperature.Size = new System.Drawing.Size(224, 22);
@@ -252,7 +252,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblWorkingTemperatureDescription.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblWorkingTemperatureDescription.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.lblWorkingTemperatureDescription.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
-			this.lblWorkingTemperatureDescription.LabelUsage = LanmeVik.enumSDKLabelUsage.FunctionLabel;
+			this.lblWorkingTemperatureDescription.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblWorkingTemperatureDescription.Location = new System.Drawing.Point(276, 100);
 			this.lblWorkingTemperatureDescription.Name = "lblWorkingTemperatureDescription";
 			this.lblWorkingTemperatureDescription.Size = new System.Drawing.Size(224, 28);

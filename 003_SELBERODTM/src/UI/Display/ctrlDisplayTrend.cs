@@ -260,7 +260,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendDAC.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendDAC.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendDAC.Image")));
 			this.chkTrendDAC.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendDAC.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendDAC.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendDAC.Location = new System.Drawing.Point(132, 0);
 			this.chkTrendDAC.Name = "chkTrendDAC";
 			this.chkTrendDAC.Size = new System.Drawing.Size(44, 20);
@@ -276,7 +276,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendUOUT.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendUOUT.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendUOUT.Image")));
 			this.chkTrendUOUT.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendUOUT.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendUOUT.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendUOUT.Location = new System.Drawing.Point(404, 0);
 			this.chkTrendUOUT.Name = "chkTrendUOUT";
 			this.chkTrendUOUT.Size = new System.Drawing.Size(52, 20);
@@ -293,7 +293,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendIOUT.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendIOUT.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendIOUT.Image")));
 			this.chkTrendIOUT.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendIOUT.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendIOUT.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendIOUT.Location = new System.Drawing.Point(352, 0);
 			this.chkTrendIOUT.Name = "chkTrendIOUT";
 			this.chkTrendIOUT.Size = new System.Drawing.Size(52, 20);
@@ -310,7 +310,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendERR.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendERR.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendERR.Image")));
 			this.chkTrendERR.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendERR.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendERR.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendERR.Location = new System.Drawing.Point(304, 0);
 			this.chkTrendERR.Name = "chkTrendERR";
 			this.chkTrendERR.Size = new System.Drawing.Size(44, 20);
@@ -325,7 +325,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendAMP.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendAMP.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendAMP.Image")));
 			this.chkTrendAMP.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendAMP.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendAMP.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendAMP.Location = new System.Drawing.Point(220, 0);
 			this.chkTrendAMP.Name = "chkTrendAMP";
 			this.chkTrendAMP.Size = new System.Drawing.Size(44, 20);
@@ -353,7 +353,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkFollowMode.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.chkFollowMode.ImageIndex = 2;
 			this.chkFollowMode.ImageList = this.imgButtonsOpenSave;
-			this.chkFollowMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkFollowMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkFollowMode.Location = new System.Drawing.Point(40, 0);
 			this.chkFollowMode.Name = "chkFollowMode";
 			this.chkFollowMode.Size = new System.Drawing.Size(20, 20);
@@ -375,7 +375,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btOpen.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
 			this.btOpen.ImageIndex = 0;
 			this.btOpen.ImageList = this.imgButtonsOpenSave;
-			this.btOpen.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.btOpen.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.btOpen.Location = new System.Drawing.Point(20, 0);
 			this.btOpen.Name = "btOpen";
 			this.btOpen.Size = new System.Drawing.Size(20, 20);
@@ -393,7 +393,7 @@ namespace SELBERO.DTM.UI.Display
 			this.btSave.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
 			this.btSave.ImageIndex = 1;
 			this.btSave.ImageList = this.imgButtonsOpenSave;
-			this.btSave.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.btSave.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.btSave.Location = new System.Drawing.Point(0, 0);
 			this.btSave.Name = "btSave";
 			this.btSave.Size = new System.Drawing.Size(20, 20);
@@ -411,7 +411,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendSS2.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendSS2.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendSS2.Image")));
 			this.chkTrendSS2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendSS2.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendSS2.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendSS2.Location = new System.Drawing.Point(88, 0);
 			this.chkTrendSS2.Name = "chkTrendSS2";
 			this.chkTrendSS2.Size = new System.Drawing.Size(44, 20);
@@ -428,7 +428,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendSS1.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendSS1.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendSS1.Image")));
 			this.chkTrendSS1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendSS1.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendSS1.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendSS1.Location = new System.Drawing.Point(44, 0);
 			this.chkTrendSS1.Name = "chkTrendSS1";
 			this.chkTrendSS1.Size = new System.Drawing.Size(44, 20);
@@ -445,7 +445,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendTEM.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendTEM.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendTEM.Image")));
 			this.chkTrendTEM.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendTEM.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendTEM.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendTEM.Location = new System.Drawing.Point(264, 0);
 			this.chkTrendTEM.Name = "chkTrendTEM";
 			this.chkTrendTEM.Size = new System.Drawing.Size(44, 20);
@@ -461,7 +461,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendEC.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendEC.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendEC.Image")));
 			this.chkTrendEC.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendEC.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendEC.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendEC.Location = new System.Drawing.Point(176, 0);
 			this.chkTrendEC.Name = "chkTrendEC";
 			this.chkTrendEC.Size = new System.Drawing.Size(44, 20);
@@ -477,7 +477,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendADR.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendADR.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendADR.Image")));
 			this.chkTrendADR.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendADR.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendADR.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendADR.Location = new System.Drawing.Point(452, 0);
 			this.chkTrendADR.Name = "chkTrendADR";
 			this.chkTrendADR.Size = new System.Drawing.Size(44, 20);
@@ -493,7 +493,7 @@ namespace SELBERO.DTM.UI.Display
 			this.chkTrendAD.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendAD.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendAD.Image")));
 			this.chkTrendAD.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendAD.LabelUsage = LanmeVik.enumSDKLabelUsage.Set;
+			this.chkTrendAD.LabelUsage = LanmeVik.enumSDKLabelUsage.Tooltip;
 			this.chkTrendAD.Location = new System.Drawing.Point(0, 0);
 			this.chkTrendAD.Name = "chkTrendAD";
 			this.chkTrendAD.Size = new System.Drawing.Size(44, 20);
@@ -507,7 +507,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
 			this.lblCMeasureCyle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.lblCMeasureCyle.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Default;
-			this.lblCMeasureCyle.LabelUsage = LanmeVik.enumSDKLabelUsage.Get;
+			this.lblCMeasureCyle.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCMeasureCyle.Location = new System.Drawing.Point(430, 0);
 			this.lblCMeasureCyle.Name = "lblCMeasureCyle";
 			this.lblCMeasureCyle.Size = new System.Drawing.Size(96, 20);

@@ -82,7 +82,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
 			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
-			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelName;
+			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadline.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadline.Name = "lblHeadline";
 			this.lblHeadline.Size = new System.Drawing.Size(400, 24);
@@ -110,7 +110,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
 			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
-			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelName;
+			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsMode.Location = new System.Drawing.Point(12, 72);
 			this.lblLocalControlsMode.Name = "lblLocalControlsMode";
 			this.lblLocalControlsMode.Size = new System.Drawing.Size(152, 20);
@@ -127,7 +127,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
 			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
-			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.enumSDKLabelName;
+			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControls.Location = new System.Drawing.Point(12, 44);
 			this.lblLocalControls.Name = "lblLocalControls";
 			this.lblLocalControls.Size = new System.Drawing.Size(400, 24);
