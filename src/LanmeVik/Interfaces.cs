@@ -99,38 +99,17 @@ namespace LanmeVik
 
 namespace LanmeVik.GenericControl
 {
-	/// <summary>What a BaseLabel shows. Each meaning has one member; the other spellings are the same meaning.</summary>
+	/// <summary>What a BaseLabel shows.</summary>
 	public enum EnumBaseLabelType
 	{
 		/// <summary>The label text of the variable.</summary>
 		Label = 0,
-		STD = Label,
-		BaseLabel = Label,
-		LabelDefault = Label,
-		Normal = Label,
-		VariableNameText = Label,
-		TEXT_CONSTANT = Label,
-		EtalonLabelType_CenterLeft = Label,
-		sltStandard = Label,
-		cmTitleClassic = Label,
-		LABELTYPE_NORMAL = Label,
-		Static = Label,
-		Default = Label,
 		/// <summary>The unit of the variable.</summary>
 		Unit = 1,
-		UnitLabel = Unit,
-		VARIABLE_UNIT = Unit,
-		EtalonLabelType_Supplement = Unit,
-		cmTitleSmall = Unit,
-		LABELTYPE_UNIT = Unit,
 		/// <summary>The value.</summary>
 		Value = 2,
-		Combined = Value,
-		Dynamic = Value,
 		/// <summary>The value shown by its item text.</summary>
 		ValueEnum = 3,
-		Timing = ValueEnum,
-		sltValue = ValueEnum,
 		/// <summary>The item texts.</summary>
 		ValueItemsText = 4,
 	}

@@ -225,7 +225,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblDeviceRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblDeviceRevision.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblDeviceRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblDeviceRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblDeviceRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblDeviceRevision.Location = new System.Drawing.Point(12, 12);
 			this.lblDeviceRevision.Name = "lblDeviceRevision";
@@ -241,7 +241,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCFirmware.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCFirmware.Location = new System.Drawing.Point(0, 36);
 			this.lblCFirmware.Name = "lblCFirmware";
@@ -258,7 +258,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtFirmware.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtFirmware.Location = new System.Drawing.Point(176, 36);
 			this.txtFirmware.Name = "txtFirmware";
@@ -274,7 +274,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtHardware.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtHardware.Location = new System.Drawing.Point(176, 60);
 			this.txtHardware.Name = "txtHardware";
@@ -290,7 +290,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCHardware.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCHardware.Location = new System.Drawing.Point(0, 60);
 			this.lblCHardware.Name = "lblCHardware";
@@ -316,7 +316,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProcessData.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblProcessData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblProcessData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProcessData.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProcessData.Location = new System.Drawing.Point(404, 12);
 			this.lblProcessData.Name = "lblProcessData";
@@ -332,7 +332,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblStatus.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblStatus.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblStatus.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblStatus.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblStatus.Location = new System.Drawing.Point(404, 168);
 			this.lblStatus.Name = "lblStatus";
@@ -359,7 +359,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblOutputQ2.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblOutputQ2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblOutputQ2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblOutputQ2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputQ2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputQ2.Location = new System.Drawing.Point(672, 108);
 			this.lblOutputQ2.Name = "lblOutputQ2";
@@ -376,7 +376,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblOutputQ1.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblOutputQ1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblOutputQ1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblOutputQ1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputQ1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputQ1.Location = new System.Drawing.Point(568, 108);
 			this.lblOutputQ1.Name = "lblOutputQ1";
@@ -393,7 +393,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCDeviceErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCDeviceErrorActive.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCDeviceErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCDeviceErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCDeviceErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCDeviceErrorActive.Location = new System.Drawing.Point(476, 268);
 			this.lblCDeviceErrorActive.Name = "lblCDeviceErrorActive";
@@ -410,7 +410,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCNoEchoErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCNoEchoErrorActive.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCNoEchoErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCNoEchoErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoErrorActive.Location = new System.Drawing.Point(476, 244);
 			this.lblCNoEchoErrorActive.Name = "lblCNoEchoErrorActive";
@@ -427,7 +427,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCResultValid.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCResultValid.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCResultValid.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCResultValid.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCResultValid.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCResultValid.Location = new System.Drawing.Point(476, 220);
 			this.lblCResultValid.Name = "lblCResultValid";
@@ -444,7 +444,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCEchoReceived.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCEchoReceived.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCEchoReceived.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCEchoReceived.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEchoReceived.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEchoReceived.Location = new System.Drawing.Point(476, 196);
 			this.lblCEchoReceived.Name = "lblCEchoReceived";
@@ -461,7 +461,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCParameterChanged.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblCParameterChanged.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCParameterChanged.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblCParameterChanged.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCParameterChanged.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCParameterChanged.Location = new System.Drawing.Point(476, 292);
 			this.lblCParameterChanged.Name = "lblCParameterChanged";
@@ -597,7 +597,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblIOLink.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblIOLink.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblIOLink.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblIOLink.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblIOLink.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblIOLink.Location = new System.Drawing.Point(12, 96);
 			this.lblIOLink.Name = "lblIOLink";
@@ -613,7 +613,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtMinFrameCycleTime.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtMinFrameCycleTime.Location = new System.Drawing.Point(176, 148);
 			this.txtMinFrameCycleTime.Name = "txtMinFrameCycleTime";
@@ -629,7 +629,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtProtocolRevision.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtProtocolRevision.Location = new System.Drawing.Point(176, 124);
 			this.txtProtocolRevision.Name = "txtProtocolRevision";
@@ -645,7 +645,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblMinFrameCycleTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblMinFrameCycleTime.Location = new System.Drawing.Point(0, 148);
 			this.lblMinFrameCycleTime.Name = "lblMinFrameCycleTime";
@@ -662,7 +662,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProtocolRevision.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProtocolRevision.Location = new System.Drawing.Point(0, 124);
 			this.lblProtocolRevision.Name = "lblProtocolRevision";
@@ -679,7 +679,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtProcessDataOutput.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtProcessDataOutput.Location = new System.Drawing.Point(564, 316);
 			this.txtProcessDataOutput.Name = "txtProcessDataOutput";
@@ -696,7 +696,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtProcessDataInput.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtProcessDataInput.Location = new System.Drawing.Point(176, 172);
 			this.txtProcessDataInput.Name = "txtProcessDataInput";
@@ -712,7 +712,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProcessDataOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProcessDataOutput.Location = new System.Drawing.Point(388, 316);
 			this.lblProcessDataOutput.Name = "lblProcessDataOutput";
@@ -730,7 +730,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblProcessDataInput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblProcessDataInput.Location = new System.Drawing.Point(0, 172);
 			this.lblProcessDataInput.Name = "lblProcessDataInput";
@@ -747,7 +747,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtSIOSupport.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSIOSupport.Location = new System.Drawing.Point(564, 340);
 			this.txtSIOSupport.Name = "txtSIOSupport";
@@ -764,7 +764,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblSIOSupport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSIOSupport.Location = new System.Drawing.Point(388, 340);
 			this.lblSIOSupport.Name = "lblSIOSupport";
@@ -782,7 +782,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventInstance.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Timing;
+			this.txtEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventInstance.Location = new System.Drawing.Point(176, 300);
 			this.txtEventInstance.Name = "txtEventInstance";
@@ -798,7 +798,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventCategory.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Timing;
+			this.txtEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventCategory.Location = new System.Drawing.Point(176, 276);
 			this.txtEventCategory.Name = "txtEventCategory";
@@ -814,7 +814,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventInstance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventInstance.Location = new System.Drawing.Point(0, 300);
 			this.lblEventInstance.Name = "lblEventInstance";
@@ -831,7 +831,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventCategory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventCategory.Location = new System.Drawing.Point(0, 276);
 			this.lblEventCategory.Name = "lblEventCategory";
@@ -848,7 +848,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Timing;
+			this.txtEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventMode.Location = new System.Drawing.Point(176, 252);
 			this.txtEventMode.Name = "txtEventMode";
@@ -864,7 +864,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtEventCode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEventCode.Location = new System.Drawing.Point(176, 228);
 			this.txtEventCode.Name = "txtEventCode";
@@ -880,7 +880,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventMode.Location = new System.Drawing.Point(0, 252);
 			this.lblEventMode.Name = "lblEventMode";
@@ -897,7 +897,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblEventCode.Location = new System.Drawing.Point(0, 228);
 			this.lblEventCode.Name = "lblEventCode";
@@ -914,7 +914,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblLastEvent.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblLastEvent.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblLastEvent.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblLastEvent.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLastEvent.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLastEvent.Location = new System.Drawing.Point(12, 200);
 			this.lblLastEvent.Name = "lblLastEvent";
@@ -930,7 +930,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtDistanceValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtDistanceValue.Location = new System.Drawing.Point(568, 84);
 			this.txtDistanceValue.Name = "txtDistanceValue";
@@ -946,7 +946,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblDistanceValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblDistanceValue.Location = new System.Drawing.Point(392, 84);
 			this.lblDistanceValue.Name = "lblDistanceValue";
@@ -963,7 +963,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtBinaryValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtBinaryValue.Location = new System.Drawing.Point(568, 60);
 			this.txtBinaryValue.Name = "txtBinaryValue";
@@ -979,7 +979,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.txtHexValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Dynamic;
+			this.txtHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtHexValue.Location = new System.Drawing.Point(568, 36);
 			this.txtHexValue.Name = "txtHexValue";
@@ -995,7 +995,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblBinaryValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblBinaryValue.Location = new System.Drawing.Point(392, 60);
 			this.lblBinaryValue.Name = "lblBinaryValue";
@@ -1012,7 +1012,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblHexValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHexValue.Location = new System.Drawing.Point(392, 36);
 			this.lblHexValue.Name = "lblHexValue";
@@ -1029,7 +1029,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblOutputState.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
 			this.lblOutputState.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblOutputState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Static;
+			this.lblOutputState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputState.Location = new System.Drawing.Point(392, 108);
 			this.lblOutputState.Name = "lblOutputState";

@@ -40,7 +40,7 @@ namespace SELBERO.DTM.UI.Display
 			ctrlSwitch2.VariableName = GMIOL.VAR.VarSwitch2.ToString();
 			lblCAnalogValue.VariableName = GMIOL.VAR.VarAnalogOut.ToString();
 			lblAnalogValue.VariableName = GMIOL.VAR.VarAnalogOut.ToString();
-			lblAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Combined;
+			lblAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			lblErrorValue.VariableName = GMIOL.VAR.LabelNoEcho.ToString();
 
 			// Without ResizeRedraw the fitted font would not be recomputed when the control is
@@ -121,7 +121,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
+			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadline.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadline.Name = "lblHeadline";
@@ -139,7 +139,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitch2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblSwitch2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblSwitch2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSwitch2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
+			this.lblSwitch2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitch2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitch2.Location = new System.Drawing.Point(8, 240);
 			this.lblSwitch2.Name = "lblSwitch2";
@@ -157,7 +157,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblSwitch1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblSwitch1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblSwitch1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSwitch1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
+			this.lblSwitch1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitch1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitch1.Location = new System.Drawing.Point(8, 210);
 			this.lblSwitch1.Name = "lblSwitch1";
@@ -175,7 +175,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblCAnalogValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblCAnalogValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblCAnalogValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
+			this.lblCAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCAnalogValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCAnalogValue.Location = new System.Drawing.Point(8, 264);
 			this.lblCAnalogValue.Name = "lblCAnalogValue";
@@ -193,7 +193,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblAnalogValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblAnalogValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblAnalogValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
+			this.lblAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblAnalogValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblAnalogValue.Location = new System.Drawing.Point(176, 264);
 			this.lblAnalogValue.Name = "lblAnalogValue";
@@ -211,7 +211,7 @@ namespace SELBERO.DTM.UI.Display
 			this.lblErrorValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
 			this.lblErrorValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblErrorValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblErrorValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VariableNameText;
+			this.lblErrorValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblErrorValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblErrorValue.Location = new System.Drawing.Point(316, 6);
 			this.lblErrorValue.Name = "lblErrorValue";

@@ -107,7 +107,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblHeadlineFailureOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblHeadlineFailureOutput.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblHeadlineFailureOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblHeadlineFailureOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblHeadlineFailureOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblHeadlineFailureOutput.Location = new System.Drawing.Point(12, 48);
             this.lblHeadlineFailureOutput.Name = "lblHeadlineFailureOutput";
@@ -123,7 +123,7 @@ namespace SELBERO.DTM.UI.Display
             // lblCOutput2ErrorState
             // 
             this.lblCOutput2ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
-            this.lblCOutput2ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblCOutput2ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOutput2ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutput2ErrorState.Location = new System.Drawing.Point(4, 122);
             this.lblCOutput2ErrorState.Name = "lblCOutput2ErrorState";
@@ -165,7 +165,7 @@ namespace SELBERO.DTM.UI.Display
             // lblCOutputAnalogErrorState
             // 
             this.lblCOutputAnalogErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
-            this.lblCOutputAnalogErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblCOutputAnalogErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOutputAnalogErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutputAnalogErrorState.Location = new System.Drawing.Point(4, 146);
             this.lblCOutputAnalogErrorState.Name = "lblCOutputAnalogErrorState";
@@ -194,7 +194,7 @@ namespace SELBERO.DTM.UI.Display
             // lblCOutput1ErrorState
             // 
             this.lblCOutput1ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
-            this.lblCOutput1ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblCOutput1ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOutput1ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutput1ErrorState.Location = new System.Drawing.Point(4, 98);
             this.lblCOutput1ErrorState.Name = "lblCOutput1ErrorState";
@@ -211,7 +211,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             this.lblHeadlineError.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
             this.lblHeadlineError.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblHeadlineError.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblHeadlineError.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblHeadlineError.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblHeadlineError.Location = new System.Drawing.Point(12, 12);
             this.lblHeadlineError.Name = "lblHeadlineError";
@@ -239,7 +239,7 @@ namespace SELBERO.DTM.UI.Display
             // lblCReactionMode
             // 
             this.lblCReactionMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
-            this.lblCReactionMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblCReactionMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCReactionMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCReactionMode.Location = new System.Drawing.Point(4, 74);
             this.lblCReactionMode.Name = "lblCReactionMode";
@@ -255,7 +255,7 @@ namespace SELBERO.DTM.UI.Display
             // lblOpenLoopDetection
             // 
             this.lblOpenLoopDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
-            this.lblOpenLoopDetection.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Normal;
+            this.lblOpenLoopDetection.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblOpenLoopDetection.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblOpenLoopDetection.Location = new System.Drawing.Point(4, 196);
             this.lblOpenLoopDetection.Name = "lblOpenLoopDetection";

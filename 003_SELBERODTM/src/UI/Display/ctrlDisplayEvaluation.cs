@@ -207,7 +207,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblHeadlineEvaluation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineEvaluation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblHeadlineEvaluation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineEvaluation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineEvaluation.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineEvaluation.Name = "lblHeadlineEvaluation";
@@ -236,7 +236,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod
 			// 
 			this.lblCEvaluationMethod.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod.Location = new System.Drawing.Point(12, 44);
 			this.lblCEvaluationMethod.Name = "lblCEvaluationMethod";
@@ -252,7 +252,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCNoEchoMode
 			// 
 			this.lblCNoEchoMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCNoEchoMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCNoEchoMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoMode.Location = new System.Drawing.Point(0, 158);
 			this.lblCNoEchoMode.Name = "lblCNoEchoMode";
@@ -284,7 +284,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCNoEchoOnDelay
 			// 
 			this.lblCNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCNoEchoOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCNoEchoOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOnDelay.Location = new System.Drawing.Point(0, 185);
 			this.lblCNoEchoOnDelay.Name = "lblCNoEchoOnDelay";
@@ -316,7 +316,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCNoEchoOffDelay
 			// 
 			this.lblCNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCNoEchoOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCNoEchoOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOffDelay.Location = new System.Drawing.Point(0, 213);
 			this.lblCNoEchoOffDelay.Name = "lblCNoEchoOffDelay";
@@ -332,7 +332,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCNoEchoOnDelayUnit
 			// 
 			this.lblCNoEchoOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCNoEchoOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
+			this.lblCNoEchoOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCNoEchoOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOnDelayUnit.Location = new System.Drawing.Point(236, 188);
 			this.lblCNoEchoOnDelayUnit.Name = "lblCNoEchoOnDelayUnit";
@@ -348,7 +348,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCNoEchoOffDelayUnit
 			// 
 			this.lblCNoEchoOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCNoEchoOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
+			this.lblCNoEchoOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCNoEchoOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOffDelayUnit.Location = new System.Drawing.Point(236, 214);
 			this.lblCNoEchoOffDelayUnit.Name = "lblCNoEchoOffDelayUnit";
@@ -388,7 +388,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineNoEchoBehavior.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
 			this.lblHeadlineNoEchoBehavior.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineNoEchoBehavior.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblHeadlineNoEchoBehavior.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineNoEchoBehavior.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineNoEchoBehavior.Location = new System.Drawing.Point(12, 132);
 			this.lblHeadlineNoEchoBehavior.Name = "lblHeadlineNoEchoBehavior";
@@ -420,7 +420,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_P_CUnit
 			// 
 			this.lblCEvaluationMethod_P_CUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_P_CUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
+			this.lblCEvaluationMethod_P_CUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCEvaluationMethod_P_CUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_CUnit.Location = new System.Drawing.Point(188, 52);
 			this.lblCEvaluationMethod_P_CUnit.Name = "lblCEvaluationMethod_P_CUnit";
@@ -436,7 +436,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_P_WUnit
 			// 
 			this.lblCEvaluationMethod_P_WUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_P_WUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
+			this.lblCEvaluationMethod_P_WUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCEvaluationMethod_P_WUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_WUnit.Location = new System.Drawing.Point(188, 4);
 			this.lblCEvaluationMethod_P_WUnit.Name = "lblCEvaluationMethod_P_WUnit";
@@ -452,7 +452,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_P_DUnit
 			// 
 			this.lblCEvaluationMethod_P_DUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_P_DUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleSmall;
+			this.lblCEvaluationMethod_P_DUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCEvaluationMethod_P_DUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_DUnit.Location = new System.Drawing.Point(188, 28);
 			this.lblCEvaluationMethod_P_DUnit.Name = "lblCEvaluationMethod_P_DUnit";
@@ -516,7 +516,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_P_C
 			// 
 			this.lblCEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_P_C.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod_P_C.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_C.Location = new System.Drawing.Point(4, 52);
 			this.lblCEvaluationMethod_P_C.Name = "lblCEvaluationMethod_P_C";
@@ -532,7 +532,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_P_D
 			// 
 			this.lblCEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_P_D.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod_P_D.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_D.Location = new System.Drawing.Point(4, 28);
 			this.lblCEvaluationMethod_P_D.Name = "lblCEvaluationMethod_P_D";
@@ -548,7 +548,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_P_W
 			// 
 			this.lblCEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_P_W.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod_P_W.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_W.Location = new System.Drawing.Point(4, 4);
 			this.lblCEvaluationMethod_P_W.Name = "lblCEvaluationMethod_P_W";
@@ -585,7 +585,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_M
 			// 
 			this.lblCEvaluationMethod_M.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_M.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod_M.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_M.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_M.Location = new System.Drawing.Point(4, 8);
 			this.lblCEvaluationMethod_M.Name = "lblCEvaluationMethod_M";
@@ -643,7 +643,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_A_S
 			// 
 			this.lblCEvaluationMethod_A_S.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_A_S.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod_A_S.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_A_S.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_A_S.Location = new System.Drawing.Point(4, 28);
 			this.lblCEvaluationMethod_A_S.Name = "lblCEvaluationMethod_A_S";
@@ -659,7 +659,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCEvaluationMethod_A_A
 			// 
 			this.lblCEvaluationMethod_A_A.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
-			this.lblCEvaluationMethod_A_A.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.cmTitleClassic;
+			this.lblCEvaluationMethod_A_A.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_A_A.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_A_A.Location = new System.Drawing.Point(4, 4);
 			this.lblCEvaluationMethod_A_A.Name = "lblCEvaluationMethod_A_A";

@@ -172,7 +172,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
 			this.lblHeadlineMeasurement.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineMeasurement.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblHeadlineMeasurement.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineMeasurement.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineMeasurement.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineMeasurement.Name = "lblHeadlineMeasurement";
@@ -204,7 +204,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCBeamWidth
 			// 
 			this.lblCBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCBeamWidth.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblCBeamWidth.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBeamWidth.Location = new System.Drawing.Point(12, 40);
 			this.lblCBeamWidth.Name = "lblCBeamWidth";
@@ -236,7 +236,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCRangeReduction
 			// 
 			this.lblCRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCRangeReduction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblCRangeReduction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCRangeReduction.Location = new System.Drawing.Point(12, 136);
 			this.lblCRangeReduction.Name = "lblCRangeReduction";
@@ -252,7 +252,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCRangeReductionUnit
 			// 
 			this.lblCRangeReductionUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCRangeReductionUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VARIABLE_UNIT;
+			this.lblCRangeReductionUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCRangeReductionUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCRangeReductionUnit.Location = new System.Drawing.Point(240, 136);
 			this.lblCRangeReductionUnit.Name = "lblCRangeReductionUnit";
@@ -284,7 +284,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCBlindRange
 			// 
 			this.lblCBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCBlindRange.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblCBlindRange.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBlindRange.Location = new System.Drawing.Point(12, 112);
 			this.lblCBlindRange.Name = "lblCBlindRange";
@@ -300,7 +300,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCBlindRangeUnit
 			// 
 			this.lblCBlindRangeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCBlindRangeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VARIABLE_UNIT;
+			this.lblCBlindRangeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCBlindRangeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBlindRangeUnit.Location = new System.Drawing.Point(240, 112);
 			this.lblCBlindRangeUnit.Name = "lblCBlindRangeUnit";
@@ -332,7 +332,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCSensorCycleTime
 			// 
 			this.lblCSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCSensorCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblCSensorCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSensorCycleTime.Location = new System.Drawing.Point(12, 88);
 			this.lblCSensorCycleTime.Name = "lblCSensorCycleTime";
@@ -348,7 +348,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCSensorCycleTimeUnit
 			// 
 			this.lblCSensorCycleTimeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCSensorCycleTimeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.VARIABLE_UNIT;
+			this.lblCSensorCycleTimeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCSensorCycleTimeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSensorCycleTimeUnit.Location = new System.Drawing.Point(240, 88);
 			this.lblCSensorCycleTimeUnit.Name = "lblCSensorCycleTimeUnit";
@@ -382,7 +382,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCConstantBurstTime
 			// 
 			this.lblCConstantBurstTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCConstantBurstTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblCConstantBurstTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCConstantBurstTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCConstantBurstTime.Location = new System.Drawing.Point(12, 64);
 			this.lblCConstantBurstTime.Name = "lblCConstantBurstTime";
@@ -415,7 +415,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCMeasurementMode
 			// 
 			this.lblCMeasurementMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
-			this.lblCMeasurementMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.TEXT_CONSTANT;
+			this.lblCMeasurementMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCMeasurementMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCMeasurementMode.Location = new System.Drawing.Point(12, 160);
 			this.lblCMeasurementMode.Name = "lblCMeasurementMode";

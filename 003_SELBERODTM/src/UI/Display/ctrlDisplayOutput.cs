@@ -165,7 +165,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCSwitchPoint2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint2.Location = new System.Drawing.Point(12, 152);
 			this.lblCSwitchPoint2.Name = "lblCSwitchPoint2";
@@ -182,7 +182,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblSwitchPoint2Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint2Unit.Location = new System.Drawing.Point(244, 152);
 			this.lblSwitchPoint2Unit.Name = "lblSwitchPoint2Unit";
@@ -199,7 +199,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblCSwitchPoint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint1.Location = new System.Drawing.Point(12, 128);
 			this.lblCSwitchPoint1.Name = "lblCSwitchPoint1";
@@ -216,7 +216,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblSwitchPoint1Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint1Unit.Location = new System.Drawing.Point(244, 128);
 			this.lblSwitchPoint1Unit.Name = "lblSwitchPoint1Unit";
@@ -303,7 +303,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCOutputFunction
 			// 
 			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputFunction.Location = new System.Drawing.Point(12, 44);
 			this.lblCOutputFunction.Name = "lblCOutputFunction";
@@ -320,7 +320,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
 			this.lblHeadlineOutput.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineOutput.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineOutput.Name = "lblHeadlineOutput";
@@ -348,7 +348,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCSwitchingType
 			// 
 			this.lblCSwitchingType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCSwitchingType.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCSwitchingType.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchingType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchingType.Location = new System.Drawing.Point(12, 100);
 			this.lblCSwitchingType.Name = "lblCSwitchingType";
@@ -364,7 +364,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCHysteresis1
 			// 
 			this.lblCHysteresis1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCHysteresis1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCHysteresis1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCHysteresis1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCHysteresis1.Location = new System.Drawing.Point(8, 176);
 			this.lblCHysteresis1.Name = "lblCHysteresis1";
@@ -412,7 +412,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCBarrierOffset
 			// 
 			this.lblCBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCBarrierOffset.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCBarrierOffset.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBarrierOffset.Location = new System.Drawing.Point(12, 200);
 			this.lblCBarrierOffset.Name = "lblCBarrierOffset";
@@ -428,7 +428,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblBarrierOffsetUnit
 			// 
 			this.lblBarrierOffsetUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblBarrierOffsetUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblBarrierOffsetUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblBarrierOffsetUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblBarrierOffsetUnit.Location = new System.Drawing.Point(244, 200);
 			this.lblBarrierOffsetUnit.Name = "lblBarrierOffsetUnit";
@@ -476,7 +476,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCOutputOffDelay
 			// 
 			this.lblCOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCOutputOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCOutputOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputOffDelay.Location = new System.Drawing.Point(376, 224);
 			this.lblCOutputOffDelay.Name = "lblCOutputOffDelay";
@@ -492,7 +492,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblOutputOffDelayUnit
 			// 
 			this.lblOutputOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblOutputOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblOutputOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputOffDelayUnit.Location = new System.Drawing.Point(584, 224);
 			this.lblOutputOffDelayUnit.Name = "lblOutputOffDelayUnit";
@@ -508,7 +508,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCOutputOnDelay
 			// 
 			this.lblCOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCOutputOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCOutputOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputOnDelay.Location = new System.Drawing.Point(12, 224);
 			this.lblCOutputOnDelay.Name = "lblCOutputOnDelay";
@@ -524,7 +524,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblOutputOnDelayUnit
 			// 
 			this.lblOutputOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblOutputOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblOutputOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputOnDelayUnit.Location = new System.Drawing.Point(244, 224);
 			this.lblOutputOnDelayUnit.Name = "lblOutputOnDelayUnit";
@@ -551,7 +551,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblHysteresis1Unit
 			// 
 			this.lblHysteresis1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblHysteresis1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblHysteresis1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHysteresis1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHysteresis1Unit.Location = new System.Drawing.Point(244, 176);
 			this.lblHysteresis1Unit.Name = "lblHysteresis1Unit";
@@ -580,7 +580,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCSignalPolarity
 			// 
 			this.lblCSignalPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
-			this.lblCSignalPolarity.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_NORMAL;
+			this.lblCSignalPolarity.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSignalPolarity.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSignalPolarity.Location = new System.Drawing.Point(12, 72);
 			this.lblCSignalPolarity.Name = "lblCSignalPolarity";
@@ -723,12 +723,12 @@ namespace SELBERO.DTM.UI.Display
 
 			// The designer creates the unit labels as normal labels. Switching them here to unit
 			// labels makes them show the unit of the bound variable rather than its caption.
-			lblHysteresis1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_UNIT;
-			lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_UNIT;
-			lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_UNIT;
-			lblBarrierOffsetUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_UNIT;
-			lblOutputOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_UNIT;
-			lblOutputOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LABELTYPE_UNIT;
+			lblHysteresis1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
+			lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
+			lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
+			lblBarrierOffsetUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
+			lblOutputOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
+			lblOutputOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			
 			txtSwitchPoint1.ValidationVariableName = VAR.VarValidateVariable.ToString();
 			txtSwitchPoint1.OnChanged += new DelegateOnChanged(this.OnVarChanged);

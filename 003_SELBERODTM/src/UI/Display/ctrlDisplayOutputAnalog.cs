@@ -93,8 +93,8 @@ namespace SELBERO.DTM.UI.Display
 			//
 			btSwitchPoint2.VariableName					= VAR.ButtonSwitchDistanceDetermine2Analog.ToString();
 
-			lblSwitchPoint1Unit.LabelType				= EnumBaseLabelType.EtalonLabelType_Supplement;
-			lblSwitchPoint2Unit.LabelType				= EnumBaseLabelType.EtalonLabelType_Supplement;
+			lblSwitchPoint1Unit.LabelType				= EnumBaseLabelType.Unit;
+			lblSwitchPoint2Unit.LabelType				= EnumBaseLabelType.Unit;
 		}
 
 		/// <summary> 
@@ -177,7 +177,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblCSwitchPoint2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint2.Location = new System.Drawing.Point(12, 136);
 			this.lblCSwitchPoint2.Name = "lblCSwitchPoint2";
@@ -194,7 +194,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblSwitchPoint2Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint2Unit.Location = new System.Drawing.Point(244, 136);
 			this.lblSwitchPoint2Unit.Name = "lblSwitchPoint2Unit";
@@ -211,7 +211,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblCSwitchPoint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchPoint1.Location = new System.Drawing.Point(12, 112);
 			this.lblCSwitchPoint1.Name = "lblCSwitchPoint1";
@@ -228,7 +228,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblSwitchPoint1Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblSwitchPoint1Unit.Location = new System.Drawing.Point(244, 112);
 			this.lblSwitchPoint1Unit.Name = "lblSwitchPoint1Unit";
@@ -295,7 +295,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCOutputFunction
 			// 
 			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
-			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputFunction.Location = new System.Drawing.Point(12, 44);
 			this.lblCOutputFunction.Name = "lblCOutputFunction";
@@ -312,7 +312,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
 			this.lblHeadlineOutput.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineOutput.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineOutput.Name = "lblHeadlineOutput";
@@ -340,7 +340,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblOutputMode
 			// 
 			this.lblOutputMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
-			this.lblOutputMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.EtalonLabelType_CenterLeft;
+			this.lblOutputMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputMode.Location = new System.Drawing.Point(12, 72);
 			this.lblOutputMode.Name = "lblOutputMode";

@@ -75,7 +75,7 @@ namespace SELBERO.DTM.UI.Display
       // 
       this.lblMenu.AccessType = enumSDKAccessType.ACCESSTYPE_WRITE_ONLY;
       this.lblMenu.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((Byte)(0)));
-      this.lblMenu.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.STD;
+      this.lblMenu.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
       this.lblMenu.LabelUsage = enumSDKLabelUsage.Text;
       this.lblMenu.Location = new System.Drawing.Point(8, 8);
       this.lblMenu.Name = "lblMenu";
@@ -102,7 +102,7 @@ namespace SELBERO.DTM.UI.Display
       // lblAnalogData
       // 
       this.lblAnalogData.AccessType = enumSDKAccessType.ACCESSTYPE_WRITE_ONLY;
-      this.lblAnalogData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.STD;
+      this.lblAnalogData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
       this.lblAnalogData.LabelUsage = enumSDKLabelUsage.Text;
       this.lblAnalogData.Location = new System.Drawing.Point(20, 40);
       this.lblAnalogData.Name = "lblAnalogData";

@@ -111,7 +111,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblMenuService.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblMenuService.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblMenuService.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblMenuService.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblMenuService.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblMenuService.Location = new System.Drawing.Point(8, 8);
 			this.lblMenuService.Name = "lblMenuService";
@@ -138,7 +138,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCLocatorIndication
 			// 
 			this.lblCLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
-			this.lblCLocatorIndication.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblCLocatorIndication.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCLocatorIndication.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCLocatorIndication.Location = new System.Drawing.Point(20, 48);
 			this.lblCLocatorIndication.Name = "lblCLocatorIndication";
@@ -169,7 +169,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblCFactorySettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCFactorySettings.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblCFactorySettings.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCFactorySettings.Location = new System.Drawing.Point(20, 88);
 			this.lblCFactorySettings.Name = "lblCFactorySettings";
@@ -186,7 +186,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControls.Location = new System.Drawing.Point(8, 124);
 			this.lblLocalControls.Name = "lblLocalControls";
@@ -202,7 +202,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblLocalControlsMode
 			// 
 			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
-			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsMode.Location = new System.Drawing.Point(8, 152);
 			this.lblLocalControlsMode.Name = "lblLocalControlsMode";
@@ -219,7 +219,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.txtButton2State.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltValue;
+			this.txtButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtButton2State.Location = new System.Drawing.Point(176, 248);
 			this.txtButton2State.Name = "txtButton2State";
@@ -235,7 +235,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.txtButton1State.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltValue;
+			this.txtButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtButton1State.Location = new System.Drawing.Point(176, 224);
 			this.txtButton1State.Name = "txtButton1State";
@@ -251,7 +251,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblButton2State.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblButton2State.Location = new System.Drawing.Point(8, 248);
 			this.lblButton2State.Name = "lblButton2State";
@@ -268,7 +268,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.lblButton1State.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblButton1State.Location = new System.Drawing.Point(8, 224);
 			this.lblButton1State.Name = "lblButton1State";
@@ -285,7 +285,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.txtLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
 			this.txtLocalControlsMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.txtLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltValue;
+			this.txtLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtLocalControlsMode.Location = new System.Drawing.Point(176, 152);
 			this.txtLocalControlsMode.Name = "txtLocalControlsMode";
@@ -300,7 +300,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblLocalControlsOverride
 			// 
 			this.lblLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
-			this.lblLocalControlsOverride.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.sltStandard;
+			this.lblLocalControlsOverride.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsOverride.Location = new System.Drawing.Point(8, 180);
 			this.lblLocalControlsOverride.Name = "lblLocalControlsOverride";

@@ -69,7 +69,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblHeadlineSynchronisation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblHeadlineSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineSynchronisation.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineSynchronisation.Name = "lblHeadlineSynchronisation";
@@ -101,7 +101,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCSynchronisationAmount
 			// 
 			this.lblCSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCSynchronisationAmount.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblCSynchronisationAmount.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSynchronisationAmount.Location = new System.Drawing.Point(4, 66);
 			this.lblCSynchronisationAmount.Name = "lblCSynchronisationAmount";
@@ -130,7 +130,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCSynchronisation
 			// 
 			this.lblCSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblCSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSynchronisation.Location = new System.Drawing.Point(0, 44);
 			this.lblCSynchronisation.Name = "lblCSynchronisation";

@@ -95,7 +95,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadlineTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblHeadlineTemperature.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadlineTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblHeadlineTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadlineTemperature.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadlineTemperature.Name = "lblHeadlineTemperature";
@@ -127,7 +127,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCTemperature
 			// 
 			this.lblCTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblCTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperature.Location = new System.Drawing.Point(0, 48);
 			this.lblCTemperature.Name = "lblCTemperature";
@@ -143,7 +143,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCTemperatureUnit
 			// 
 			this.lblCTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.UnitLabel;
+			this.lblCTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperatureUnit.Location = new System.Drawing.Point(240, 48);
 			this.lblCTemperatureUnit.Name = "lblCTemperatureUnit";
@@ -172,7 +172,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCTemperatureCompensation
 			// 
 			this.lblCTemperatureCompensation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCTemperatureCompensation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblCTemperatureCompensation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCTemperatureCompensation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperatureCompensation.Location = new System.Drawing.Point(0, 72);
 			this.lblCTemperatureCompensation.Name = "lblCTemperatureCompensation";
@@ -204,7 +204,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCWorkingTemperature
 			// 
 			this.lblCWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCWorkingTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblCWorkingTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCWorkingTemperature.Location = new System.Drawing.Point(-4, 100);
 			this.lblCWorkingTemperature.Name = "lblCWorkingTemperature";
@@ -220,7 +220,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblCWorkingTemperatureUnit
 			// 
 			this.lblCWorkingTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
-			this.lblCWorkingTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.UnitLabel;
+			this.lblCWorkingTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCWorkingTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCWorkingTemperatureUnit.Location = new System.Drawing.Point(240, 100);
 			this.lblCWorkingTemperatureUnit.Name = "lblCWorkingTemperatureUnit";
@@ -251,7 +251,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblWorkingTemperatureDescription.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
 			this.lblWorkingTemperatureDescription.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-			this.lblWorkingTemperatureDescription.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.LabelDefault;
+			this.lblWorkingTemperatureDescription.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblWorkingTemperatureDescription.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblWorkingTemperatureDescription.Location = new System.Drawing.Point(276, 100);
 			this.lblWorkingTemperatureDescription.Name = "lblWorkingTemperatureDescription";

@@ -506,7 +506,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblCMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
 			this.lblCMeasureCyle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
-			this.lblCMeasureCyle.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Default;
+			this.lblCMeasureCyle.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCMeasureCyle.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCMeasureCyle.Location = new System.Drawing.Point(430, 0);
 			this.lblCMeasureCyle.Name = "lblCMeasureCyle";

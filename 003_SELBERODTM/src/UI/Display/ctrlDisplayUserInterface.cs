@@ -81,7 +81,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
 			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
+			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHeadline.Location = new System.Drawing.Point(12, 12);
 			this.lblHeadline.Name = "lblHeadline";
@@ -109,7 +109,7 @@ namespace SELBERO.DTM.UI.Display
 			// lblLocalControlsMode
 			// 
 			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
-			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
+			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsMode.Location = new System.Drawing.Point(12, 72);
 			this.lblLocalControlsMode.Name = "lblLocalControlsMode";
@@ -126,7 +126,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
 			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.BaseLabel;
+			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControls.Location = new System.Drawing.Point(12, 44);
 			this.lblLocalControls.Name = "lblLocalControls";
