@@ -13,8 +13,7 @@ using SDKTYPELIBLib;
 namespace LanmeVik.GenericControl
 {
 	/// <summary>
-	/// Which items of the item list a BaseComboBox offers. Each meaning has one member; the
-	/// other spellings are the same meaning.
+	/// Which items of the item list a BaseComboBox offers.
 	/// </summary>
 	public enum enumSDKShowEnumItems
 	{
@@ -23,16 +22,6 @@ namespace LanmeVik.GenericControl
 		/// item in the list.
 		/// </summary>
 		AllItems = 0,
-		READ_IDENTIFICATION = AllItems,
-		cmValuesAndNames = AllItems,
-		enumSDKShowEnumItems_SHOW_ALWAYS = AllItems,
-		SHOWENUMITEMS_NO = AllItems,
-		enumSDKShowEnumItems_OnlyAllowed = AllItems,
-		VALUE = AllItems,
-		swmInformationAndValues = AllItems,
-		ItemAsValue = AllItems,
-		Selected = AllItems,
-		BothDetailAndEnum = AllItems,
 	}
 
 	/// <summary>

@@ -145,7 +145,7 @@ namespace SELBERO.DTM.UI.Display
             this.cmbOutput2ErrorState.Name = "cmbOutput2ErrorState";
             this.cmbOutput2ErrorState.ReadOnlyBackColor = System.Drawing.Color.Empty;
             this.cmbOutput2ErrorState.Scope = "GLOBAL";
-            this.cmbOutput2ErrorState.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.READ_IDENTIFICATION;
+            this.cmbOutput2ErrorState.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbOutput2ErrorState.Size = new System.Drawing.Size(132, 21);
             this.cmbOutput2ErrorState.TabIndex = 4;
             // 
@@ -158,7 +158,7 @@ namespace SELBERO.DTM.UI.Display
             this.cmbOutputAnalogErrorState.Name = "cmbOutputAnalogErrorState";
             this.cmbOutputAnalogErrorState.ReadOnlyBackColor = System.Drawing.Color.Empty;
             this.cmbOutputAnalogErrorState.Scope = "GLOBAL";
-            this.cmbOutputAnalogErrorState.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.READ_IDENTIFICATION;
+            this.cmbOutputAnalogErrorState.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbOutputAnalogErrorState.Size = new System.Drawing.Size(132, 21);
             this.cmbOutputAnalogErrorState.TabIndex = 5;
             // 
@@ -187,7 +187,7 @@ namespace SELBERO.DTM.UI.Display
             this.cmbOutput1ErrorState.Name = "cmbOutput1ErrorState";
             this.cmbOutput1ErrorState.ReadOnlyBackColor = System.Drawing.Color.Empty;
             this.cmbOutput1ErrorState.Scope = "GLOBAL";
-            this.cmbOutput1ErrorState.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.READ_IDENTIFICATION;
+            this.cmbOutput1ErrorState.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbOutput1ErrorState.Size = new System.Drawing.Size(132, 21);
             this.cmbOutput1ErrorState.TabIndex = 3;
             // 
@@ -232,7 +232,7 @@ namespace SELBERO.DTM.UI.Display
             this.cmbReactionMode.Name = "cmbReactionMode";
             this.cmbReactionMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
             this.cmbReactionMode.Scope = "GLOBAL";
-            this.cmbReactionMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.READ_IDENTIFICATION;
+            this.cmbReactionMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbReactionMode.Size = new System.Drawing.Size(132, 21);
             this.cmbReactionMode.TabIndex = 0;
             // 
@@ -277,7 +277,7 @@ namespace SELBERO.DTM.UI.Display
             this.cmbOpenLoopDetection.Name = "cmbOpenLoopDetection";
             this.cmbOpenLoopDetection.ReadOnlyBackColor = System.Drawing.Color.Empty;
             this.cmbOpenLoopDetection.Scope = "GLOBAL";
-            this.cmbOpenLoopDetection.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.READ_IDENTIFICATION;
+            this.cmbOpenLoopDetection.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbOpenLoopDetection.Size = new System.Drawing.Size(132, 21);
             this.cmbOpenLoopDetection.TabIndex = 158;
             // 

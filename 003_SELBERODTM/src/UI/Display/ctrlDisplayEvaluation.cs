@@ -228,7 +228,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbEvaluationMethod.Name = "cmbEvaluationMethod";
 			this.cmbEvaluationMethod.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbEvaluationMethod.Scope = "GLOBAL";
-            this.cmbEvaluationMethod.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.cmValuesAndNames;
+            this.cmbEvaluationMethod.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbEvaluationMethod.Size = new System.Drawing.Size(152, 21);
 			this.cmbEvaluationMethod.TabIndex = 0;
 			this.cmbEvaluationMethod.ValueChanged += new System.EventHandler(this.cmbEvaluationMethod_SelectedIndexChanged);
@@ -379,7 +379,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbNoEchoMode.Name = "cmbNoEchoMode";
 			this.cmbNoEchoMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbNoEchoMode.Scope = "GLOBAL";
-            this.cmbNoEchoMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.cmValuesAndNames;
+            this.cmbNoEchoMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbNoEchoMode.Size = new System.Drawing.Size(152, 21);
 			this.cmbNoEchoMode.TabIndex = 11;
 			this.cmbNoEchoMode.ValueChanged += new System.EventHandler(this.cmbNoEchoMode_SelectedIndexChanged);
@@ -578,7 +578,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbEvaluationMethod_M.Name = "cmbEvaluationMethod_M";
 			this.cmbEvaluationMethod_M.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbEvaluationMethod_M.Scope = "GLOBAL";
-            this.cmbEvaluationMethod_M.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.cmValuesAndNames;
+            this.cmbEvaluationMethod_M.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbEvaluationMethod_M.Size = new System.Drawing.Size(96, 21);
 			this.cmbEvaluationMethod_M.TabIndex = 7;
 			// 
@@ -624,7 +624,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbEvaluationMethod_A_S.Name = "cmbEvaluationMethod_A_S";
 			this.cmbEvaluationMethod_A_S.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbEvaluationMethod_A_S.Scope = "GLOBAL";
-            this.cmbEvaluationMethod_A_S.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.cmValuesAndNames;
+            this.cmbEvaluationMethod_A_S.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbEvaluationMethod_A_S.Size = new System.Drawing.Size(96, 21);
 			this.cmbEvaluationMethod_A_S.TabIndex = 10;
 			// 
@@ -636,7 +636,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbEvaluationMethod_A_A.Name = "cmbEvaluationMethod_A_A";
 			this.cmbEvaluationMethod_A_A.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbEvaluationMethod_A_A.Scope = "GLOBAL";
-            this.cmbEvaluationMethod_A_A.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.cmValuesAndNames;
+            this.cmbEvaluationMethod_A_A.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbEvaluationMethod_A_A.Size = new System.Drawing.Size(96, 21);
 			this.cmbEvaluationMethod_A_A.TabIndex = 9;
 			// 

@@ -195,7 +195,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbBeamWidth.Name = "cmbBeamWidth";
 			this.cmbBeamWidth.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbBeamWidth.Scope = "GLOBAL";
-			this.cmbBeamWidth.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.enumSDKShowEnumItems_SHOW_ALWAYS;
+			this.cmbBeamWidth.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbBeamWidth.Size = new System.Drawing.Size(132, 21);
 			this.cmbBeamWidth.TabIndex = 1;
 			this.cmbBeamWidth.UseValidity = true;
@@ -373,7 +373,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbConstantBurstTime.Name = "cmbConstantBurstTime";
 			this.cmbConstantBurstTime.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbConstantBurstTime.Scope = "GLOBAL";
-			this.cmbConstantBurstTime.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.enumSDKShowEnumItems_SHOW_ALWAYS;
+			this.cmbConstantBurstTime.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbConstantBurstTime.Size = new System.Drawing.Size(132, 21);
 			this.cmbConstantBurstTime.TabIndex = 2;
 			this.cmbConstantBurstTime.UseValidity = true;
@@ -406,7 +406,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbMeasurementMode.Name = "cmbMeasurementMode";
 			this.cmbMeasurementMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbMeasurementMode.Scope = "GLOBAL";
-			this.cmbMeasurementMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.enumSDKShowEnumItems_SHOW_ALWAYS;
+			this.cmbMeasurementMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbMeasurementMode.Size = new System.Drawing.Size(204, 21);
 			this.cmbMeasurementMode.TabIndex = 6;
 			this.cmbMeasurementMode.UseValidity = true;

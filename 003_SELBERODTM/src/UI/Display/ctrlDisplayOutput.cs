@@ -295,7 +295,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbOutputFunction.Name = "cmbOutputFunction";
 			this.cmbOutputFunction.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbOutputFunction.Scope = "GLOBAL";
-			this.cmbOutputFunction.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.SHOWENUMITEMS_NO;
+			this.cmbOutputFunction.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbOutputFunction.Size = new System.Drawing.Size(132, 21);
 			this.cmbOutputFunction.TabIndex = 0;
 			this.cmbOutputFunction.ValueChanged += new System.EventHandler(this.cmbOutputFunction_SelectedIndexChanged);
@@ -341,7 +341,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbSwitchingType.Name = "cmbSwitchingType";
 			this.cmbSwitchingType.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbSwitchingType.Scope = "GLOBAL";
-			this.cmbSwitchingType.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.SHOWENUMITEMS_NO;
+			this.cmbSwitchingType.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbSwitchingType.Size = new System.Drawing.Size(132, 21);
 			this.cmbSwitchingType.TabIndex = 2;
 			// 
@@ -572,7 +572,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbSignalPolarity.Name = "cmbSignalPolarity";
 			this.cmbSignalPolarity.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbSignalPolarity.Scope = "GLOBAL";
-			this.cmbSignalPolarity.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.SHOWENUMITEMS_NO;
+			this.cmbSignalPolarity.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbSignalPolarity.Size = new System.Drawing.Size(132, 21);
 			this.cmbSignalPolarity.TabIndex = 1;
 			this.cmbSignalPolarity.ValueChanged += new System.EventHandler(this.cmbSignalPolarity_SelectedIndexChanged);

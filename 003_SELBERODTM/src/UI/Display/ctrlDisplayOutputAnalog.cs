@@ -287,7 +287,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbOutputFunction.Name = "cmbOutputFunction";
 			this.cmbOutputFunction.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbOutputFunction.Scope = "GLOBAL";
-			this.cmbOutputFunction.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.enumSDKShowEnumItems_OnlyAllowed;
+			this.cmbOutputFunction.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbOutputFunction.Size = new System.Drawing.Size(132, 21);
 			this.cmbOutputFunction.TabIndex = 0;
 			this.cmbOutputFunction.ValueChanged += new System.EventHandler(this.cmbOutputFunction_SelectedIndexChanged);
@@ -333,7 +333,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbOutputMode.Name = "cmbOutputMode";
 			this.cmbOutputMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbOutputMode.Scope = "GLOBAL";
-			this.cmbOutputMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.enumSDKShowEnumItems_OnlyAllowed;
+			this.cmbOutputMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbOutputMode.Size = new System.Drawing.Size(132, 21);
 			this.cmbOutputMode.TabIndex = 1;
 			// 

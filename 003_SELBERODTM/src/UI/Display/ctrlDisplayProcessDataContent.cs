@@ -34,7 +34,7 @@ namespace SELBERO.DTM.UI.Display
       lblMenu.VariableName = VAR.MenuProcessDataContent.ToString();
       lblAnalogData.VariableName = VAR.VarAnalogData.ToString();
       cmbAnalogData.VariableName = VAR.VarAnalogData.ToString();
-      cmbAnalogData.ShowEnumItems = enumSDKShowEnumItems.VALUE;
+      cmbAnalogData.ShowEnumItems = enumSDKShowEnumItems.AllItems;
       // OnVarChanged is not defined in this class, so it comes from the base control; the handler
       // is attached once per instance and never detached in Dispose.
       cmbAnalogData.OnChanged += new DelegateOnChanged(OnVarChanged);
@@ -95,7 +95,7 @@ namespace SELBERO.DTM.UI.Display
       this.cmbAnalogData.Name = "cmbAnalogData";
       this.cmbAnalogData.ReadOnlyBackColor = System.Drawing.Color.Empty;
       this.cmbAnalogData.Scope = "GLOBAL";
-      this.cmbAnalogData.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.VALUE;
+      this.cmbAnalogData.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
       this.cmbAnalogData.Size = new System.Drawing.Size(196, 21);
       this.cmbAnalogData.TabIndex = 158;
       // 

@@ -56,7 +56,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbLocatorIndication.VariableName = VAR.VarLocatorIndication.ToString();
 			// The selection is written only by an explicit write, not on every change.
 			this.cmbLocatorIndication.WriteValueMode = enumWriteValueMode.ExplicitTrigger;
-			this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.swmInformationAndValues;
+			this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.AllItems;
 
 			this.lblCFactorySettings.VariableName = VAR.LabelFactorySettings.ToString();
 			this.btFactorySettings.VariableName = VAR.ButtonFactorySettings.ToString();
@@ -131,7 +131,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbLocatorIndication.Name = "cmbLocatorIndication";
 			this.cmbLocatorIndication.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbLocatorIndication.Scope = "GLOBAL";
-			this.cmbLocatorIndication.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.swmInformationAndValues;
+			this.cmbLocatorIndication.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbLocatorIndication.Size = new System.Drawing.Size(132, 21);
 			this.cmbLocatorIndication.TabIndex = 156;
 			// 

@@ -122,7 +122,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbSynchronisation.Name = "cmbSynchronisation";
 			this.cmbSynchronisation.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbSynchronisation.Scope = "GLOBAL";
-			this.cmbSynchronisation.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.ItemAsValue;
+			this.cmbSynchronisation.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbSynchronisation.Size = new System.Drawing.Size(132, 21);
 			this.cmbSynchronisation.TabIndex = 0;
 			this.cmbSynchronisation.ValueChanged += new System.EventHandler(this.cmbSynchronisation_SelectedIndexChanged);

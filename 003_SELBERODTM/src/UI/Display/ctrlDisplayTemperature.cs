@@ -164,7 +164,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbTemperatureCompensation.Name = "cmbTemperatureCompensation";
 			this.cmbTemperatureCompensation.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbTemperatureCompensation.Scope = "GLOBAL";
-			this.cmbTemperatureCompensation.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.ItemAsValue;
+			this.cmbTemperatureCompensation.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbTemperatureCompensation.Size = new System.Drawing.Size(104, 21);
 			this.cmbTemperatureCompensation.TabIndex = 10;
 			this.cmbTemperatureCompensation.ValueChanged += new System.EventHandler(this.cmbTemperatureCompensation_SelectedIndexChanged);

@@ -529,7 +529,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbMeasureCyle.Name = "cmbMeasureCyle";
 			this.cmbMeasureCyle.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbMeasureCyle.Scope = "GLOBAL";
-			this.cmbMeasureCyle.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.Selected;
+			this.cmbMeasureCyle.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbMeasureCyle.ShowToBeWrittenState = false;
 			this.cmbMeasureCyle.Size = new System.Drawing.Size(96, 21);
 			this.cmbMeasureCyle.TabIndex = 11;

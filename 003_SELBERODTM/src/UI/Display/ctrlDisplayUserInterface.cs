@@ -102,7 +102,7 @@ namespace SELBERO.DTM.UI.Display
 			this.cmbLocalControlsMode.Name = "cmbLocalControlsMode";
 			this.cmbLocalControlsMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbLocalControlsMode.Scope = "GLOBAL";
-			this.cmbLocalControlsMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.BothDetailAndEnum;
+			this.cmbLocalControlsMode.ShowEnumItems = LanmeVik.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbLocalControlsMode.Size = new System.Drawing.Size(236, 21);
 			this.cmbLocalControlsMode.TabIndex = 0;
 			// 
