@@ -337,7 +337,7 @@ namespace LanmeVik.Container
             {
                 m_AccessType = value;
                 // SDKAT_UNKNOWN is never stored; it is turned into SDKAT_READ.
-                if (m_AccessType == SDKTYPELIBLib.enumSDKAccessType.SDKAT_UNKNOWN)
+                if (m_AccessType == SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_UNDEFINED)
                 {
                     m_AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
                 }

@@ -30,12 +30,12 @@ namespace LanmeVik.GenericControl
 		private string  m_Scope             = "GLOBAL";
 		private enumSDKLabelUsage m_SDKLabelUsage = enumSDKLabelUsage.Text;
 
-		private enumSDKAccessType m_SDKAccessType	  = enumSDKAccessType.WorkingPage; //Default
+		private enumSDKAccessType m_SDKAccessType	  = enumSDKAccessType.SDKAT_READ; //Default
 		/// <summary>
 		/// Only this copy is replaced when it is Undefined. AccessType resets it, so setting
 		/// AccessType after initialization discards the resolved value.
 		/// </summary>
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.WorkingPage; //Calculated Value, Default
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ; //Calculated Value, Default
 
 		private IXPComponentManager m_ComponentManager			= null;
 		private IBaseDisplayManager m_DisplayManager			= null;
@@ -153,7 +153,7 @@ namespace LanmeVik.GenericControl
 
 			// Undefined is resolved from the parent container, so the control must already be
 			// placed in its container when this runs. The default WorkingPage is kept as is.
-			if(m_UsedSDKAccessType == enumSDKAccessType.Undefined)
+			if(m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
                 m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}

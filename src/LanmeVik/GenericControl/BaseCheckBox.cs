@@ -26,8 +26,8 @@ namespace LanmeVik.GenericControl
 		private	string	m_SDKVariable		= "";
 		private string  m_Scope             = "GLOBAL";
 
-		private enumSDKAccessType   m_SDKAccessType		= enumSDKAccessType.WorkingPage; //Default
-		private enumSDKAccessType	m_UsedSDKAccessType = enumSDKAccessType.WorkingPage; //Calculated Value, Default
+		private enumSDKAccessType   m_SDKAccessType		= enumSDKAccessType.SDKAT_READ; //Default
+		private enumSDKAccessType	m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ; //Calculated Value, Default
 		private enumSDKLabelUsage	m_SDKLabelUsage     = enumSDKLabelUsage.Text;
 		private IXPComponentManager m_ComponentManager			= null;
 		private IBaseDisplayManager m_DisplayManager			= null;
@@ -164,7 +164,7 @@ namespace LanmeVik.GenericControl
 
 			// Undefined is resolved from the parent container, so the control must already be
 			// placed in it. The default WorkingPage is kept.
-			if(m_UsedSDKAccessType == enumSDKAccessType.Undefined)
+			if(m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
                 m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}

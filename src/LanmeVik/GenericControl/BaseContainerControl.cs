@@ -87,7 +87,7 @@ namespace LanmeVik.GenericControl
 		/// <summary>
 		/// The access type to use for display and write access
 		/// </summary>
-		private SDK.enumSDKAccessType m_AccessType = SDK.enumSDKAccessType.SDKATYPE_MODULEVAR;
+		private SDK.enumSDKAccessType m_AccessType = SDK.enumSDKAccessType.SDKAT_READ;
 		/// <summary>
 		/// The misterious instance of the job manager
 		/// </summary>
@@ -235,10 +235,10 @@ namespace LanmeVik.GenericControl
 			if( m_KeyEnterTooltipVariable != "" )
 			{
 				m_KeyEnterTooltipVariableId = SDKComponentObserverDesc.GetNextId();
-				ComponentManager.AddComponent( m_KeyEnterTooltipVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKATYPE_MODULEVAR, m_KeyEnterTooltipVariable, m_ObserverCallbackHelper, m_KeyEnterTooltipVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_ALL } ) );
+				ComponentManager.AddComponent( m_KeyEnterTooltipVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKAT_READ, m_KeyEnterTooltipVariable, m_ObserverCallbackHelper, m_KeyEnterTooltipVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_ALL } ) );
 			}
 			m_ActiveModalFunctionIdVariableId = SDKComponentObserverDesc.GetNextId();
-			ComponentManager.AddComponent( m_ActiveModalFunctionIdVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKATYPE_MODULEVAR, "__DDC__ACTIVEMODALFUNCTIONID", m_ObserverCallbackHelper, m_ActiveModalFunctionIdVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_VALUE } ) );
+			ComponentManager.AddComponent( m_ActiveModalFunctionIdVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKAT_READ, "__DDC__ACTIVEMODALFUNCTIONID", m_ObserverCallbackHelper, m_ActiveModalFunctionIdVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_VALUE } ) );
 			// Child controls receive the current connection state right after they are
 			// initialized, instead of waiting for the next change.
 			OnConnectionStateChange( CurrentConnectionState );
@@ -304,8 +304,8 @@ namespace LanmeVik.GenericControl
 				m_AccessType = value; 
 				// SDKNoEntities is never stored. It is replaced by the module-variable access
 				// type.
-				if( m_AccessType == SDKTYPELIBLib.enumSDKAccessType.SDKNoEntities ) 
-					m_AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKATYPE_MODULEVAR;
+				if( m_AccessType == SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_UNDEFINED ) 
+					m_AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			}
 		}
 		/// <summary>

@@ -294,7 +294,7 @@ namespace LanmeVik.GenericControl
 			{
 				m_ComponentManager.AddComponent( sdkLabelObservDesc.VariableName,
 					new CWGenericSDKModule.CWLabelModuleObserver(
-					SDKTYPELIBLib.enumSDKAccessType.enumSDKVariableAccess,
+					SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ,
 					"GLOBAL",
 					sdkLabelObservDesc.VariableName,
 					m_ObserverCallbackHelper,
@@ -366,7 +366,7 @@ namespace LanmeVik.GenericControl
 		{
 			m_ComponentManager.AddComponent(sdkcompdesc.VariableName,
 				                            new CWGenericSDKModule.CWControlObserver(
-				                            SDKTYPELIBLib.enumSDKAccessType.enumSDKVariableAccess,
+				                            SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ,
 				                            sdkcompdesc.VariableName,
 				                            sdkcompdesc.LabelControl,
 				                            true,
@@ -496,7 +496,7 @@ namespace LanmeVik.GenericControl
 				//
 				m_ComponentManager.AddComponent( sdkLabelObserverDesc.VariableName,
 					new CWGenericSDKModule.CWLabelModuleObserver(
-					SDKTYPELIBLib.enumSDKAccessType.enumSDKVariableAccess,
+					SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ,
 					"GLOBAL",
 					sdkLabelObserverDesc.VariableName,
 					m_ObserverCallbackHelper,

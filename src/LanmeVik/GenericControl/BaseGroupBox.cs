@@ -26,8 +26,8 @@ namespace LanmeVik.GenericControl
 		private System.ComponentModel.Container components = null;
 
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKVariableAccess;
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enumSDKVariableAccess;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKAT_READ;
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ;
 		private EnumBaseLabelType m_SDKLabelType = EnumBaseLabelType.Label;
 		private CWGenericSDKModule.IXPComponentManager m_ComponentManager = null;
 		private IBaseDisplayManager m_DisplayManager = null;
@@ -140,7 +140,7 @@ namespace LanmeVik.GenericControl
 
 			// Check whether the access type of the controls container should be the used
 			// access type
-			if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKUnknownAccess)
+			if (m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType( Parent);
 
 			//

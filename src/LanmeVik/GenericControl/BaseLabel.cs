@@ -26,9 +26,9 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
 
     private string m_SDKVariable = "";
 
-    private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.accessRead;
+    private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKAT_READ;
 
-    private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.accessRead;
+    private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ;
 
     private IXPComponentManager m_ComponentManager = null;
 
@@ -167,7 +167,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
         m_DisplayManager = displaymanager;
         // accessUnknown means "inherit from the container", so the access type is resolved from
         // the parent once, at initialisation.
-        if (m_UsedSDKAccessType == enumSDKAccessType.accessUnknown)
+        if (m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
         {
             m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(base.Parent);
         }

@@ -23,7 +23,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
 
     private string m_SDKVariable = "";
 
-    private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.accessRead;
+    private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKAT_READ;
 
     private IXPComponentManager m_ComponentManager = null;
 

@@ -25,9 +25,9 @@ public class BaseParameterControl : BaseControl, IBaseVariable
 
     private string m_SDKVariable = "";
 
-    private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.accessRead;
+    private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKAT_READ;
 
-    private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.accessRead;
+    private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ;
 
     private EnumBaseLabelType m_SDKLabelType = EnumBaseLabelType.Label;
 
@@ -85,7 +85,7 @@ public class BaseParameterControl : BaseControl, IBaseVariable
         lblVarValue = new BaseLabel();
         stateInfo = new BaseStateInfo();
         SuspendLayout();
-        lblVarLabel.AccessType = enumSDKAccessType.accessRead;
+        lblVarLabel.AccessType = enumSDKAccessType.SDKAT_READ;
         lblVarLabel.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
         lblVarLabel.LabelType = EnumBaseLabelType.Label;
         lblVarLabel.LabelUsage = enumSDKLabelUsage.Text;
@@ -98,7 +98,7 @@ public class BaseParameterControl : BaseControl, IBaseVariable
         lblVarLabel.TextAlign = ContentAlignment.MiddleRight;
         lblVarLabel.UseValidity = true;
         lblVarLabel.VariableName = "";
-        lblVarValue.AccessType = enumSDKAccessType.accessRead;
+        lblVarValue.AccessType = enumSDKAccessType.SDKAT_READ;
         lblVarValue.LabelType = EnumBaseLabelType.Label;
         lblVarValue.LabelUsage = enumSDKLabelUsage.Text;
         lblVarValue.Location = new Point(260, 0);
@@ -109,7 +109,7 @@ public class BaseParameterControl : BaseControl, IBaseVariable
         lblVarValue.TextAlign = ContentAlignment.MiddleLeft;
         lblVarValue.UseValidity = true;
         lblVarValue.VariableName = "";
-        stateInfo.AccessType = enumSDKAccessType.accessRead;
+        stateInfo.AccessType = enumSDKAccessType.SDKAT_READ;
         stateInfo.LabelUsage = enumSDKLabelUsage.Text;
         stateInfo.Location = new Point(216, 0);
         stateInfo.Name = "stateInfo";

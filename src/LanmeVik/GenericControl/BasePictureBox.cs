@@ -34,12 +34,12 @@ namespace LanmeVik.GenericControl
 		/// </summary>
 		private string              m_SDKVariable            = "";  //SDK valid variable.
 		private enumSDKLabelUsage   m_SDKLabelUsage          = enumSDKLabelUsage.Text;
-        private enumSDKAccessType   m_SDKAccessType          = enumSDKAccessType.enumSDKAccessTypeFromVariable;
+        private enumSDKAccessType   m_SDKAccessType          = enumSDKAccessType.SDKAT_READ;
 		/// <summary>
 		/// This is the access type actually passed to the observer. If it is FromContainer,
 		/// InitializeControl replaces it with the parent container's access type.
 		/// </summary>
-		private enumSDKAccessType   m_UsedSDKAccessType      = enumSDKAccessType.enumSDKAccessTypeFromVariable;
+		private enumSDKAccessType   m_UsedSDKAccessType      = enumSDKAccessType.SDKAT_READ;
 		private IXPComponentManager m_ComponentManager       = null;
 		private IBaseDisplayManager m_DisplayManager         = null;
 		private IBaseVariableWriter m_VariableWriter         = null;
@@ -142,7 +142,7 @@ namespace LanmeVik.GenericControl
 			m_VariableWriter    = variablewriter;
 			// The parent is read at this point, so the control must already sit in its container
 			// when InitializeControl is called.
-			if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKAccessTypeFromContainer)
+			if (m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}

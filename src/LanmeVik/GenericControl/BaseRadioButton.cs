@@ -53,8 +53,8 @@ namespace LanmeVik.GenericControl
         /// An empty name means no observers are registered and the button never follows the device.
         /// </summary>
         private string    m_SDKVariable     = "";                                               //SDK variable.
-        private enumSDKAccessType  m_SDKAccessType   = enumSDKAccessType.enumSDKAccessTypeFromVariable; //Access type of this variable.
-        private enumSDKAccessType  m_UsedSDKAccessType = enumSDKAccessType.enumSDKAccessTypeFromVariable; //Access type actually used.
+        private enumSDKAccessType  m_SDKAccessType   = enumSDKAccessType.SDKAT_READ; //Access type of this variable.
+        private enumSDKAccessType  m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ; //Access type actually used.
 		private enumSDKLabelUsage m_SDKLabelUsage =
 			enumSDKLabelUsage.Text;
 
@@ -184,7 +184,7 @@ namespace LanmeVik.GenericControl
 			m_ComponentManager   = componentmanager;
 			m_DisplayManager     = displaymanager;
 			m_VariableWriter     = variablewriter;
-			if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKAccessTypeFromContainer)
+			if (m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}

@@ -420,11 +420,11 @@ namespace SELBERO.DTM.UI.Container
 			// create observer
 			m_NumDigitalOutputsId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
 			ComponentManager.AddComponent(m_NumDigitalOutputsId.ToString(), new CWGenericSDKModule.CWSingleObserver(
-				SDKTYPELIBLib.enumSDKAccessType.eaStdXPVariable, VAR.VarDeviceNumOutputDigital.ToString(), this, m_NumDigitalOutputsId,
+				SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceNumOutputDigital.ToString(), this, m_NumDigitalOutputsId,
 				new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.soVariableValue }));
 			m_AnalogOutputTypeId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
             ComponentManager.AddComponent(m_AnalogOutputTypeId.ToString(), new CWGenericSDKModule.CWSingleObserver(
-				SDKTYPELIBLib.enumSDKAccessType.eaStdXPVariable, VAR.VarDeviceAnalogOutputType.ToString(), this,	m_AnalogOutputTypeId,
+				SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceAnalogOutputType.ToString(), this,	m_AnalogOutputTypeId,
                 new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.soVariableValue }));
 		}
 

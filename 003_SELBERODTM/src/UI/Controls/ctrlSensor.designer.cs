@@ -59,7 +59,7 @@ namespace SELBERO.DTM.UI.Controls
             // 
             // ledEmitter
             // 
-            this.ledEmitter.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccReadOnly;
+            this.ledEmitter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.ledEmitter.BackColor = System.Drawing.SystemColors.Control;
             this.ledEmitter.DrawBorder = true;
             this.ledEmitter.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -77,7 +77,7 @@ namespace SELBERO.DTM.UI.Controls
             // 
             // ledMark
             // 
-            this.ledMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccReadOnly;
+            this.ledMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.ledMark.BackColor = System.Drawing.SystemColors.Control;
             this.ledMark.DrawBorder = true;
             this.ledMark.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -95,7 +95,7 @@ namespace SELBERO.DTM.UI.Controls
             // 
             // ledConnect
             // 
-            this.ledConnect.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccReadOnly;
+            this.ledConnect.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.ledConnect.BackColor = System.Drawing.SystemColors.Control;
             this.ledConnect.DrawBorder = true;
             this.ledConnect.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;

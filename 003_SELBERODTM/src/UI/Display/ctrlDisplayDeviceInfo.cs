@@ -192,7 +192,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblMenuSensorInformation
             // 
-            this.lblMenuSensorInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblMenuSensorInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblMenuSensorInformation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuSensorInformation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblMenuSensorInformation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -208,7 +208,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCVendor
             // 
-            this.lblCVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCVendor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCVendor.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCVendor.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -225,7 +225,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtVendor
             // 
-            this.txtVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtVendor.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtVendor.Location = new System.Drawing.Point(176, 44);
             this.txtVendor.MaxLength = 32;
@@ -243,7 +243,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtDeviceType
             // 
-            this.txtDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtDeviceType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceType.Location = new System.Drawing.Point(176, 68);
             this.txtDeviceType.MaxLength = 32;
@@ -261,7 +261,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCDeviceType
             // 
-            this.lblCDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCDeviceType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDeviceType.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCDeviceType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -278,7 +278,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtDeviceFunctions
             // 
-            this.txtDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtDeviceFunctions.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceFunctions.Location = new System.Drawing.Point(176, 92);
             this.txtDeviceFunctions.MaxLength = 32;
@@ -296,7 +296,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCDeviceFunctions
             // 
-            this.lblCDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCDeviceFunctions.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDeviceFunctions.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCDeviceFunctions.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -313,7 +313,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtOrderNumber
             // 
-            this.txtOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtOrderNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtOrderNumber.Location = new System.Drawing.Point(176, 116);
             this.txtOrderNumber.MaxLength = 32;
@@ -331,7 +331,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCOrderNumber
             // 
-            this.lblCOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCOrderNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCOrderNumber.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOrderNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -360,7 +360,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblMenuUserSpecificInfo
             // 
-            this.lblMenuUserSpecificInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblMenuUserSpecificInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblMenuUserSpecificInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuUserSpecificInfo.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblMenuUserSpecificInfo.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -376,7 +376,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtTag
             // 
-            this.txtTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtTag.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtTag.Location = new System.Drawing.Point(176, 372);
             this.txtTag.MaxLength = 32;
@@ -393,7 +393,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCTag
             // 
-            this.lblCTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCTag.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCTag.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCTag.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -410,7 +410,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtUserCode2
             // 
-            this.txtUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtUserCode2.BackColor = System.Drawing.SystemColors.Window;
             this.txtUserCode2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtUserCode2.Location = new System.Drawing.Point(176, 420);
@@ -428,7 +428,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCUserCode2
             // 
-            this.lblCUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCUserCode2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCUserCode2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCUserCode2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -445,7 +445,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtUserCode1
             // 
-            this.txtUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtUserCode1.BackColor = System.Drawing.SystemColors.Window;
             this.txtUserCode1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtUserCode1.Location = new System.Drawing.Point(176, 396);
@@ -463,7 +463,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCUserCode1
             // 
-            this.lblCUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCUserCode1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCUserCode1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCUserCode1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -480,7 +480,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtSerialNumber
             // 
-            this.txtSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtSerialNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtSerialNumber.Location = new System.Drawing.Point(176, 140);
             this.txtSerialNumber.MaxLength = 32;
@@ -498,7 +498,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCSerialNumber
             // 
-            this.lblCSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCSerialNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCSerialNumber.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCSerialNumber.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -515,7 +515,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblMenuIOLinkDeviceInfo
             // 
-            this.lblMenuIOLinkDeviceInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblMenuIOLinkDeviceInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblMenuIOLinkDeviceInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuIOLinkDeviceInfo.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblMenuIOLinkDeviceInfo.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -531,7 +531,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCDecimal
             // 
-            this.lblCDecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCDecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCDecimal.BackColor = System.Drawing.Color.Transparent;
             this.lblCDecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDecimal.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -549,7 +549,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtFunctionIDHex
             // 
-            this.txtFunctionIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtFunctionIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtFunctionIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtFunctionIDHex.Location = new System.Drawing.Point(300, 292);
             this.txtFunctionIDHex.MaxLength = 32;
@@ -567,7 +567,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtDeviceIDHex
             // 
-            this.txtDeviceIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtDeviceIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtDeviceIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceIDHex.Location = new System.Drawing.Point(300, 268);
             this.txtDeviceIDHex.MaxLength = 32;
@@ -585,7 +585,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtVendorID
             // 
-            this.txtVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtVendorID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtVendorID.Location = new System.Drawing.Point(176, 244);
             this.txtVendorID.MaxLength = 32;
@@ -603,7 +603,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCHexdecimal
             // 
-            this.lblCHexdecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCHexdecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCHexdecimal.BackColor = System.Drawing.Color.Transparent;
             this.lblCHexdecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCHexdecimal.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -621,7 +621,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCVendorID
             // 
-            this.lblCVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCVendorID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCVendorID.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCVendorID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -638,7 +638,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtVendorIDHex
             // 
-            this.txtVendorIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtVendorIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtVendorIDHex.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtVendorIDHex.Location = new System.Drawing.Point(300, 244);
             this.txtVendorIDHex.MaxLength = 32;
@@ -656,7 +656,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCDeviceID
             // 
-            this.lblCDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCDeviceID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDeviceID.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCDeviceID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -673,7 +673,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtFunctionID
             // 
-            this.txtFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtFunctionID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtFunctionID.Location = new System.Drawing.Point(176, 292);
             this.txtFunctionID.MaxLength = 32;
@@ -691,7 +691,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCFunctionID
             // 
-            this.lblCFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.lblCFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCFunctionID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCFunctionID.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCFunctionID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -708,7 +708,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // txtDeviceID
             // 
-            this.txtDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.UserMode;
+            this.txtDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.txtDeviceID.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.txtDeviceID.Location = new System.Drawing.Point(176, 268);
             this.txtDeviceID.MaxLength = 32;

@@ -223,7 +223,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblDeviceRevision
 			// 
-			this.lblDeviceRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblDeviceRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblDeviceRevision.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblDeviceRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblDeviceRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -239,7 +239,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCFirmware
 			// 
-			this.lblCFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCFirmware.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -256,7 +256,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtFirmware
 			// 
-			this.txtFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtFirmware.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtFirmware.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtFirmware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtFirmware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -272,7 +272,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtHardware
 			// 
-			this.txtHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtHardware.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -288,7 +288,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCHardware
 			// 
-			this.lblCHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCHardware.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCHardware.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCHardware.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCHardware.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -314,7 +314,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblProcessData
 			// 
-			this.lblProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblProcessData.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProcessData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProcessData.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -330,7 +330,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblStatus
 			// 
-			this.lblStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblStatus.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblStatus.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblStatus.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -357,7 +357,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblOutputQ2
 			// 
-			this.lblOutputQ2.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblOutputQ2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblOutputQ2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOutputQ2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputQ2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -374,7 +374,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblOutputQ1
 			// 
-			this.lblOutputQ1.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblOutputQ1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblOutputQ1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOutputQ1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputQ1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -391,7 +391,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCDeviceErrorActive
 			// 
-			this.lblCDeviceErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCDeviceErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCDeviceErrorActive.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCDeviceErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCDeviceErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -408,7 +408,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCNoEchoErrorActive
 			// 
-			this.lblCNoEchoErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCNoEchoErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCNoEchoErrorActive.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCNoEchoErrorActive.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoErrorActive.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -425,7 +425,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCResultValid
 			// 
-			this.lblCResultValid.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCResultValid.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCResultValid.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCResultValid.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCResultValid.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -442,7 +442,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEchoReceived
 			// 
-			this.lblCEchoReceived.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCEchoReceived.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEchoReceived.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCEchoReceived.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEchoReceived.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -459,7 +459,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCParameterChanged
 			// 
-			this.lblCParameterChanged.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblCParameterChanged.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCParameterChanged.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCParameterChanged.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCParameterChanged.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -476,7 +476,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDEchoReceived
 			// 
-			this.ctrlLEDEchoReceived.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDEchoReceived.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDEchoReceived.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDEchoReceived.DrawBorder = true;
 			this.ctrlLEDEchoReceived.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -493,7 +493,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDResultValid
 			// 
-			this.ctrlLEDResultValid.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDResultValid.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDResultValid.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDResultValid.DrawBorder = true;
 			this.ctrlLEDResultValid.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -510,7 +510,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDNoEchoErrorActive
 			// 
-			this.ctrlLEDNoEchoErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDNoEchoErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDNoEchoErrorActive.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDNoEchoErrorActive.DrawBorder = true;
 			this.ctrlLEDNoEchoErrorActive.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -527,7 +527,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDDeviceErrorActive
 			// 
-			this.ctrlLEDDeviceErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDDeviceErrorActive.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDDeviceErrorActive.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDDeviceErrorActive.DrawBorder = true;
 			this.ctrlLEDDeviceErrorActive.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -544,7 +544,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDParameterChanged
 			// 
-			this.ctrlLEDParameterChanged.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDParameterChanged.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDParameterChanged.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDParameterChanged.DrawBorder = true;
 			this.ctrlLEDParameterChanged.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -561,7 +561,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDQ1
 			// 
-			this.ctrlLEDQ1.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDQ1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDQ1.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDQ1.DrawBorder = true;
 			this.ctrlLEDQ1.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -578,7 +578,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlLEDQ2
 			// 
-			this.ctrlLEDQ2.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.ctrlLEDQ2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlLEDQ2.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDQ2.DrawBorder = true;
 			this.ctrlLEDQ2.FixColor = SELBERO.DTM.UI.Controls.ctrlLED.LedColor.Green_Red;
@@ -595,7 +595,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblIOLink
 			// 
-			this.lblIOLink.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblIOLink.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblIOLink.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblIOLink.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblIOLink.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -611,7 +611,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtMinFrameCycleTime
 			// 
-			this.txtMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtMinFrameCycleTime.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -627,7 +627,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtProtocolRevision
 			// 
-			this.txtProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtProtocolRevision.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -643,7 +643,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblMinFrameCycleTime
 			// 
-			this.lblMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblMinFrameCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblMinFrameCycleTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblMinFrameCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblMinFrameCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -660,7 +660,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblProtocolRevision
 			// 
-			this.lblProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblProtocolRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblProtocolRevision.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProtocolRevision.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProtocolRevision.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -677,7 +677,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtProcessDataOutput
 			// 
-			this.txtProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtProcessDataOutput.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -694,7 +694,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtProcessDataInput
 			// 
-			this.txtProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtProcessDataInput.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -710,7 +710,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblProcessDataOutput
 			// 
-			this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblProcessDataOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProcessDataOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProcessDataOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -728,7 +728,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblProcessDataInput
 			// 
-			this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblProcessDataInput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblProcessDataInput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblProcessDataInput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -745,7 +745,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSIOSupport
 			// 
-			this.txtSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSIOSupport.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -762,7 +762,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSIOSupport
 			// 
-			this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSIOSupport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSIOSupport.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSIOSupport.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -780,7 +780,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEventInstance
 			// 
-			this.txtEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEventInstance.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -796,7 +796,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEventCategory
 			// 
-			this.txtEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEventCategory.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -812,7 +812,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblEventInstance
 			// 
-			this.lblEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblEventInstance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventInstance.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventInstance.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -829,7 +829,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblEventCategory
 			// 
-			this.lblEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblEventCategory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventCategory.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventCategory.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -846,7 +846,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEventMode
 			// 
-			this.txtEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEventMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -862,7 +862,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEventCode
 			// 
-			this.txtEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEventCode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -878,7 +878,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblEventMode
 			// 
-			this.lblEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -895,7 +895,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblEventCode
 			// 
-			this.lblEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblEventCode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblEventCode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -912,7 +912,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblLastEvent
 			// 
-			this.lblLastEvent.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblLastEvent.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblLastEvent.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLastEvent.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLastEvent.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -928,7 +928,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtDistanceValue
 			// 
-			this.txtDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtDistanceValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -944,7 +944,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblDistanceValue
 			// 
-			this.lblDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblDistanceValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblDistanceValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblDistanceValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblDistanceValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -961,7 +961,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtBinaryValue
 			// 
-			this.txtBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtBinaryValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -977,7 +977,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtHexValue
 			// 
-			this.txtHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.txtHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtHexValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Value;
 			this.txtHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -993,7 +993,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblBinaryValue
 			// 
-			this.lblBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblBinaryValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblBinaryValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblBinaryValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblBinaryValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -1010,7 +1010,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHexValue
 			// 
-			this.lblHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblHexValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHexValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHexValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHexValue.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -1027,7 +1027,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblOutputState
 			// 
-			this.lblOutputState.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+			this.lblOutputState.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblOutputState.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOutputState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;

@@ -81,7 +81,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlSwitch1
 			// 
-			this.ctrlSwitch1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.ctrlSwitch1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlSwitch1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.ctrlSwitch1.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlSwitch1.DrawBorder = true;
@@ -100,7 +100,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// ctrlSwitch2
 			// 
-			this.ctrlSwitch2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.ctrlSwitch2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.ctrlSwitch2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.ctrlSwitch2.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlSwitch2.DrawBorder = true;
@@ -119,7 +119,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadline
 			// 
-			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -136,7 +136,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSwitch2
 			// 
-			this.lblSwitch2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.lblSwitch2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSwitch2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblSwitch2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitch2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -154,7 +154,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSwitch1
 			// 
-			this.lblSwitch1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.lblSwitch1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSwitch1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblSwitch1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitch1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -172,7 +172,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCAnalogValue
 			// 
-			this.lblCAnalogValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.lblCAnalogValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCAnalogValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblCAnalogValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -190,7 +190,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblAnalogValue
 			// 
-			this.lblAnalogValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.lblAnalogValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblAnalogValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblAnalogValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblAnalogValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -208,7 +208,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblErrorValue
 			// 
-			this.lblErrorValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly;
+			this.lblErrorValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblErrorValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.lblErrorValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblErrorValue.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
@@ -334,7 +334,7 @@ namespace SELBERO.DTM.UI.Display
 			m_SDKVariableId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
 
 			componentmanager.AddComponent(m_SDKVariableId.ToString(), 
-				new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.sdkReadOnly, 
+				new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, 
 				GMIOL.VAR.VarDistance.ToString(), 
 				this, 
 				m_SDKVariableId,  

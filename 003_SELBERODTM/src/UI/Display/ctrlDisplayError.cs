@@ -105,7 +105,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblHeadlineFailureOutput
             // 
-            this.lblHeadlineFailureOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblHeadlineFailureOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblHeadlineFailureOutput.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblHeadlineFailureOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblHeadlineFailureOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -122,7 +122,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCOutput2ErrorState
             // 
-            this.lblCOutput2ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblCOutput2ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCOutput2ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOutput2ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutput2ErrorState.Location = new System.Drawing.Point(4, 122);
@@ -164,7 +164,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCOutputAnalogErrorState
             // 
-            this.lblCOutputAnalogErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblCOutputAnalogErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCOutputAnalogErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOutputAnalogErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutputAnalogErrorState.Location = new System.Drawing.Point(4, 146);
@@ -193,7 +193,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCOutput1ErrorState
             // 
-            this.lblCOutput1ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblCOutput1ErrorState.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCOutput1ErrorState.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCOutput1ErrorState.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCOutput1ErrorState.Location = new System.Drawing.Point(4, 98);
@@ -209,7 +209,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblHeadlineError
             // 
-            this.lblHeadlineError.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblHeadlineError.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblHeadlineError.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblHeadlineError.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblHeadlineError.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -238,7 +238,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblCReactionMode
             // 
-            this.lblCReactionMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblCReactionMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblCReactionMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblCReactionMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblCReactionMode.Location = new System.Drawing.Point(4, 74);
@@ -254,7 +254,7 @@ namespace SELBERO.DTM.UI.Display
             // 
             // lblOpenLoopDetection
             // 
-            this.lblOpenLoopDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.READ_ACCESS_TYPE;
+            this.lblOpenLoopDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
             this.lblOpenLoopDetection.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
             this.lblOpenLoopDetection.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
             this.lblOpenLoopDetection.Location = new System.Drawing.Point(4, 196);

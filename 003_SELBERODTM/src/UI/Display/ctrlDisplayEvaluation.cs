@@ -205,7 +205,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineEvaluation
 			// 
-			this.lblHeadlineEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblHeadlineEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineEvaluation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineEvaluation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineEvaluation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -235,7 +235,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod
 			// 
-			this.lblCEvaluationMethod.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod.Location = new System.Drawing.Point(12, 44);
@@ -251,7 +251,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCNoEchoMode
 			// 
-			this.lblCNoEchoMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCNoEchoMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCNoEchoMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoMode.Location = new System.Drawing.Point(0, 158);
@@ -267,7 +267,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtNoEchoOnDelay
 			// 
-			this.txtNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.txtNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtNoEchoOnDelay.Location = new System.Drawing.Point(168, 188);
 			this.txtNoEchoOnDelay.MaxLength = 4;
@@ -283,7 +283,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCNoEchoOnDelay
 			// 
-			this.lblCNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCNoEchoOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCNoEchoOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOnDelay.Location = new System.Drawing.Point(0, 185);
@@ -299,7 +299,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtNoEchoOffDelay
 			// 
-			this.txtNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.txtNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtNoEchoOffDelay.Location = new System.Drawing.Point(168, 214);
 			this.txtNoEchoOffDelay.MaxLength = 4;
@@ -315,7 +315,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCNoEchoOffDelay
 			// 
-			this.lblCNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCNoEchoOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCNoEchoOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCNoEchoOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOffDelay.Location = new System.Drawing.Point(0, 213);
@@ -331,7 +331,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCNoEchoOnDelayUnit
 			// 
-			this.lblCNoEchoOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCNoEchoOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCNoEchoOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCNoEchoOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOnDelayUnit.Location = new System.Drawing.Point(236, 188);
@@ -347,7 +347,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCNoEchoOffDelayUnit
 			// 
-			this.lblCNoEchoOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCNoEchoOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCNoEchoOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCNoEchoOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCNoEchoOffDelayUnit.Location = new System.Drawing.Point(236, 214);
@@ -386,7 +386,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineNoEchoBehavior
 			// 
-			this.lblHeadlineNoEchoBehavior.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblHeadlineNoEchoBehavior.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineNoEchoBehavior.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineNoEchoBehavior.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineNoEchoBehavior.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -419,7 +419,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_P_CUnit
 			// 
-			this.lblCEvaluationMethod_P_CUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_P_CUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_P_CUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCEvaluationMethod_P_CUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_CUnit.Location = new System.Drawing.Point(188, 52);
@@ -435,7 +435,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_P_WUnit
 			// 
-			this.lblCEvaluationMethod_P_WUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_P_WUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_P_WUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCEvaluationMethod_P_WUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_WUnit.Location = new System.Drawing.Point(188, 4);
@@ -451,7 +451,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_P_DUnit
 			// 
-			this.lblCEvaluationMethod_P_DUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_P_DUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_P_DUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCEvaluationMethod_P_DUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_DUnit.Location = new System.Drawing.Point(188, 28);
@@ -467,7 +467,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEvaluationMethod_P_W
 			// 
-			this.txtEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.txtEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEvaluationMethod_P_W.Location = new System.Drawing.Point(124, 4);
 			this.txtEvaluationMethod_P_W.MaxLength = 4;
@@ -483,7 +483,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEvaluationMethod_P_D
 			// 
-			this.txtEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.txtEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEvaluationMethod_P_D.Location = new System.Drawing.Point(124, 28);
 			this.txtEvaluationMethod_P_D.MaxLength = 3;
@@ -499,7 +499,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtEvaluationMethod_P_C
 			// 
-			this.txtEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.txtEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtEvaluationMethod_P_C.Location = new System.Drawing.Point(124, 52);
 			this.txtEvaluationMethod_P_C.MaxLength = 3;
@@ -515,7 +515,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_P_C
 			// 
-			this.lblCEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_P_C.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_P_C.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_P_C.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_C.Location = new System.Drawing.Point(4, 52);
@@ -531,7 +531,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_P_D
 			// 
-			this.lblCEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_P_D.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_P_D.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_P_D.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_D.Location = new System.Drawing.Point(4, 28);
@@ -547,7 +547,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_P_W
 			// 
-			this.lblCEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_P_W.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_P_W.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_P_W.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_P_W.Location = new System.Drawing.Point(4, 4);
@@ -584,7 +584,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_M
 			// 
-			this.lblCEvaluationMethod_M.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_M.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_M.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_M.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_M.Location = new System.Drawing.Point(4, 8);
@@ -642,7 +642,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_A_S
 			// 
-			this.lblCEvaluationMethod_A_S.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_A_S.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_A_S.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_A_S.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_A_S.Location = new System.Drawing.Point(4, 28);
@@ -658,7 +658,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCEvaluationMethod_A_A
 			// 
-			this.lblCEvaluationMethod_A_A.AccessType = SDKTYPELIBLib.enumSDKAccessType.cmReadOnlyModal;
+			this.lblCEvaluationMethod_A_A.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCEvaluationMethod_A_A.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCEvaluationMethod_A_A.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCEvaluationMethod_A_A.Location = new System.Drawing.Point(4, 4);

@@ -170,7 +170,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineMeasurement
 			// 
-			this.lblHeadlineMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblHeadlineMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineMeasurement.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineMeasurement.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineMeasurement.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -187,7 +187,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// cmbBeamWidth
 			// 
-			this.cmbBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.cmbBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.cmbBeamWidth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBeamWidth.ItemVariable = "";
 			this.cmbBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -203,7 +203,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCBeamWidth
 			// 
-			this.lblCBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCBeamWidth.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCBeamWidth.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCBeamWidth.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBeamWidth.Location = new System.Drawing.Point(12, 40);
@@ -219,7 +219,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtRangeReduction
 			// 
-			this.txtRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.txtRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtRangeReduction.Location = new System.Drawing.Point(172, 136);
 			this.txtRangeReduction.MaxLength = 5;
@@ -235,7 +235,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCRangeReduction
 			// 
-			this.lblCRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCRangeReduction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCRangeReduction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCRangeReduction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCRangeReduction.Location = new System.Drawing.Point(12, 136);
@@ -251,7 +251,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCRangeReductionUnit
 			// 
-			this.lblCRangeReductionUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCRangeReductionUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCRangeReductionUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCRangeReductionUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCRangeReductionUnit.Location = new System.Drawing.Point(240, 136);
@@ -267,7 +267,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtBlindRange
 			// 
-			this.txtBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.txtBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtBlindRange.Location = new System.Drawing.Point(172, 112);
 			this.txtBlindRange.MaxLength = 5;
@@ -283,7 +283,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCBlindRange
 			// 
-			this.lblCBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCBlindRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCBlindRange.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCBlindRange.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBlindRange.Location = new System.Drawing.Point(12, 112);
@@ -299,7 +299,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCBlindRangeUnit
 			// 
-			this.lblCBlindRangeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCBlindRangeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCBlindRangeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCBlindRangeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBlindRangeUnit.Location = new System.Drawing.Point(240, 112);
@@ -315,7 +315,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSensorCycleTime
 			// 
-			this.txtSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.txtSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSensorCycleTime.Location = new System.Drawing.Point(172, 88);
 			this.txtSensorCycleTime.MaxLength = 5;
@@ -331,7 +331,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSensorCycleTime
 			// 
-			this.lblCSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCSensorCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSensorCycleTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSensorCycleTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSensorCycleTime.Location = new System.Drawing.Point(12, 88);
@@ -347,7 +347,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSensorCycleTimeUnit
 			// 
-			this.lblCSensorCycleTimeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCSensorCycleTimeUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSensorCycleTimeUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCSensorCycleTimeUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSensorCycleTimeUnit.Location = new System.Drawing.Point(240, 88);
@@ -364,7 +364,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// cmbConstantBurstTime
 			// 
-			this.cmbConstantBurstTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.cmbConstantBurstTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.cmbConstantBurstTime.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbConstantBurstTime.ItemHeight = 13;
 			this.cmbConstantBurstTime.ItemVariable = "";
@@ -381,7 +381,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCConstantBurstTime
 			// 
-			this.lblCConstantBurstTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCConstantBurstTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCConstantBurstTime.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCConstantBurstTime.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCConstantBurstTime.Location = new System.Drawing.Point(12, 64);
@@ -397,7 +397,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// cmbMeasurementMode
 			// 
-			this.cmbMeasurementMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.cmbMeasurementMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.cmbMeasurementMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbMeasurementMode.ItemHeight = 13;
 			this.cmbMeasurementMode.ItemVariable = "";
@@ -414,7 +414,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCMeasurementMode
 			// 
-			this.lblCMeasurementMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_READ_ONLY;
+			this.lblCMeasurementMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCMeasurementMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCMeasurementMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCMeasurementMode.Location = new System.Drawing.Point(12, 160);

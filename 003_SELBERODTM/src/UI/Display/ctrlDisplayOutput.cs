@@ -133,7 +133,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btSwitchPoint2
 			// 
-			this.btSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.btSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint2.Location = new System.Drawing.Point(288, 152);
 			this.btSwitchPoint2.Name = "btSwitchPoint2";
@@ -148,7 +148,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btSwitchPoint1
 			// 
-			this.btSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.btSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint1.Location = new System.Drawing.Point(288, 128);
 			this.btSwitchPoint1.Name = "btSwitchPoint1";
@@ -163,7 +163,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSwitchPoint2
 			// 
-			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSwitchPoint2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -180,7 +180,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSwitchPoint2Unit
 			// 
-			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSwitchPoint2Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -197,7 +197,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSwitchPoint1
 			// 
-			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSwitchPoint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -214,7 +214,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSwitchPoint1Unit
 			// 
-			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSwitchPoint1Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -231,7 +231,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSwitchPoint1
 			// 
-			this.txtSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.txtSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSwitchPoint1.BackColor = System.Drawing.SystemColors.Window;
 			this.txtSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint1.Location = new System.Drawing.Point(168, 128);
@@ -271,7 +271,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSwitchPoint2
 			// 
-			this.txtSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.txtSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSwitchPoint2.BackColor = System.Drawing.SystemColors.Window;
 			this.txtSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint2.Location = new System.Drawing.Point(168, 152);
@@ -302,7 +302,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCOutputFunction
 			// 
-			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputFunction.Location = new System.Drawing.Point(12, 44);
@@ -318,7 +318,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineOutput
 			// 
-			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineOutput.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -347,7 +347,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSwitchingType
 			// 
-			this.lblCSwitchingType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCSwitchingType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSwitchingType.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchingType.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSwitchingType.Location = new System.Drawing.Point(12, 100);
@@ -363,7 +363,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCHysteresis1
 			// 
-			this.lblCHysteresis1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCHysteresis1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCHysteresis1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCHysteresis1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCHysteresis1.Location = new System.Drawing.Point(8, 176);
@@ -379,7 +379,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtHysteresisPercent1
 			// 
-			this.txtHysteresisPercent1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.txtHysteresisPercent1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtHysteresisPercent1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtHysteresisPercent1.Location = new System.Drawing.Point(168, 176);
 			this.txtHysteresisPercent1.MaxLength = 3;
@@ -395,7 +395,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtBarrierOffset
 			// 
-			this.txtBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.txtBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtBarrierOffset.Location = new System.Drawing.Point(168, 200);
 			this.txtBarrierOffset.MaxLength = 3;
@@ -411,7 +411,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCBarrierOffset
 			// 
-			this.lblCBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCBarrierOffset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCBarrierOffset.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCBarrierOffset.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCBarrierOffset.Location = new System.Drawing.Point(12, 200);
@@ -427,7 +427,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblBarrierOffsetUnit
 			// 
-			this.lblBarrierOffsetUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblBarrierOffsetUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblBarrierOffsetUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblBarrierOffsetUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblBarrierOffsetUnit.Location = new System.Drawing.Point(244, 200);
@@ -443,7 +443,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtOutputOffDelay
 			// 
-			this.txtOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.txtOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtOutputOffDelay.Location = new System.Drawing.Point(520, 224);
 			this.txtOutputOffDelay.MaxLength = 3;
@@ -459,7 +459,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtOutputOnDelay
 			// 
-			this.txtOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.txtOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtOutputOnDelay.Location = new System.Drawing.Point(168, 224);
 			this.txtOutputOnDelay.MaxLength = 3;
@@ -475,7 +475,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCOutputOffDelay
 			// 
-			this.lblCOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCOutputOffDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCOutputOffDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputOffDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputOffDelay.Location = new System.Drawing.Point(376, 224);
@@ -491,7 +491,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblOutputOffDelayUnit
 			// 
-			this.lblOutputOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblOutputOffDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblOutputOffDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputOffDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputOffDelayUnit.Location = new System.Drawing.Point(584, 224);
@@ -507,7 +507,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCOutputOnDelay
 			// 
-			this.lblCOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCOutputOnDelay.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCOutputOnDelay.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputOnDelay.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputOnDelay.Location = new System.Drawing.Point(12, 224);
@@ -523,7 +523,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblOutputOnDelayUnit
 			// 
-			this.lblOutputOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblOutputOnDelayUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblOutputOnDelayUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputOnDelayUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputOnDelayUnit.Location = new System.Drawing.Point(244, 224);
@@ -550,7 +550,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHysteresis1Unit
 			// 
-			this.lblHysteresis1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblHysteresis1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHysteresis1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHysteresis1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblHysteresis1Unit.Location = new System.Drawing.Point(244, 176);
@@ -579,7 +579,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSignalPolarity
 			// 
-			this.lblCSignalPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ;
+			this.lblCSignalPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSignalPolarity.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSignalPolarity.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSignalPolarity.Location = new System.Drawing.Point(12, 72);
@@ -806,7 +806,7 @@ namespace SELBERO.DTM.UI.Display
 			m_SwitchNegativId = SDKComponentObserverDesc.GetNextId();
 			// The switch-negative observer is added for both outputs, because VarSwitchNegativ has
 			// no per-output variant.
-			componentmanager.AddComponent(m_SwitchNegativId.ToString(),new CWSingleObserver(enumSDKAccessType.SDK_READ,VAR.VarSwitchNegativ.ToString(),this,m_SwitchNegativId,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+			componentmanager.AddComponent(m_SwitchNegativId.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchNegativ.ToString(),this,m_SwitchNegativId,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 			
 			// The observers are chosen by comparing DisplayName, so InitializeDisplay must run
 			// before InitializeControl. If it has not, DisplayName does not match output 1 and the
@@ -814,19 +814,19 @@ namespace SELBERO.DTM.UI.Display
 			if ( DisplayName == VAR.MenuOutput1.ToString())
 			{
 				m_SS1Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDK_READ,VAR.VarSwitchDistanceDetermine11.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine11.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 
 				m_SS2Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDK_READ,VAR.VarSwitchDistanceDetermine21.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine21.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 
 			}
 			else
 			{
 				m_SS1Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDK_READ,VAR.VarSwitchDistanceDetermine12.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine12.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 
 				m_SS2Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDK_READ,VAR.VarSwitchDistanceDetermine22.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine22.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 			}
 		}
 

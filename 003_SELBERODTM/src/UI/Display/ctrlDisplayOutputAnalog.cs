@@ -145,7 +145,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btSwitchPoint2
 			// 
-			this.btSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.btSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint2.Location = new System.Drawing.Point(288, 136);
 			this.btSwitchPoint2.Name = "btSwitchPoint2";
@@ -160,7 +160,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btSwitchPoint1
 			// 
-			this.btSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.btSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btSwitchPoint1.Location = new System.Drawing.Point(288, 112);
 			this.btSwitchPoint1.Name = "btSwitchPoint1";
@@ -175,7 +175,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSwitchPoint2
 			// 
-			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblCSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSwitchPoint2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint2.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -192,7 +192,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSwitchPoint2Unit
 			// 
-			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblSwitchPoint2Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSwitchPoint2Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint2Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint2Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -209,7 +209,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSwitchPoint1
 			// 
-			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblCSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSwitchPoint1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCSwitchPoint1.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -226,7 +226,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblSwitchPoint1Unit
 			// 
-			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblSwitchPoint1Unit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblSwitchPoint1Unit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblSwitchPoint1Unit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblSwitchPoint1Unit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -243,7 +243,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSwitchPoint1
 			// 
-			this.txtSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.txtSwitchPoint1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSwitchPoint1.BackColor = System.Drawing.SystemColors.Window;
 			this.txtSwitchPoint1.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint1.Location = new System.Drawing.Point(168, 112);
@@ -262,7 +262,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSwitchPoint2
 			// 
-			this.txtSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.txtSwitchPoint2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSwitchPoint2.BackColor = System.Drawing.SystemColors.Window;
 			this.txtSwitchPoint2.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSwitchPoint2.Location = new System.Drawing.Point(168, 136);
@@ -294,7 +294,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCOutputFunction
 			// 
-			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblCOutputFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCOutputFunction.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCOutputFunction.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCOutputFunction.Location = new System.Drawing.Point(12, 44);
@@ -310,7 +310,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineOutput
 			// 
-			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblHeadlineOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineOutput.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineOutput.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineOutput.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -339,7 +339,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblOutputMode
 			// 
-			this.lblOutputMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_readonly;
+			this.lblOutputMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblOutputMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblOutputMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblOutputMode.Location = new System.Drawing.Point(12, 72);
@@ -397,7 +397,7 @@ namespace SELBERO.DTM.UI.Display
 			this.m_NoEchoSwitchPointId							= SDKComponentObserverDesc.GetNextId();
 			// Each observer is registered under its own fresh id, and DoOnUpdate tells the three
 			// notifications apart only by these ids, so they must stay distinct.
-			componentmanager.AddComponent(m_NoEchoSwitchPointId.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKAccessType_readonly, VAR.VarNoEchoSwitchPoint.ToString(),	this, m_NoEchoSwitchPointId, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
+			componentmanager.AddComponent(m_NoEchoSwitchPointId.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarNoEchoSwitchPoint.ToString(),	this, m_NoEchoSwitchPointId, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
 
 			//
 			//	Observer fuer Schaltstelle 1 (ueber dynamische Variable)
@@ -405,13 +405,13 @@ namespace SELBERO.DTM.UI.Display
 			this.m_SS1Id										= SDKComponentObserverDesc.GetNextId();
 			// The taught value arrives through its own variable rather than the edited switch
 			// distance, so teaching fills the field without being a user edit.
-			componentmanager.AddComponent(m_SS1Id.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKAccessType_readonly, VAR.VarSwitchDistanceDetermine1Analog.ToString(),	this, m_SS1Id, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
+			componentmanager.AddComponent(m_SS1Id.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarSwitchDistanceDetermine1Analog.ToString(),	this, m_SS1Id, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
 
 			//
 			//	Observer fuer Schaltstelle 2 (ueber dynamische Variable)
 			//
 			this.m_SS2Id										= SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_SS2Id.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKAccessType_readonly, VAR.VarSwitchDistanceDetermine2Analog.ToString(),	this, m_SS2Id, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
+			componentmanager.AddComponent(m_SS2Id.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarSwitchDistanceDetermine2Analog.ToString(),	this, m_SS2Id, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
 		}
 
 		#endregion

@@ -73,7 +73,7 @@ namespace SELBERO.DTM.UI.Display
       // 
       // lblMenu
       // 
-      this.lblMenu.AccessType = enumSDKAccessType.ACCESSTYPE_WRITE_ONLY;
+      this.lblMenu.AccessType = enumSDKAccessType.SDKAT_READ;
       this.lblMenu.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((Byte)(0)));
       this.lblMenu.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
       this.lblMenu.LabelUsage = enumSDKLabelUsage.Text;
@@ -101,7 +101,7 @@ namespace SELBERO.DTM.UI.Display
       // 
       // lblAnalogData
       // 
-      this.lblAnalogData.AccessType = enumSDKAccessType.ACCESSTYPE_WRITE_ONLY;
+      this.lblAnalogData.AccessType = enumSDKAccessType.SDKAT_READ;
       this.lblAnalogData.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
       this.lblAnalogData.LabelUsage = enumSDKLabelUsage.Text;
       this.lblAnalogData.Location = new System.Drawing.Point(20, 40);

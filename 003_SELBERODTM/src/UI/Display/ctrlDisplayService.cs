@@ -109,7 +109,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblMenuService
 			// 
-			this.lblMenuService.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblMenuService.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblMenuService.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblMenuService.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblMenuService.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -137,7 +137,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCLocatorIndication
 			// 
-			this.lblCLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblCLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCLocatorIndication.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCLocatorIndication.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCLocatorIndication.Location = new System.Drawing.Point(20, 48);
@@ -153,7 +153,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btFactorySettings
 			// 
-			this.btFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.btFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btFactorySettings.Location = new System.Drawing.Point(176, 88);
 			this.btFactorySettings.Name = "btFactorySettings";
@@ -167,7 +167,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCFactorySettings
 			// 
-			this.lblCFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblCFactorySettings.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCFactorySettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCFactorySettings.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCFactorySettings.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -184,7 +184,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblLocalControls
 			// 
-			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -201,7 +201,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblLocalControlsMode
 			// 
-			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsMode.Location = new System.Drawing.Point(8, 152);
@@ -217,7 +217,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtButton2State
 			// 
-			this.txtButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.txtButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtButton2State.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -233,7 +233,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtButton1State
 			// 
-			this.txtButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.txtButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtButton1State.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -249,7 +249,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblButton2State
 			// 
-			this.lblButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblButton2State.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblButton2State.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblButton2State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblButton2State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -266,7 +266,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblButton1State
 			// 
-			this.lblButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblButton1State.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblButton1State.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblButton1State.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblButton1State.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -283,7 +283,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtLocalControlsMode
 			// 
-			this.txtLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.txtLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtLocalControlsMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.txtLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.txtLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -299,7 +299,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblLocalControlsOverride
 			// 
-			this.lblLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.lblLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblLocalControlsOverride.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsOverride.Location = new System.Drawing.Point(8, 180);
@@ -315,7 +315,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btLocalControlsOverride
 			// 
-			this.btLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.btLocalControlsOverride.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btLocalControlsOverride.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btLocalControlsOverride.Location = new System.Drawing.Point(176, 180);
 			this.btLocalControlsOverride.Name = "btLocalControlsOverride";
@@ -337,7 +337,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btLocalControlsDisable
 			// 
-			this.btLocalControlsDisable.AccessType = SDKTYPELIBLib.enumSDKAccessType.satWriteOnly;
+			this.btLocalControlsDisable.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btLocalControlsDisable.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btLocalControlsDisable.Location = new System.Drawing.Point(176, 180);
 			this.btLocalControlsDisable.Name = "btLocalControlsDisable";
@@ -390,7 +390,7 @@ namespace SELBERO.DTM.UI.Display
 			// Only the value attribute of the access-control variable is observed, which is why
 			// DoOnUpdate handles only soaValue. The fresh id keeps this observer distinct from
 			// others.
-			m_ComponentManager.AddComponent(VAR.VarAccessControl.ToString(), new CWSingleObserver(enumSDKAccessType.satWriteOnly, VAR.VarAccessControl.ToString(), this, m_SDKVariableId, enumSDKStdAttributeObserver.soaValue));
+			m_ComponentManager.AddComponent(VAR.VarAccessControl.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarAccessControl.ToString(), this, m_SDKVariableId, enumSDKStdAttributeObserver.soaValue));
 		}
 
 

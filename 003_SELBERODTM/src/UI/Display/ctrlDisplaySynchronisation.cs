@@ -67,7 +67,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineSynchronisation
 			// 
-			this.lblHeadlineSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblHeadlineSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineSynchronisation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -84,7 +84,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtSynchronisationAmount
 			// 
-			this.txtSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.txtSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtSynchronisationAmount.Location = new System.Drawing.Point(168, 76);
 			this.txtSynchronisationAmount.MaxLength = 2;
@@ -100,7 +100,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSynchronisationAmount
 			// 
-			this.lblCSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCSynchronisationAmount.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSynchronisationAmount.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSynchronisationAmount.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSynchronisationAmount.Location = new System.Drawing.Point(4, 66);
@@ -129,7 +129,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCSynchronisation
 			// 
-			this.lblCSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCSynchronisation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCSynchronisation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCSynchronisation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCSynchronisation.Location = new System.Drawing.Point(0, 44);

@@ -93,7 +93,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadlineTemperature
 			// 
-			this.lblHeadlineTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblHeadlineTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadlineTemperature.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadlineTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadlineTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -110,7 +110,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtTemperature
 			// 
-			this.txtTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.txtTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtTemperature.Location = new System.Drawing.Point(172, 48);
 			this.txtTemperature.MaxLength = 10;
@@ -126,7 +126,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCTemperature
 			// 
-			this.lblCTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperature.Location = new System.Drawing.Point(0, 48);
@@ -142,7 +142,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCTemperatureUnit
 			// 
-			this.lblCTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperatureUnit.Location = new System.Drawing.Point(240, 48);
@@ -171,7 +171,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCTemperatureCompensation
 			// 
-			this.lblCTemperatureCompensation.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCTemperatureCompensation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCTemperatureCompensation.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCTemperatureCompensation.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCTemperatureCompensation.Location = new System.Drawing.Point(0, 72);
@@ -187,7 +187,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// txtWorkingTemperature
 			// 
-			this.txtWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.txtWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.txtWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.txtWorkingTemperature.Location = new System.Drawing.Point(172, 100);
 			this.txtWorkingTemperature.MaxLength = 10;
@@ -203,7 +203,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCWorkingTemperature
 			// 
-			this.lblCWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCWorkingTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCWorkingTemperature.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCWorkingTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCWorkingTemperature.Location = new System.Drawing.Point(-4, 100);
@@ -219,7 +219,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCWorkingTemperatureUnit
 			// 
-			this.lblCWorkingTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblCWorkingTemperatureUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCWorkingTemperatureUnit.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCWorkingTemperatureUnit.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblCWorkingTemperatureUnit.Location = new System.Drawing.Point(240, 100);
@@ -235,7 +235,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btUpdateAmbientTemperature
 			// 
-			this.btUpdateAmbientTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.btUpdateAmbientTemperature.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btUpdateAmbientTemperature.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.btUpdateAmbientTemperature.Location = new System.Drawing.Point(276, 48);
 			this.btUpdateAmbientTemperature.Name = "btUpdateAmbientTemperature";
@@ -249,7 +249,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblWorkingTemperatureDescription
 			// 
-			this.lblWorkingTemperatureDescription.AccessType = SDKTYPELIBLib.enumSDKAccessType.Standard;
+			this.lblWorkingTemperatureDescription.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblWorkingTemperatureDescription.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.lblWorkingTemperatureDescription.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblWorkingTemperatureDescription.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;

@@ -256,7 +256,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendDAC
 			// 
-			this.chkTrendDAC.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendDAC.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendDAC.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendDAC.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendDAC.Image")));
 			this.chkTrendDAC.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -272,7 +272,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendUOUT
 			// 
-			this.chkTrendUOUT.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendUOUT.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendUOUT.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendUOUT.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendUOUT.Image")));
 			this.chkTrendUOUT.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -289,7 +289,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendIOUT
 			// 
-			this.chkTrendIOUT.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendIOUT.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendIOUT.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendIOUT.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendIOUT.Image")));
 			this.chkTrendIOUT.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -306,7 +306,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendERR
 			// 
-			this.chkTrendERR.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendERR.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendERR.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendERR.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendERR.Image")));
 			this.chkTrendERR.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -321,7 +321,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendAMP
 			// 
-			this.chkTrendAMP.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendAMP.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendAMP.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendAMP.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendAMP.Image")));
 			this.chkTrendAMP.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -348,7 +348,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkFollowMode
 			// 
-			this.chkFollowMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkFollowMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkFollowMode.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkFollowMode.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.chkFollowMode.ImageIndex = 2;
@@ -371,7 +371,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btOpen
 			// 
-			this.btOpen.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.btOpen.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btOpen.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
 			this.btOpen.ImageIndex = 0;
 			this.btOpen.ImageList = this.imgButtonsOpenSave;
@@ -389,7 +389,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// btSave
 			// 
-			this.btSave.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.btSave.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.btSave.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
 			this.btSave.ImageIndex = 1;
 			this.btSave.ImageList = this.imgButtonsOpenSave;
@@ -407,7 +407,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendSS2
 			// 
-			this.chkTrendSS2.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendSS2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendSS2.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendSS2.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendSS2.Image")));
 			this.chkTrendSS2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -424,7 +424,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendSS1
 			// 
-			this.chkTrendSS1.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendSS1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendSS1.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendSS1.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendSS1.Image")));
 			this.chkTrendSS1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -441,7 +441,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendTEM
 			// 
-			this.chkTrendTEM.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendTEM.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendTEM.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendTEM.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendTEM.Image")));
 			this.chkTrendTEM.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -457,7 +457,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendEC
 			// 
-			this.chkTrendEC.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendEC.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendEC.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendEC.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendEC.Image")));
 			this.chkTrendEC.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -473,7 +473,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendADR
 			// 
-			this.chkTrendADR.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendADR.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendADR.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendADR.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendADR.Image")));
 			this.chkTrendADR.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -489,7 +489,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// chkTrendAD
 			// 
-			this.chkTrendAD.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.chkTrendAD.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.chkTrendAD.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendAD.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendAD.Image")));
 			this.chkTrendAD.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -504,7 +504,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblCMeasureCyle
 			// 
-			this.lblCMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.Easy;
+			this.lblCMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblCMeasureCyle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.lblCMeasureCyle.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblCMeasureCyle.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -563,49 +563,49 @@ namespace SELBERO.DTM.UI.Display
 			m_VariableWriter=variablewriter;
 			// 
 			m_TrendADId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendADId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendAD.ToString(), this, m_TrendADId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendADId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendAD.ToString(), this, m_TrendADId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendADRId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendADRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendADR.ToString(), this, m_TrendADRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendADRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendADR.ToString(), this, m_TrendADRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 
 			m_TrendDACId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendDACId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendDAC.ToString(), this, m_TrendDACId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendDACId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendDAC.ToString(), this, m_TrendDACId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendECId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendECId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendEC.ToString(), this, m_TrendECId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendECId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendEC.ToString(), this, m_TrendECId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendAMPId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendAMPId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendAMP.ToString(), this, m_TrendAMPId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendAMPId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendAMP.ToString(), this, m_TrendAMPId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendTEMId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendTEMId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendTEM.ToString(), this, m_TrendTEMId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendTEMId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendTEM.ToString(), this, m_TrendTEMId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendSS1Id=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendSS1Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendSS1.ToString(), this, m_TrendSS1Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendSS1Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendSS1.ToString(), this, m_TrendSS1Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendSS2Id=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendSS2Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendSS2.ToString(), this, m_TrendSS2Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendSS2Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendSS2.ToString(), this, m_TrendSS2Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendERRId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendERRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendERR.ToString(), this, m_TrendERRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendERRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendERR.ToString(), this, m_TrendERRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendIOUTId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendIOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendIOUT.ToString(), this, m_TrendIOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue }));
+			componentmanager.AddComponent(m_TrendIOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendIOUT.ToString(), this, m_TrendIOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue }));
 			//
 			m_TrendUOUTId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendUOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendUOUT.ToString(), this, m_TrendUOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue }));
+			componentmanager.AddComponent(m_TrendUOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendUOUT.ToString(), this, m_TrendUOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue }));
 			//
 			m_TrendDataId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendDataId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendData.ToString(), this, m_TrendDataId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendDataId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendData.ToString(), this, m_TrendDataId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_TrendTimeId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendTimeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarTrendCycleTime.ToString(), this, m_TrendTimeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendTimeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendCycleTime.ToString(), this, m_TrendTimeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_AnalogModeId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_AnalogModeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarDeviceAnalogOutputType.ToString(), this, m_AnalogModeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_AnalogModeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceAnalogOutputType.ToString(), this, m_AnalogModeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 			//
 			m_MeasurementDistanceId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_MeasurementDistanceId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.Easy, VAR.VarDeviceMeasurementDistance.ToString(), this, m_MeasurementDistanceId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_MeasurementDistanceId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceMeasurementDistance.ToString(), this, m_MeasurementDistanceId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
 		}
 
 		#endregion

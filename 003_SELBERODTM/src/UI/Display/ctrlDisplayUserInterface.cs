@@ -79,7 +79,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblHeadline
 			// 
-			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
+			this.lblHeadline.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblHeadline.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblHeadline.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblHeadline.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
@@ -108,7 +108,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblLocalControlsMode
 			// 
-			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
+			this.lblLocalControlsMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblLocalControlsMode.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControlsMode.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
 			this.lblLocalControlsMode.Location = new System.Drawing.Point(12, 72);
@@ -124,7 +124,7 @@ namespace SELBERO.DTM.UI.Display
 			// 
 			// lblLocalControls
 			// 
-			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessRead;
+			this.lblLocalControls.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
 			this.lblLocalControls.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblLocalControls.LabelType = LanmeVik.GenericControl.EnumBaseLabelType.Label;
 			this.lblLocalControls.LabelUsage = LanmeVik.enumSDKLabelUsage.Text;
