@@ -201,7 +201,7 @@ namespace LanmeVik.Container
                 // in between can be overwritten by the reset.
                 m_LastErrorSDKVariableId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
                 this.ComponentManager.AddComponent(m_LastErrorSDKVariableId.ToString(),
-                    new CWSingleObserver(m_AccessType, errorvariable, m_ObserverCallbackHelper, m_LastErrorSDKVariableId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_ADO_VARIABLE_READABLE_VALUE }));
+                    new CWSingleObserver(m_AccessType, errorvariable, m_ObserverCallbackHelper, m_LastErrorSDKVariableId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE }));
             }
             else m_LastErrorSDKVariableId = 0;
 
@@ -841,7 +841,7 @@ namespace LanmeVik.Container
                     {
                         switch (enObserver)
                         {
-                            case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_ADO_VARIABLE_READABLE_VALUE:
+                            case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE:
                                 {
                                     // The value is expected as "name:result". A result other than
                                     // "+" marks a failure, e.g. "Speed:+" is ok and "Speed:-"

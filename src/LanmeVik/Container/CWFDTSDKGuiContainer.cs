@@ -155,7 +155,7 @@ namespace LanmeVik.Container
 						CWXPObserverCallback._cstrDataSetLock,
 						m_SingleObserverCB,
 						(int)CWXPObserverCallback.enHandles.DATA_SET_LOCK,
-						new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eSDKStdObserverValue } )
+						new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDK_DDO_VALUE } )
 						);
 
 					// this property is updated once because the fdt user level of user can only be changed 
@@ -168,7 +168,7 @@ namespace LanmeVik.Container
 						CWXPObserverCallback._cstrUserLevel,
 						m_SingleObserverCB,
 						(int)CWXPObserverCallback.enHandles.USER_LEVEL,
-						new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eSDKStdObserverValue } )
+						new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDK_DDO_VALUE } )
 						);
 				}
 

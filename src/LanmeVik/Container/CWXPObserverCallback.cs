@@ -40,7 +40,7 @@ namespace LanmeVik.Container
         {
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.SDK_ADO_VARIABLE_READABLE_VALUE:
+                case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
                     switch ((enHandles)iVariable)
                     {
                         case enHandles.USER_LEVEL:

@@ -169,7 +169,7 @@ namespace LanmeVik.GenericControl
 					// Each observer gets a new id. AddObserver stores it so Dispose can remove
 					// exactly these registrations.
 					id=SDKComponentObserverDesc.GetNextId();
-					AddObserver(id,new CWSingleObserver(m_UsedSDKAccessType,m_SDKVariable,m_ObserverCallbackHelper,id,new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.Value,enumSDKStdAttributeObserver.Handling,enumSDKStdAttributeObserver.Validity}));
+					AddObserver(id,new CWSingleObserver(m_UsedSDKAccessType,m_SDKVariable,m_ObserverCallbackHelper,id,new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDK_DDO_VALUE,enumSDKStdAttributeObserver.SDK_DDO_ACCESS,enumSDKStdAttributeObserver.SDK_DDO_VALIDITY}));
 				}
 
 				id=SDKComponentObserverDesc.GetNextId();
@@ -199,7 +199,7 @@ namespace LanmeVik.GenericControl
 		{
 			switch(enObserver)
 			{
-				case enumSDKStdAttributeObserver.Value:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
 				{
 					// Colouring happens only when enabled and when ValueColor differs from the
 					// colour captured at construction. A true value shows ValueColor, and false
@@ -218,7 +218,7 @@ namespace LanmeVik.GenericControl
 
 					break;
 				}
-				case enumSDKStdAttributeObserver.Handling:
+				case enumSDKStdAttributeObserver.SDK_DDO_ACCESS:
 				{
 					if(m_UseHandling == true)
 					{
@@ -237,7 +237,7 @@ namespace LanmeVik.GenericControl
 
 					break;
 				}
-				case enumSDKStdAttributeObserver.Validity:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
 				{
 					if(m_UseValidity == true)
 					{

@@ -178,7 +178,7 @@ namespace LanmeVik.GenericControl
 				if(!m_OnlyLabelObserver)
 				{
 					id=SDKComponentObserverDesc.GetNextId();
-					AddObserver(id,new CWSingleObserver( m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.Value,enumSDKStdAttributeObserver.Handling,enumSDKStdAttributeObserver.Validity,enumSDKStdAttributeObserver.ToBeWritten}));
+					AddObserver(id,new CWSingleObserver( m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDK_DDO_VALUE,enumSDKStdAttributeObserver.SDK_DDO_ACCESS,enumSDKStdAttributeObserver.SDK_DDO_VALIDITY,enumSDKStdAttributeObserver.SDK_DDO_STATUS}));
 				}
 
 				id=SDKComponentObserverDesc.GetNextId();
@@ -233,7 +233,7 @@ namespace LanmeVik.GenericControl
 					}
 					break;
 				}
-				case enumSDKStdAttributeObserver.Value:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
 				{
 					// Setting Checked raises OnCheckedChanged synchronously. The block stops an
 					// SDK-driven change being marked as a user edit and written back.
@@ -245,7 +245,7 @@ namespace LanmeVik.GenericControl
 					m_ChangeBlocked= false;
 					break;
 				}
-				case enumSDKStdAttributeObserver.Handling:
+				case enumSDKStdAttributeObserver.SDK_DDO_ACCESS:
 				{
 					if(m_UseHandling == true)
 					{
@@ -263,7 +263,7 @@ namespace LanmeVik.GenericControl
 					}
 					break;
 				}
-				case enumSDKStdAttributeObserver.Validity:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
 				{
 					if(m_UseValidity == true)
 					{
@@ -272,7 +272,7 @@ namespace LanmeVik.GenericControl
 					}
 					break;		
 				}
-				case enumSDKStdAttributeObserver.ToBeWritten:
+				case enumSDKStdAttributeObserver.SDK_DDO_STATUS:
 				{
 					if(m_ShowToBeWrittenState == true)
 					{

@@ -235,10 +235,10 @@ namespace LanmeVik.GenericControl
 			if( m_KeyEnterTooltipVariable != "" )
 			{
 				m_KeyEnterTooltipVariableId = SDKComponentObserverDesc.GetNextId();
-				ComponentManager.AddComponent( m_KeyEnterTooltipVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKAT_READ, m_KeyEnterTooltipVariable, m_ObserverCallbackHelper, m_KeyEnterTooltipVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_ALL } ) );
+				ComponentManager.AddComponent( m_KeyEnterTooltipVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKAT_READ, m_KeyEnterTooltipVariable, m_ObserverCallbackHelper, m_KeyEnterTooltipVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDK_ADO_VARIABLE_READABLE_EXTENDED_VALUE } ) );
 			}
 			m_ActiveModalFunctionIdVariableId = SDKComponentObserverDesc.GetNextId();
-			ComponentManager.AddComponent( m_ActiveModalFunctionIdVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKAT_READ, "__DDC__ACTIVEMODALFUNCTIONID", m_ObserverCallbackHelper, m_ActiveModalFunctionIdVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_VALUE } ) );
+			ComponentManager.AddComponent( m_ActiveModalFunctionIdVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDK.enumSDKAccessType.SDKAT_READ, "__DDC__ACTIVEMODALFUNCTIONID", m_ObserverCallbackHelper, m_ActiveModalFunctionIdVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			// Child controls receive the current connection state right after they are
 			// initialized, instead of waiting for the next change.
 			OnConnectionStateChange( CurrentConnectionState );
@@ -432,7 +432,7 @@ namespace LanmeVik.GenericControl
 			if( errorvariable != "" )
 			{
 				m_LastErrorSDKVariableId = SDKComponentObserverDesc.GetNextId();
-				ComponentManager.AddComponent( m_LastErrorSDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( m_AccessType, errorvariable, m_ObserverCallbackHelper, m_LastErrorSDKVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDKSTDOBS_VALUE } ) );
+				ComponentManager.AddComponent( m_LastErrorSDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver( m_AccessType, errorvariable, m_ObserverCallbackHelper, m_LastErrorSDKVariableId, new SDK.enumSDKStdAttributeObserver[] { SDK.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			}
 			else
 				m_LastErrorSDKVariableId = 0;
@@ -906,7 +906,7 @@ namespace LanmeVik.GenericControl
 		{
 			if( iVariable == m_LastErrorSDKVariableId )
 			{
-				if( enObserver != SDK.enumSDKStdAttributeObserver.SDKSTDOBS_VALUE )
+				if( enObserver != SDK.enumSDKStdAttributeObserver.SDK_DDO_VALUE )
 					return;
 				// The error variable's value has the form "name:result". A result other than "+"
 				// marks a failure. A repeat of the previous value is ignored, so only a new report
@@ -923,7 +923,7 @@ namespace LanmeVik.GenericControl
 			}
 			else if( iVariable == m_KeyEnterTooltipVariableId )
 			{
-				if( enObserver != SDK.enumSDKStdAttributeObserver.SDKSTDOBS_ALL )
+				if( enObserver != SDK.enumSDKStdAttributeObserver.SDK_ADO_VARIABLE_READABLE_EXTENDED_VALUE )
 					return;
 				// Caches the latest tooltip text so that KeyEnterTooltip can return it without
 				// querying the SDK.
@@ -931,7 +931,7 @@ namespace LanmeVik.GenericControl
 			}
 			else if( iVariable == m_ActiveModalFunctionIdVariableId )
 			{
-				if( enObserver != SDK.enumSDKStdAttributeObserver.SDKSTDOBS_VALUE )
+				if( enObserver != SDK.enumSDKStdAttributeObserver.SDK_DDO_VALUE )
 					return;
 				m_ActiveModalFunctionId = System.Convert.ToInt32( newValue );
 				// The lock is released only once the modal function id matches this control's

@@ -156,17 +156,17 @@ namespace LanmeVik.GenericControl
 				switch (m_SDKLabelType)
 				{
 					case EnumBaseLabelType.Unit:
-						attrtype = enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_UNIT;
+						attrtype = enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure;
 						break;
 
 					case EnumBaseLabelType.Value:
 					case EnumBaseLabelType.ValueEnum:
-						attrtype = enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_VALUE;
+						attrtype = enumSDKStdAttributeObserver.SDK_DDO_VALUE;
 						break;
 
 					default:
 						attributeobserved = false;
-						attrtype = enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_UNKNOWN;
+						attrtype = enumSDKStdAttributeObserver.LabelModule;
 						break;
 				}
 				//
@@ -186,7 +186,7 @@ namespace LanmeVik.GenericControl
 							m_ObserverCallbackHelper,
 							id,
 							new enumSDKStdAttributeObserver[2] {attrtype, 
-							enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_VISIBILITY}));
+							enumSDKStdAttributeObserver.SDK_DDO_VALIDITY}));
 					}
 					else
 					{
@@ -196,7 +196,7 @@ namespace LanmeVik.GenericControl
 							m_SDKVariable,
 							m_ObserverCallbackHelper,
 							id,
-							new enumSDKStdAttributeObserver[1] {enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_VISIBILITY}));
+							new enumSDKStdAttributeObserver[1] {enumSDKStdAttributeObserver.SDK_DDO_VALIDITY}));
 					}
 				}
 				//
@@ -251,9 +251,9 @@ namespace LanmeVik.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_VALUE:
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_UNIT:
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_UNKNOWN:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
+				case enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure:
+				case enumSDKStdAttributeObserver.LabelModule:
 				  {
 					  string setvalue= newValue.ToString();
 
@@ -275,7 +275,7 @@ namespace LanmeVik.GenericControl
 				  }
 					break;
 
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_VISIBILITY:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
 					// With UseValidity off, visibility updates are ignored and the designer
 					// setting stays.
 					if (m_UseValidity)
@@ -295,7 +295,7 @@ namespace LanmeVik.GenericControl
 			{
 				case enumLabelModuleObserverType.eLabelObserverName:
 					// Caption updates are routed as UNKNOWN so they end up in Text like values.
-					DoOnUpdate( iVariable, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_UNKNOWN, newValue);
+					DoOnUpdate( iVariable, enumSDKStdAttributeObserver.LabelModule, newValue);
 					break;
 
 				case enumLabelModuleObserverType.eLabelObserverEnum: 

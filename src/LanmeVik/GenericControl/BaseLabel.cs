@@ -179,7 +179,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
                 if (!m_OnlyLabelObserver)
                 {
                     id = SDKComponentObserverDesc.GetNextId();
-                    AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure, enumSDKStdAttributeObserver.eCWSObserver_ValidityFlag }));
+                    AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure, enumSDKStdAttributeObserver.SDK_DDO_VALIDITY }));
                 }
                 break;
             case EnumBaseLabelType.Value:
@@ -187,7 +187,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
                 if (!m_OnlyLabelObserver)
                 {
                     id = SDKComponentObserverDesc.GetNextId();
-                    AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eCWSObserver_Value, enumSDKStdAttributeObserver.eCWSObserver_ValidityFlag }));
+                    AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDK_DDO_VALUE, enumSDKStdAttributeObserver.SDK_DDO_VALIDITY }));
                 }
                 break;
             default:
@@ -198,7 +198,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
                 if (!m_OnlyLabelObserver)
                 {
                     id = SDKComponentObserverDesc.GetNextId();
-                    AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.eCWSObserver_ValidityFlag }));
+                    AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDK_DDO_VALIDITY }));
                 }
                 break;
             }
@@ -224,14 +224,14 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
     {
         switch (enObserver)
         {
-        case enumSDKStdAttributeObserver.eCWSObserver_Value:
+        case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
         // Value, unit and label-module text all go to the same display path, so one label shows
         // only one of them depending on which observers were added.
         case enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure:
-        case enumSDKStdAttributeObserver.eCWSObserver_ValueCorrect:
+        case enumSDKStdAttributeObserver.LabelModule:
             SetLabelValue(newValue.ToString());
             break;
-        case enumSDKStdAttributeObserver.eCWSObserver_ValidityFlag:
+        case enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
             if (m_UseValidity)
             {
                 // Hiding happens only when UseValidity is true; with it false the label keeps its
@@ -267,7 +267,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
         switch (enObserver)
         {
         case enumLabelModuleObserverType.enLMObsType_Value:
-            DoOnUpdate(iVariable, enumSDKStdAttributeObserver.eCWSObserver_ValueCorrect, newValue);
+            DoOnUpdate(iVariable, enumSDKStdAttributeObserver.LabelModule, newValue);
             break;
         case enumLabelModuleObserverType.enLMObsType_LabelTypeValueList:
         {

@@ -98,7 +98,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
             return;
         }
         int id = SDKComponentObserverDesc.GetNextId();
-        AddObserver(id, new CWSingleObserver(m_SDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[1] { enumSDKStdAttributeObserver.eCWSObserver_Value }));
+        AddObserver(id, new CWSingleObserver(m_SDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[1] { enumSDKStdAttributeObserver.SDK_DDO_VALUE }));
     }
 
     void IBaseVariableManager.Lock()
@@ -113,7 +113,7 @@ public class BaseLogListBox : ListBox, IBaseVariableManager, IBaseVariable
 
     private void DoOnUpdate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue)
     {
-        if (enObserver != enumSDKStdAttributeObserver.eCWSObserver_Value)
+        if (enObserver != enumSDKStdAttributeObserver.SDK_DDO_VALUE)
         {
             return;
         }

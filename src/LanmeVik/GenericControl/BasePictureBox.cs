@@ -160,8 +160,8 @@ namespace LanmeVik.GenericControl
 				// validity.
 				AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable,
 													m_ObserverCallbackHelper, id,
-													enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue,
-													enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValidity));
+													enumSDKStdAttributeObserver.SDK_DDO_VALUE,
+													enumSDKStdAttributeObserver.SDK_DDO_VALIDITY));
 			}
 		}
 
@@ -193,12 +193,12 @@ namespace LanmeVik.GenericControl
 
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
 					// The variable's value is taken as an image file path.
 					strValue = newValue.ToString();
 					SetBitmap(strValue);
 					break;
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValidity:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
 					if (m_UseValidity)
 					{
 						// Invalid data hides the picture box entirely instead of showing a stale

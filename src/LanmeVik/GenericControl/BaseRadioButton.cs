@@ -198,14 +198,14 @@ namespace LanmeVik.GenericControl
 				switch (m_SDKLabelType)
 				{
 					case EnumBaseLabelType.Unit:
-						enValueObs = enumSDKStdAttributeObserver.enumSDKStdAttributeObserverUnit;
+						enValueObs = enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure;
 						break;
 					case EnumBaseLabelType.Value: case EnumBaseLabelType.ValueEnum:
-						enValueObs = enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue;
+						enValueObs = enumSDKStdAttributeObserver.SDK_DDO_VALUE;
 						break;
 					default:
 						bValueAdded   = false;
-						enValueObs = enumSDKStdAttributeObserver.enumSDKStdAttributeObserverType;
+						enValueObs = enumSDKStdAttributeObserver.LabelModule;
 						break;
 				}
 				//Attention: If several components are connected to one iXP-Component manager,
@@ -217,19 +217,19 @@ namespace LanmeVik.GenericControl
 					AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable,
 						m_ObserverCallbackHelper, id, 
 						enValueObs,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValidity,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverHandling,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverStatus));
+						enumSDKStdAttributeObserver.SDK_DDO_VALIDITY,
+						enumSDKStdAttributeObserver.SDK_DDO_VALUE,
+						enumSDKStdAttributeObserver.SDK_DDO_ACCESS,
+						enumSDKStdAttributeObserver.SDK_DDO_STATUS));
 				}
 				else
 				{
 					AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable,
 						m_ObserverCallbackHelper, id, 
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValidity,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverHandling,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverStatus));
+						enumSDKStdAttributeObserver.SDK_DDO_VALIDITY,
+						enumSDKStdAttributeObserver.SDK_DDO_VALUE,
+						enumSDKStdAttributeObserver.SDK_DDO_ACCESS,
+						enumSDKStdAttributeObserver.SDK_DDO_STATUS));
 				}
 				// Only enumeration-style label types get a second observer, with its own id, on
 				// the label module.
@@ -285,11 +285,11 @@ namespace LanmeVik.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverUnit:
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverType:
+				case enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure:
+				case enumSDKStdAttributeObserver.LabelModule:
 					Text = newValue.ToString();
 					break;
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
 					// Changing Checked here raises OnCheckedChanged. The flag makes that handler
 					// skip its change tracking.
 					m_ChangeBlocked = true;
@@ -301,7 +301,7 @@ namespace LanmeVik.GenericControl
 					LanmeVik.CToolFunctions.SetFontStyle(this, ref m_StyledFont, FontStyle.Regular);
 					m_Value          = Checked;
 					break;
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverHandling:
+				case enumSDKStdAttributeObserver.SDK_DDO_ACCESS:
 					if (m_UseHandling)
 					{
 						// The ReadOnly handling value makes the button read-only, and any other
@@ -318,13 +318,13 @@ namespace LanmeVik.GenericControl
 						}
 					}
 					break;
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValidity:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
 					if (m_UseValidity)
 					{
 						Visible = Convert.ToBoolean(newValue);
 					}
 					break;
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverStatus:
+				case enumSDKStdAttributeObserver.SDK_DDO_STATUS:
 					if (m_ShowToBeWrittenState)
 					{
 						// Only the Change status shows the to-be-written color. Every other status
@@ -404,7 +404,7 @@ namespace LanmeVik.GenericControl
 			switch (enObserver)
 			{
 				case CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_CURRENTNAME:
-					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.enumSDKStdAttributeObserverType, newValue);
+					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.LabelModule, newValue);
 					break;
 				case CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_RADIOBOX_ITEMS:
 				{

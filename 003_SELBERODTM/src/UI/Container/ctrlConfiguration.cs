@@ -421,18 +421,18 @@ namespace SELBERO.DTM.UI.Container
 			m_NumDigitalOutputsId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
 			ComponentManager.AddComponent(m_NumDigitalOutputsId.ToString(), new CWGenericSDKModule.CWSingleObserver(
 				SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceNumOutputDigital.ToString(), this, m_NumDigitalOutputsId,
-				new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.soVariableValue }));
+				new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE }));
 			m_AnalogOutputTypeId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
             ComponentManager.AddComponent(m_AnalogOutputTypeId.ToString(), new CWGenericSDKModule.CWSingleObserver(
 				SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceAnalogOutputType.ToString(), this,	m_AnalogOutputTypeId,
-                new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.soVariableValue }));
+                new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE }));
 		}
 
 		// eigentliche Arbeit (mit ggf. Aufruf aus fremdem Thread)
 		private delegate void DoOnUpdateDelegate(int iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver enObserver, object newValue);
 		private void DoOnUpdate(int iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver enObserver, object newValue)
 		{
-			if (enObserver == SDKTYPELIBLib.enumSDKStdAttributeObserver.soVariableValue)
+			if (enObserver == SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE)
 			{
 				if (iVariable == m_NumDigitalOutputsId)
 				{

@@ -338,9 +338,9 @@ namespace SELBERO.DTM.UI.Display
 				GMIOL.VAR.VarDistance.ToString(), 
 				this, 
 				m_SDKVariableId,  
-				SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkUnitRelatedEngineeringUnits,
-				SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkValue,
-				SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkValidity));
+				SDKTYPELIBLib.enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure,
+				SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE,
+				SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALIDITY));
 		}
 		#endregion
 
@@ -376,11 +376,11 @@ namespace SELBERO.DTM.UI.Display
 			// neue Werte eintragen
 			switch (enObserver)
 			{
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkUnitRelatedEngineeringUnits:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.eCWSObserver_UnitOfMeasure:
 					m_Unit = newValue.ToString();
 					Refresh();
 					break;
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkValue:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE:
 					// The reading is kept whatever its validity, so that it can be shown when
 					// the validity arrives after it.
 					m_Reading = newValue.ToString();
@@ -391,7 +391,7 @@ namespace SELBERO.DTM.UI.Display
 						Refresh();
 					}
 					break;
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.sdkValidity:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALIDITY:
 					// The new value must be a boolean, or this cast throws.
 					m_Valid = (bool) newValue;
 					if (m_Valid)

@@ -806,7 +806,7 @@ namespace SELBERO.DTM.UI.Display
 			m_SwitchNegativId = SDKComponentObserverDesc.GetNextId();
 			// The switch-negative observer is added for both outputs, because VarSwitchNegativ has
 			// no per-output variant.
-			componentmanager.AddComponent(m_SwitchNegativId.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchNegativ.ToString(),this,m_SwitchNegativId,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+			componentmanager.AddComponent(m_SwitchNegativId.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchNegativ.ToString(),this,m_SwitchNegativId,enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 			
 			// The observers are chosen by comparing DisplayName, so InitializeDisplay must run
 			// before InitializeControl. If it has not, DisplayName does not match output 1 and the
@@ -814,19 +814,19 @@ namespace SELBERO.DTM.UI.Display
 			if ( DisplayName == VAR.MenuOutput1.ToString())
 			{
 				m_SS1Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine11.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine11.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 
 				m_SS2Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine21.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine21.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 
 			}
 			else
 			{
 				m_SS1Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine12.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS1Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine12.ToString(),this,m_SS1Id,enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 
 				m_SS2Id = SDKComponentObserverDesc.GetNextId();
-				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine22.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
+				componentmanager.AddComponent(m_SS2Id.ToString(),new CWSingleObserver(enumSDKAccessType.SDKAT_READ,VAR.VarSwitchDistanceDetermine22.ToString(),this,m_SS2Id,enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 			}
 		}
 

@@ -397,7 +397,7 @@ namespace SELBERO.DTM.UI.Display
 			this.m_NoEchoSwitchPointId							= SDKComponentObserverDesc.GetNextId();
 			// Each observer is registered under its own fresh id, and DoOnUpdate tells the three
 			// notifications apart only by these ids, so they must stay distinct.
-			componentmanager.AddComponent(m_NoEchoSwitchPointId.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarNoEchoSwitchPoint.ToString(),	this, m_NoEchoSwitchPointId, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
+			componentmanager.AddComponent(m_NoEchoSwitchPointId.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarNoEchoSwitchPoint.ToString(),	this, m_NoEchoSwitchPointId, enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 
 			//
 			//	Observer fuer Schaltstelle 1 (ueber dynamische Variable)
@@ -405,13 +405,13 @@ namespace SELBERO.DTM.UI.Display
 			this.m_SS1Id										= SDKComponentObserverDesc.GetNextId();
 			// The taught value arrives through its own variable rather than the edited switch
 			// distance, so teaching fills the field without being a user edit.
-			componentmanager.AddComponent(m_SS1Id.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarSwitchDistanceDetermine1Analog.ToString(),	this, m_SS1Id, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
+			componentmanager.AddComponent(m_SS1Id.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarSwitchDistanceDetermine1Analog.ToString(),	this, m_SS1Id, enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 
 			//
 			//	Observer fuer Schaltstelle 2 (ueber dynamische Variable)
 			//
 			this.m_SS2Id										= SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_SS2Id.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarSwitchDistanceDetermine2Analog.ToString(),	this, m_SS2Id, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_RaiseOnValueChanged));
+			componentmanager.AddComponent(m_SS2Id.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarSwitchDistanceDetermine2Analog.ToString(),	this, m_SS2Id, enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 		}
 
 		#endregion

@@ -390,7 +390,7 @@ namespace SELBERO.DTM.UI.Display
 			// Only the value attribute of the access-control variable is observed, which is why
 			// DoOnUpdate handles only soaValue. The fresh id keeps this observer distinct from
 			// others.
-			m_ComponentManager.AddComponent(VAR.VarAccessControl.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarAccessControl.ToString(), this, m_SDKVariableId, enumSDKStdAttributeObserver.soaValue));
+			m_ComponentManager.AddComponent(VAR.VarAccessControl.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarAccessControl.ToString(), this, m_SDKVariableId, enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 		}
 
 
@@ -423,7 +423,7 @@ namespace SELBERO.DTM.UI.Display
 			switch(enObserver)
 			{
 				// Other attribute notifications are ignored.
-				case enumSDKStdAttributeObserver.soaValue:
+				case enumSDKStdAttributeObserver.SDK_DDO_VALUE:
 					// Both local-control buttons share the same location and size, so z-order
 					// decides which one is visible and clickable. An access-control value of "1"
 					// shows Disable; any other value shows the temporary enable button.

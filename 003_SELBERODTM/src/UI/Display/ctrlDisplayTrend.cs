@@ -563,49 +563,49 @@ namespace SELBERO.DTM.UI.Display
 			m_VariableWriter=variablewriter;
 			// 
 			m_TrendADId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendADId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendAD.ToString(), this, m_TrendADId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendADId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendAD.ToString(), this, m_TrendADId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendADRId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendADRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendADR.ToString(), this, m_TrendADRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendADRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendADR.ToString(), this, m_TrendADRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 
 			m_TrendDACId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendDACId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendDAC.ToString(), this, m_TrendDACId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendDACId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendDAC.ToString(), this, m_TrendDACId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendECId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendECId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendEC.ToString(), this, m_TrendECId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendECId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendEC.ToString(), this, m_TrendECId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendAMPId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendAMPId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendAMP.ToString(), this, m_TrendAMPId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendAMPId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendAMP.ToString(), this, m_TrendAMPId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendTEMId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendTEMId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendTEM.ToString(), this, m_TrendTEMId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendTEMId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendTEM.ToString(), this, m_TrendTEMId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendSS1Id=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendSS1Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendSS1.ToString(), this, m_TrendSS1Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendSS1Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendSS1.ToString(), this, m_TrendSS1Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendSS2Id=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendSS2Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendSS2.ToString(), this, m_TrendSS2Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendSS2Id.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendSS2.ToString(), this, m_TrendSS2Id, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendERRId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendERRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendERR.ToString(), this, m_TrendERRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendERRId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendERR.ToString(), this, m_TrendERRId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendIOUTId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendIOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendIOUT.ToString(), this, m_TrendIOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue }));
+			componentmanager.AddComponent(m_TrendIOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendIOUT.ToString(), this, m_TrendIOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE }));
 			//
 			m_TrendUOUTId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendUOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendUOUT.ToString(), this, m_TrendUOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue }));
+			componentmanager.AddComponent(m_TrendUOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendUOUT.ToString(), this, m_TrendUOUTId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE }));
 			//
 			m_TrendDataId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendDataId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendData.ToString(), this, m_TrendDataId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendDataId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendData.ToString(), this, m_TrendDataId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_TrendTimeId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_TrendTimeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendCycleTime.ToString(), this, m_TrendTimeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_TrendTimeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarTrendCycleTime.ToString(), this, m_TrendTimeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_AnalogModeId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_AnalogModeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceAnalogOutputType.ToString(), this, m_AnalogModeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_AnalogModeId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceAnalogOutputType.ToString(), this, m_AnalogModeId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 			//
 			m_MeasurementDistanceId=LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent( m_MeasurementDistanceId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceMeasurementDistance.ToString(), this, m_MeasurementDistanceId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.enActualValue } ) );
+			componentmanager.AddComponent( m_MeasurementDistanceId.ToString(), new CWGenericSDKModule.CWSingleObserver( SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ, VAR.VarDeviceMeasurementDistance.ToString(), this, m_MeasurementDistanceId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_DDO_VALUE } ) );
 		}
 
 		#endregion
