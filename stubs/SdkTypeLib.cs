@@ -35,7 +35,6 @@ namespace SDKTYPELIBLib
 	{
 		/// <summary>No device connection: the dataset is edited offline.</summary>
 		eSDKConnectionDHStatic = 0,
-		Offline = eSDKConnectionDHStatic,
 		/// <summary>The device is connected.</summary>
 		eSDKConnectionOnline = 1,
 	}

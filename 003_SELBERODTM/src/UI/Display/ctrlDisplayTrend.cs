@@ -1109,8 +1109,8 @@ namespace SELBERO.DTM.UI.Display
 		/// </summary>
 		internal void OnConnectionStateChange( SDKTYPELIBLib.enumSDKConnectionState newstate )
 		{
-			bool state = newstate != SDKTYPELIBLib.enumSDKConnectionState.Offline;
-			if( newstate == SDKTYPELIBLib.enumSDKConnectionState.Offline )
+			bool state = newstate != SDKTYPELIBLib.enumSDKConnectionState.eSDKConnectionDHStatic;
+			if( newstate == SDKTYPELIBLib.enumSDKConnectionState.eSDKConnectionDHStatic )
 			{
 				m_LastUpdate=DateTime.MinValue;
 				ClearTrend();
