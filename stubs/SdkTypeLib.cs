@@ -1,6 +1,5 @@
 // Stand-in for the vendor SDK type library (SDKTYPELIBLib): the enums and interfaces that the
-// GUI layer and the DTM use. Enum values spelled differently from file to file are aliases of
-// one member per meaning.
+// GUI layer and the DTM use.
 namespace SDKTYPELIBLib
 {
 	/// <summary>Access type under which a variable is looked up.</summary>
@@ -44,8 +43,6 @@ namespace SDKTYPELIBLib
 	{
 		SDK_OC_NONE = 0,
 		SDK_OC_CHANGED = 1,
-		ToBeWritten = SDK_OC_CHANGED,
-		enumSDKObserverChange = SDK_OC_CHANGED,
 	}
 
 	public enum enumSDKQueryDisconnectResult

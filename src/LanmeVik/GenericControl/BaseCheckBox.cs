@@ -278,7 +278,7 @@ namespace LanmeVik.GenericControl
 					{
 						// Any status other than ToBeWritten restores the colour in use before the
 						// to-be-written colour, so a colour set by the designer survives.
-						if((enumSDKObserverStatusType) newValue == enumSDKObserverStatusType.ToBeWritten)
+						if((enumSDKObserverStatusType) newValue == enumSDKObserverStatusType.SDK_OC_CHANGED)
 						{
 							if(this.ForeColor != CConsts.CCOLOR_TOBEWRITTEN)
 								m_DefForeColor = this.ForeColor;

@@ -329,7 +329,7 @@ namespace LanmeVik.GenericControl
 					{
 						// Only the Change status shows the to-be-written color. Every other status
 						// restores the color in use before it, so a color set by the designer survives.
-						if ((enumSDKObserverStatusType) newValue == enumSDKObserverStatusType.enumSDKObserverChange) 
+						if ((enumSDKObserverStatusType) newValue == enumSDKObserverStatusType.SDK_OC_CHANGED) 
 						{
 							if (ForeColor != CConsts.CCOLOR_TOBEWRITTEN)
 								m_DefForeColor = ForeColor;
