@@ -22,13 +22,8 @@ namespace CWGenericSDKModule
 	{
 		/// <summary>The label text of the variable.</summary>
 		eLabelObserverName = 1,
-		enLMObsType_Value = eLabelObserverName,
-		id_Label = eLabelObserverName,
-		eLM_OBS_CURRENTNAME = eLabelObserverName,
 		/// <summary>The item list "data=label|data=label" of the variable.</summary>
 		eLabelObserverEnum = 2,
-		enLMObsType_LabelTypeValueList = eLabelObserverEnum,
-		eLM_OBS_RADIOBOX_ITEMS = eLabelObserverEnum,
 	}
 
 	public interface IXPObserverCallback

@@ -173,7 +173,7 @@ namespace LanmeVik.GenericControl
 				}
 
 				id=SDKComponentObserverDesc.GetNextId();
-				AddObserver(id,new CWLabelModuleObserver(m_UsedSDKAccessType,m_Scope,m_SDKVariable,m_ObserverCallbackHelper,id,new enumLabelModuleObserverType[]{enumLabelModuleObserverType.id_Label}));
+				AddObserver(id,new CWLabelModuleObserver(m_UsedSDKAccessType,m_Scope,m_SDKVariable,m_ObserverCallbackHelper,id,new enumLabelModuleObserverType[]{enumLabelModuleObserverType.eLabelObserverName}));
 			}
 		}
 
@@ -270,7 +270,7 @@ namespace LanmeVik.GenericControl
 				}
 				case enumSDKStdAttributeObserver.LabelModule:
 				{
-					((IXPLabelModuleObserverCallback)this).OnUpdate(iVariable,enumLabelModuleObserverType.id_Label,newValue);
+					((IXPLabelModuleObserverCallback)this).OnUpdate(iVariable,enumLabelModuleObserverType.eLabelObserverName,newValue);
 					break;
 				}
 				default:

@@ -182,7 +182,7 @@ namespace LanmeVik.GenericControl
 				}
 
 				id=SDKComponentObserverDesc.GetNextId();
-				AddObserver(id,new CWLabelModuleObserver( m_UsedSDKAccessType, m_Scope, m_SDKVariable,m_ObserverCallbackHelper,id,new enumLabelModuleObserverType[]{enumLabelModuleObserverType.id_Label}));
+				AddObserver(id,new CWLabelModuleObserver( m_UsedSDKAccessType, m_Scope, m_SDKVariable,m_ObserverCallbackHelper,id,new enumLabelModuleObserverType[]{enumLabelModuleObserverType.eLabelObserverName}));
 			}
 		}
 

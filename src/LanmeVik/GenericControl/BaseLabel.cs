@@ -194,7 +194,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
                 // Label type and any other type: the label text comes from the label module, and
                 // validity is observed separately unless only the label observer is wanted.
                 id = SDKComponentObserverDesc.GetNextId();
-                AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, id, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.enLMObsType_Value }));
+                AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, id, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.eLabelObserverName }));
                 if (!m_OnlyLabelObserver)
                 {
                     id = SDKComponentObserverDesc.GetNextId();
@@ -207,7 +207,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
             if (m_SDKLabelType == EnumBaseLabelType.ValueEnum)
             {
                 id = SDKComponentObserverDesc.GetNextId();
-                AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, id, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.enLMObsType_LabelTypeValueList }));
+                AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, id, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.eLabelObserverEnum }));
             }
         }
     }
@@ -266,10 +266,10 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
     {
         switch (enObserver)
         {
-        case enumLabelModuleObserverType.enLMObsType_Value:
+        case enumLabelModuleObserverType.eLabelObserverName:
             DoOnUpdate(iVariable, enumSDKStdAttributeObserver.LabelModule, newValue);
             break;
-        case enumLabelModuleObserverType.enLMObsType_LabelTypeValueList:
+        case enumLabelModuleObserverType.eLabelObserverEnum:
         {
             // The list is "data=label" entries separated by "|", e.g. "0=Off|1=On" gives data
             // {"0","1"} and labels {"Off","On"}. The first pass only counts entries so both arrays

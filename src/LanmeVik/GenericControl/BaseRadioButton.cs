@@ -243,14 +243,14 @@ namespace LanmeVik.GenericControl
 						// the item whose data equals CheckValue.
 						AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable,
 							m_ObserverCallbackHelper, id, 
-							CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_CURRENTNAME,
-							CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_RADIOBOX_ITEMS));
+							CWGenericSDKModule.enumLabelModuleObserverType.eLabelObserverName,
+							CWGenericSDKModule.enumLabelModuleObserverType.eLabelObserverEnum));
 					}
 					else
 					{
 						AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable,
 							m_ObserverCallbackHelper, id, 
-							CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_CURRENTNAME));
+							CWGenericSDKModule.enumLabelModuleObserverType.eLabelObserverName));
                     }
 				}
 			}
@@ -403,10 +403,10 @@ namespace LanmeVik.GenericControl
 		{
 			switch (enObserver)
 			{
-				case CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_CURRENTNAME:
+				case CWGenericSDKModule.enumLabelModuleObserverType.eLabelObserverName:
 					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.LabelModule, newValue);
 					break;
-				case CWGenericSDKModule.enumLabelModuleObserverType.eLM_OBS_RADIOBOX_ITEMS:
+				case CWGenericSDKModule.enumLabelModuleObserverType.eLabelObserverEnum:
 				{
 					// Two passes are made over the same string: the first counts the "|"-separated
 					// entries to size both arrays, the second fills them.
