@@ -106,7 +106,7 @@ namespace SELBERO.DTM.IOLink
 			string msgentry = "";
 
 			if (!IsDisposed) {
-				if (blockState == CWBaseDefinitions.TBLOCK_STATE.TBS_FINISH_SUCCESS) {
+				if (blockState == CWBaseDefinitions.TBLOCK_STATE.TBLOCK_STATE_FINISHED) {
 					if (m_VendorId1 != m_ReadVendorId1) {
 						message = "Vendor ID1(" + m_ReadVendorId1.ToString() + ") invalid";
 					}
