@@ -336,7 +336,7 @@ namespace LanmeVik.Container
             set
             {
                 m_AccessType = value;
-                // SDKAT_UNKNOWN is never stored; it is turned into SDKAT_READ.
+                // SDK_ACCESS_UNDEFINED is never stored; it is turned into SDKAT_READ.
                 if (m_AccessType == SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_UNDEFINED)
                 {
                     m_AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;
@@ -455,7 +455,7 @@ namespace LanmeVik.Container
             }
             set
             {
-                // wvmUnknown is ignored, so the previous mode stays.
+                // UseContainerSetting is ignored, so the previous mode stays.
                 if (value != enumWriteValueMode.UseContainerSetting)
                     m_DefaultWriteValueMode = value;
             }

@@ -32,7 +32,7 @@ namespace LanmeVik.GenericControl
 
 		private enumSDKAccessType m_SDKAccessType	  = enumSDKAccessType.SDKAT_READ; //Default
 		/// <summary>
-		/// Only this copy is replaced when it is Undefined. AccessType resets it, so setting
+		/// Only this copy is replaced when it is SDK_ACCESS_UNDEFINED. AccessType resets it, so setting
 		/// AccessType after initialization discards the resolved value.
 		/// </summary>
 		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKAT_READ; //Calculated Value, Default
@@ -151,8 +151,8 @@ namespace LanmeVik.GenericControl
 			m_DisplayManager					= displaymanager;
 			m_VariableWriter					= variablewriter;
 
-			// Undefined is resolved from the parent container, so the control must already be
-			// placed in its container when this runs. The default WorkingPage is kept as is.
+			// SDK_ACCESS_UNDEFINED is resolved from the parent container, so the control must already be
+			// placed in its container when this runs. The default SDKAT_READ is kept as is.
 			if(m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
                 m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
@@ -394,7 +394,7 @@ namespace LanmeVik.GenericControl
 
 		/// <summary>
 		/// The AccesType of the SDKVariable for which the control is manages values
-		/// The default value WorkingPage indicates that the WorkingPage created by the Label controls should be used
+		/// The default value SDKAT_READ indicates that the WorkingPage created by the Label controls should be used
 		/// </summary>
 		public enumSDKAccessType AccessType
 		{

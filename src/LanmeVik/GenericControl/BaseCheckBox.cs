@@ -162,8 +162,8 @@ namespace LanmeVik.GenericControl
 			m_DisplayManager					= displaymanager;
 			m_VariableWriter					= variablewriter;
 
-			// Undefined is resolved from the parent container, so the control must already be
-			// placed in it. The default WorkingPage is kept.
+			// SDK_ACCESS_UNDEFINED is resolved from the parent container, so the control must already be
+			// placed in it. The default SDKAT_READ is kept.
 			if(m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
 			{
                 m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
@@ -390,7 +390,7 @@ namespace LanmeVik.GenericControl
 
 		/// <summary>
 		/// The AccesType of the SDKVariable for which the control is manages values
-		/// The default value WorkingPage indicates that the WorkingPage created by the Label controls should be used
+		/// The default value SDKAT_READ indicates that the WorkingPage created by the Label controls should be used
 		/// </summary>
 		public enumSDKAccessType AccessType
 		{

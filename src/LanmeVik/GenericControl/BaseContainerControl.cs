@@ -302,7 +302,7 @@ namespace LanmeVik.GenericControl
 			set 
 			{ 
 				m_AccessType = value; 
-				// SDKNoEntities is never stored. It is replaced by the module-variable access
+				// SDK_ACCESS_UNDEFINED is never stored. It is replaced by the module-variable access
 				// type.
 				if( m_AccessType == SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_UNDEFINED ) 
 					m_AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAT_READ;

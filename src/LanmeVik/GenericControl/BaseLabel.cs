@@ -165,7 +165,7 @@ public class BaseLabel : Label, IBaseVariableManager, IBaseVariable
         int id = 0;
         m_ComponentManager = componentmanager;
         m_DisplayManager = displaymanager;
-        // accessUnknown means "inherit from the container", so the access type is resolved from
+        // SDK_ACCESS_UNDEFINED means "inherit from the container", so the access type is resolved from
         // the parent once, at initialisation.
         if (m_UsedSDKAccessType == enumSDKAccessType.SDK_ACCESS_UNDEFINED)
         {

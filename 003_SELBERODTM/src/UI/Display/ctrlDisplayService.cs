@@ -388,7 +388,7 @@ namespace SELBERO.DTM.UI.Display
 			m_SDKVariableId = LanmeVik.GenericControl.SDKComponentObserverDesc.GetNextId();
 
 			// Only the value attribute of the access-control variable is observed, which is why
-			// DoOnUpdate handles only soaValue. The fresh id keeps this observer distinct from
+			// DoOnUpdate handles only SDK_DDO_VALUE. The fresh id keeps this observer distinct from
 			// others.
 			m_ComponentManager.AddComponent(VAR.VarAccessControl.ToString(), new CWSingleObserver(enumSDKAccessType.SDKAT_READ, VAR.VarAccessControl.ToString(), this, m_SDKVariableId, enumSDKStdAttributeObserver.SDK_DDO_VALUE));
 		}
