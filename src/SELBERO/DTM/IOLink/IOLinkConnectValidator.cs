@@ -125,7 +125,7 @@ namespace SELBERO.DTM.IOLink
 					// The device is disconnected before the error is reported, and listeners get
 					// true only when every ID matched.
 					if (message != "") {
-						msgentry = General.CToolFunctions.GetLabel(m_Dtm.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", m_Dtm.DtmDeviceName + "|" + message, false);
+						msgentry = General.CToolFunctions.GetLabel(m_Dtm.Resource, "GLOBAL", IOLinkConsts.CMSG_DEVICENOTCOMPATIBLE, "", m_Dtm.DtmDeviceName + "|" + message, false);
 						m_Dtm.CommModule.DisconnectRequest();
 						m_Dtm.Events.OnErrorMessage(msgentry);
 					}
