@@ -123,7 +123,7 @@ namespace SELBERO.DTM.GMIOL
                 if (DeviceNotCompitible != "")
                 {
                     String Message = "";
-                    Message = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
+                    Message = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", IOLinkConsts.CMSG_DEVICENOTCOMPATIBLE, "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
                     // Disconnect is requested before the message is raised, so the device is
                     // already being released while the user reads the error.
                     CommModule.DisconnectRequest();
@@ -192,7 +192,7 @@ namespace SELBERO.DTM.GMIOL
                 if (DeviceNotCompitible != "")
                 {
                     String Message = "";
-                    Message = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible", "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
+                    Message = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", IOLinkConsts.CMSG_DEVICENOTCOMPATIBLE, "", DTMModule.DtmDeviceName + "|" + DeviceNotCompitible, false);
                     CommModule.DisconnectRequest();
                     DTMModule.Events.OnErrorMessage(Message);
                 }
@@ -952,7 +952,7 @@ namespace SELBERO.DTM.GMIOL
                         if (!ConfirmDataChanged)
                         {
                             string sMsg = "";
-                            sMsg = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgNoMeasurementValueAvailable", "No value available", "", false);
+                            sMsg = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", IOLinkConsts.CMSG_MSGNOMEASUREMENTVALUEAVAILABLE, "No value available", "", false);
                             DTMModule.Events.OnErrorMessage(sMsg);
                         }
 

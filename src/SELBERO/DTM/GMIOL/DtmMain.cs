@@ -14,6 +14,7 @@ using SELBERO.DTM.Cmds;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.UI.Controls;
 using SELBERO.DTM.Printing;
+using SELBERO.DTM.IOLink;
 
 using CodeWrights.SDKModule.LabelModule;
 using XPComponent.CustomSDK1Manager;
@@ -117,8 +118,8 @@ namespace SELBERO.DTM.GMIOL
 
                 // The bus category GUID and the "IO-LINK" name together identify the only bus type
                 // this DTM accepts.
-                string strSupportedBusTypes = "2C4CD8B8-D509-4ECB-94A7-019F12569C8B";
-                ParameterInfo.AddBusCategory(strSupportedBusTypes, "IO-LINK", CWBaseDefinitions.COMMTYPE.COMMTYPE_SERIAL);
+                string strSupportedBusTypes = IOLinkConsts.CPROTID_IOLINK;
+                ParameterInfo.AddBusCategory(strSupportedBusTypes, IOLinkConsts.CPROTNAME_IOLINK, CWBaseDefinitions.COMMTYPE.COMMTYPE_SERIAL);
 
                 // The tag is read from the active dataset, so it reflects any tag set through
                 // HandleIDtmParameter_SetParameters.
